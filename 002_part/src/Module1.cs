@@ -1,0 +1,89 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Security;
+using std;
+using HQCloudChatLib;
+
+internal partial class Module1
+{
+  /// <summary>
+  /// Success and failure both overwrite the shared initErrorCode, so it holds only the most recent
+  /// result from any of these callbacks.
+  /// </summary>
+  internal static void BaseInitSuccess()
+  {
+    Module1.isInitSuccessed = true;
+    Module1.initErrorCode = 0;
+  }
+
+  internal static void BaseInitFailed(int errCode)
+  {
+    Module1.isInitSuccessed = false;
+    Module1.initErrorCode = errCode;
+  }
+
+  internal static void BuildChatSuccess()
+  {
+    Module1.initErrorCode = 0;
+  }
+
+  internal static void BuildChatFailed(int Code)
+  {
+    Module1.initErrorCode = Code;
+  }
+
+  internal static unsafe void GroupOperationSuccess(sbyte* var)
+  {
+    Module1.initErrorCode = 0;
+  }
+
+  internal static void onFailed(int vod)
+  {
+    Module1.initErrorCode = vod;
+  }
+
+  internal static unsafe void failedApplyGroup(int Code, am* arrayFailMemberName)
+  {
+    Module1.initErrorCode = Code;
+  }
+
+  internal static unsafe void OnGroupRemoved(sbyte* GroupID, LeaveType type)
+  {
+    CloudChatLib.groupRemovedHandler(new string(GroupID), (int) type);
+  }
+
+  internal static unsafe void OnMessageChanged(RKCloudChatBaseMessage* msgObject)
+  {
+    HQCloudChatMessage hqCloudChatMessage = new HQCloudChatMessage();
+    // A null message still reaches the handler, as an empty HQCloudChatMessage with default
+    // fields.
+    if ((IntPtr) msgObject != IntPtr.Zero)
+    {
+      // Fields are read at fixed byte offsets into the native struct, so these offsets must match
+      // the SDK's layout exactly. Pointers sit at 0, 4, 8, 16 and 20, which means 4-byte pointers
+      // and a 32-bit process.
+      hqCloudChatMessage.CreateTime = *(int*) ((byte*) msgObject + 40);
+      hqCloudChatMessage.Extension = new string(*(sbyte**) ((byte*) msgObject + 20));
+      hqCloudChatMessage.IndexStorage = *(int*) ((byte*) msgObject + 36);
+      hqCloudChatMessage.MessageID = new string(*(sbyte**) ((byte*) msgObject + 8));
+      hqCloudChatMessage.MessageStatus = (HQCloudChatLib.MessageStatus) *(int*) ((byte*) msgObject + 28);
+      hqCloudChatMessage.MessageType = (HQCloudChatLib.MessageType) *(int*) ((byte*) msgObject + 32);
+      hqCloudChatMessage.MsgDirection = (HQCloudChatLib.MessageDirection) *(int*) ((byte*) msgObject + 24);
+      hqCloudChatMessage.SenderName = new string(*(sbyte**) ((byte*) msgObject + 4));
+      hqCloudChatMessage.SendTime = *(int*) ((byte*) msgObject + 44);
+      hqCloudChatMessage.SessionID = new string(*(sbyte**) msgObject);
+      hqCloudChatMessage.TextContent = new string(*(sbyte**) ((byte*) msgObject + 16));
+    }
+    CloudChatLib.msgHasChangedHandler(hqCloudChatMessage);
+  }
+
+  internal static unsafe void OnProgress(float progress, sbyte* chr, int index)
+  {
+    // The progress handler is optional. A null check guards it here, but not the group-removed or
+    // message-changed handlers.
+    if (CloudChatLib.uploadDownloadProgressgHandle == null)
+      return;
+    CloudChatLib.uploadDownloadProgressgHandle(progress, new string(chr), index);
+  }
+}

@@ -1,0 +1,17 @@
+namespace BrataTix.Common.StaticObj
+{
+    /// <summary>
+    /// 枚举 主题类型
+    /// </summary>
+    public enum Theme
+    {
+        /// <summary>
+        /// Base
+        /// </summary>
+        Base = 0, 
+        /// <summary>
+        /// 空间
+        /// </summary>
+        Space = 1
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using BrataTix.Module.Postil.Views;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+
+namespace BrataTix.Module.Postil
+{
+    public class ModulePostil : IModule
+    {
+        private readonly IRegionManager regionManager;
+
+        public ModulePostil(IRegionManager regionManager)
+        {
+            this.regionManager = regionManager;
+        }
+
+        public void Initialize()
+        {
+            // Initialize returns before the view is registered. The task only queues Func onto the
+            // UI dispatcher, so Application.Current must exist.
+            Task.Factory.StartNew(() =>
+            {
+                Application.Current.Dispatcher.BeginInvoke(new DeleFunc(Func));
+            });
+        }
+
+        public void Func()
+        {
+            // This runs on the UI thread.
+            regionManager.RegisterViewWithRegion("BrataTix.Module.Postil", typeof(Postil_UI));
+        }
+
+        public delegate void DeleFunc();
+    }
+}
