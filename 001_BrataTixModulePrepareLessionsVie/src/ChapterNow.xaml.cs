@@ -66,7 +66,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             Border bd = sender as Border;
             // The hover colour follows the theme in use. Any theme other than blue gets the darker
             // colour.
-            if (StaticVariables.GetThemeInUse() == Theme.BLUE)
+            if (StaticVariables.GetThemeInUse() == Theme.Blue)
             {
                 bd.Background = new SolidColorBrush(Color.FromArgb(255, 54, 167, 254));
             }
@@ -323,7 +323,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                     Background = new SolidColorBrush(Color.FromArgb(255, 0, 128, 192)),
                 };
                 // The progress fill is recoloured for the red theme only.
-                if (StaticVariables.GetThemeInUse() == Theme.RED)
+                if (StaticVariables.GetThemeInUse() == Theme.Red)
                 {
                     bdDLoading.Background = new SolidColorBrush(Color.FromArgb(255, 20, 107, 174));
                 }
@@ -372,7 +372,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                     },
                 };
                 // The "已完成" label is green under the blue theme and red otherwise.
-                if (StaticVariables.GetThemeInUse() == Theme.BLUE)
+                if (StaticVariables.GetThemeInUse() == Theme.Blue)
                 {
                     bdStatus.Background = new SolidColorBrush(Color.FromArgb(255, 119, 199, 6));
                 }
@@ -399,7 +399,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                         HorizontalAlignment = HorizontalAlignment.Center,
                     },
                 };
-                if (StaticVariables.GetThemeInUse() == Theme.BLUE)
+                if (StaticVariables.GetThemeInUse() == Theme.Blue)
                 {
                     bdStatus.Background = new SolidColorBrush(Color.FromArgb(255, 244, 152, 87));
                 }

@@ -70,7 +70,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             Border borderMI = sender as Border;
             // The hover colour depends on the theme. This runs on every mouse move over the
             // button, not just on entry.
-            if (BrataTix.Common.StaticObj.StaticVariables.GetThemeInUse() == BrataTix.Common.StaticObj.Theme.BLUE)
+            if (BrataTix.Common.StaticObj.StaticVariables.GetThemeInUse() == BrataTix.Common.StaticObj.Theme.Blue)
             {
                 borderMI.Background = new SolidColorBrush(Color.FromArgb(255, 54, 167, 254));
             }
@@ -152,7 +152,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                 HorizontalAlignment=HorizontalAlignment.Left,
                 VerticalAlignment=VerticalAlignment.Bottom
             };
-            if (BrataTix.Common.StaticObj.StaticVariables.GetThemeInUse() == BrataTix.Common.StaticObj.Theme.BLUE)
+            if (BrataTix.Common.StaticObj.StaticVariables.GetThemeInUse() == BrataTix.Common.StaticObj.Theme.Blue)
             {
                 gridIn.Background = new SolidColorBrush(Color.FromArgb(255, 54, 167, 254));
             }
@@ -331,7 +331,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             SolidColorBrush downBorder = new SolidColorBrush(Color.FromArgb(255, 0, 128, 192));
             // The progress disc colour depends on the theme, with a separate shade for the brown
             // theme.
-            if (BrataTix.Common.StaticObj.StaticVariables.GetThemeInUse() == BrataTix.Common.StaticObj.Theme.BROWN)
+            if (BrataTix.Common.StaticObj.StaticVariables.GetThemeInUse() == BrataTix.Common.StaticObj.Theme.Brown)
             {
                 downBorder = new SolidColorBrush(Color.FromArgb(255, 20, 107, 174));
             }

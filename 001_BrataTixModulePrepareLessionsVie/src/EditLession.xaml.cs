@@ -667,7 +667,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 			};
 			Grid dg = new Grid();
 			SolidColorBrush scb = new SolidColorBrush(Color.FromArgb(255, 0, 128, 192));
-			if (StaticVariables.GetThemeInUse() == Theme.Classic)
+			if (StaticVariables.GetThemeInUse() == Theme.Base)
 			{
 				scb = new SolidColorBrush(Color.FromArgb(255, 20, 107, 174));
 			}
@@ -815,7 +815,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 			};
 			Grid dg = new Grid();
 			SolidColorBrush scb = new SolidColorBrush(Color.FromArgb(255, 0, 128, 192));
-			if (StaticVariables.GetThemeInUse() == Theme.Classic)
+			if (StaticVariables.GetThemeInUse() == Theme.Base)
 			{
 				scb = new SolidColorBrush(Color.FromArgb(255, 20, 107, 174));
 			}

@@ -133,15 +133,15 @@ namespace BrataTix.Common.BLL
                 app.Name = (string)sqlReader["Name"];
                 app.Picurl = (string)sqlReader["Picurl"];
 
-                app.Remark = string.IsNullOrEmpty((string)sqlReader["Remark"]) ? string.Empty : (string)sqlReader["Remark"];
+                app.Remark = Convert.ToString(sqlReader["Remark"]);
 
                 app.Score = (decimal)sqlReader["Score"];
                 app.UserName = (string)sqlReader["UserName"];
-                app.Image = (byte[])sqlReader["Image"];
+                app.Image = sqlReader["Image"] as byte[];
                 app.InstallCount = int.Parse(sqlReader["InstallCount"].ToString());
                 app.GroupID = int.Parse(sqlReader["GroupID"].ToString());
 
-                app.AppPath = string.IsNullOrEmpty((string)sqlReader["AppPath"]) ? string.Empty : (string)sqlReader["AppPath"];
+                app.AppPath = Convert.ToString(sqlReader["AppPath"]);
                 app.Recommend = (bool)sqlReader["Recommend"];
                 HistoryDBResult.Add(app);
 
@@ -207,7 +207,7 @@ namespace BrataTix.Common.BLL
                     SqLiteDbHelper.MakeSQLiteParameter("@Name", DbType.String, app.Name),
                     SqLiteDbHelper.MakeSQLiteParameter("@Picurl", DbType.String, app.Picurl),
                     SqLiteDbHelper.MakeSQLiteParameter("@Remark", DbType.String, app.Remark),
-                    SqLiteDbHelper.MakeSQLiteParameter("@Score", DbType.Int32, app.Score),
+                    SqLiteDbHelper.MakeSQLiteParameter("@Score", DbType.Decimal, app.Score),
                     SqLiteDbHelper.MakeSQLiteParameter("@UserName", DbType.String, app.UserName),
                     SqLiteDbHelper.MakeSQLiteParameter("@Image", DbType.Binary, app.Image),
                     SqLiteDbHelper.MakeSQLiteParameter("@InstallCount", DbType.Int32, app.InstallCount),

@@ -13,6 +13,7 @@ using BrataTix.Common.Model;
 using BrataTix.Common.Model.Enums;
 using BrataTix.Common.SQLite;
 using BrataTix.Common.StaticObj;
+using BrataTix.Log;
 
 namespace BrataTix.Common.BLL
 {
@@ -66,6 +67,7 @@ namespace BrataTix.Common.BLL
                 else {
                     SqLiteDbHelper.TableUpdate(strSql.ToString(), "IMRecordTable");
                 }
+                isSuccess = true;
             }
             catch (Exception e) {
                 

@@ -21,7 +21,7 @@ namespace BrataTix.Common.BLL
             {
                 StringBuilder strExitsSql = new StringBuilder();
                 strExitsSql.Append("SELECT count(*) FROM sqlite_master WHERE type='table' AND name='HQCS_UserNew'");
-                if (!SqLiteDbHelper.ExistsDB(strExitsSql.ToString()))
+                if (!SqLiteDbHelper.ExistsTable(strExitsSql.ToString()))
                 {
                     StringBuilder strSql = new StringBuilder();
                     strSql.Append("CREATE TABLE HQCS_UserNew(");

@@ -17,6 +17,12 @@ namespace BrataTix.Common.StaticObj
         SHXVersion = 6,
         YPTVersion = 7,
         ErrorVersion = 8,
-        OtherVersion = 9
+        OtherVersion = 9,
+        BRANEBEX = 10,
+        MIRELOR = 11,
+        FunctionDemo = 12,
+        MWFM = 13,
+        BrataTix_Online_Small = 14,
+        ForgeinCvtGoddaness = 15
     }
 }

@@ -12,6 +12,9 @@ namespace BrataTix.Common.StaticObj
         /// <summary>
         /// 空间
         /// </summary>
-        Space = 1
+        Space = 1,
+        Blue = 2,
+        Brown = 3,
+        Red = 4
     }
 }

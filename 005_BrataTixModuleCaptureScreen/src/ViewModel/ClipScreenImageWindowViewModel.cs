@@ -671,19 +671,19 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             // and any other value set none, and CheckAndCreateFolder creates no folder for them.
             switch (mCurrentVersion)
             {
-                case AppVersion.Ecp:
+                case AppVersion.CompleteVersion:
                     {
                         wdclient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address); break;
                     }
-                case AppVersion.RallaRen:
+                case AppVersion.GXVersion:
                     {
                         GXserviceClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address); break;
                     }
-                case AppVersion.Garrenor:
+                case AppVersion.DAZVersion:
                     {
                         DzserviceClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address); break;
                     }
-                case AppVersion.BradaRel:
+                case AppVersion.LICVersion:
                     {
                         LceduserviceClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address); break;
                     }
@@ -812,18 +812,18 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 AppVersion mCurrentVersion = StaticVariables.GetCurrentVersion();
                 switch (mCurrentVersion)
                 {
-                    case AppVersion.Ecp:
+                    case AppVersion.CompleteVersion:
                         // A null result from CreateFolder throws when .ID is read; the catch below
                         // then returns an empty string.
                         fId = wdclient.CreateFolder(StaticVariables.User.WebID, folderName, pId).ID;
                         break;
-                    case AppVersion.RallaRen:
+                    case AppVersion.GXVersion:
                         fId = GXserviceClient.CreateFolder(StaticVariables.User.WebID, folderName, pId).ID;
                         break;
-                    case AppVersion.Garrenor:
+                    case AppVersion.DAZVersion:
                         fId = DzserviceClient.CreateFolder(StaticVariables.User.WebID, folderName, pId).ID;
                         break;
-                    case AppVersion.BradaRel:
+                    case AppVersion.LICVersion:
                         fId = LceduserviceClient.CreateFolder(StaticVariables.User.WebID, folderName, pId).ID;
                         break;
                     case AppVersion.FunctionDemo:
@@ -913,16 +913,16 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 Common.StaticObj.AppVersion mCurrentVersion = StaticVariables.GetCurrentVersion();
                 switch (mCurrentVersion)
                 {
-                    case AppVersion.Ecp:
+                    case AppVersion.CompleteVersion:
                         result = wdclient.GetAllFile(ref epage, out rcount, path, StaticVariables.User.WebID, "1", "");
                         break;
-                    case AppVersion.RallaRen:
+                    case AppVersion.GXVersion:
                         result = GXserviceClient.GetAllFile(ref gpage, out rcount, path, StaticVariables.User.WebID, "1", "");
                         break;
-                    case AppVersion.Garrenor:
+                    case AppVersion.DAZVersion:
                         result = DzserviceClient.GetAllFile(ref dpage, out rcount, path, StaticVariables.User.WebID, "1", "");
                         break;
-                    case AppVersion.BradaRel:
+                    case AppVersion.LICVersion:
                         result = LceduserviceClient.GetAllFile(ref lpage, out rcount, path, StaticVariables.User.WebID, "1", "");
                         break;
                     case AppVersion.FunctionDemo:

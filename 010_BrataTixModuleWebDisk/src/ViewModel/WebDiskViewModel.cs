@@ -361,16 +361,16 @@ namespace BrataTix.Module.WebDisk.ViewModel
             // keep their configured endpoints.
             switch (av)
             {
-                case AppVersion.ECP:
+                case AppVersion.CompleteVersion:
                     serviceClient.Endpoint.Address = new EndpointAddress(EcpWebDiskURI);
                     break;
-                case AppVersion.RALLAREN:
+                case AppVersion.GXVersion:
                     GXserviceClient.Endpoint.Address = new EndpointAddress(EcpWebDiskURI);
                     break;
-                case AppVersion.GARRENOR:
+                case AppVersion.DAZVersion:
                     DzserviceClient.Endpoint.Address = new EndpointAddress(EcpWebDiskURI);
                     break;
-                case AppVersion.BRADAREL:
+                case AppVersion.LICVersion:
                     LceduserviceClient.Endpoint.Address = new EndpointAddress(EcpWebDiskURI);
                     break;
                 case AppVersion.BRANEBEX:
@@ -434,7 +434,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             AppVersion av = StaticVariables.GetCurrentVersion();
                             switch (av)
                             {
-                                case AppVersion.ECP:
+                                case AppVersion.CompleteVersion:
                                     // The ECP and default branches replace CurrentHQ_WebDiskUser
                                     // with the returned object. The other editions copy fields
                                     // from their own service's type into the existing instance.
@@ -449,7 +449,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                         WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                                     }
                                     break;
-                                case AppVersion.RALLAREN:
+                                case AppVersion.GXVersion:
                                     var info = GXserviceClient.GetWebDiskUser(CurrentUser.WebID);
                                     CurrentHQ_WebDiskUser.UserName = CurrentUser.RealName;
                                     CurrentHQ_WebDiskUser.DateTime = info.DateTime;
@@ -467,7 +467,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                         WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                                     }
                                     break;
-                                case AppVersion.GARRENOR:
+                                case AppVersion.DAZVersion:
                                     var dzInfo = DzserviceClient.GetWebDiskUser(CurrentUser.WebID);
                                     CurrentHQ_WebDiskUser.UserName = CurrentUser.RealName;
                                     CurrentHQ_WebDiskUser.GradeID = dzInfo.GradeID;
@@ -484,7 +484,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                         WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                                     }
                                     break;
-                                case AppVersion.BRADAREL:
+                                case AppVersion.LICVersion:
                                     var lcInfo = LceduserviceClient.GetWebDiskUser(CurrentUser.WebID);
                                     CurrentHQ_WebDiskUser.UserName = CurrentUser.RealName;
                                     CurrentHQ_WebDiskUser.GradeID = lcInfo.GradeID;
@@ -601,7 +601,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                         model.DisplayName = "我的网盘";
                         model.WinObject = CurrentUC;
                         model.WinObject.Tag = "我的网盘";
-                        if (StaticVariables.GetThemeInUse() == Theme.Default)
+                        if (StaticVariables.GetThemeInUse() == Theme.Base)
                         {
                             model.WinImage = "pack://application:,,,/Image/web_disk.png";
                         }
@@ -1131,7 +1131,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             break;
                         case AppVersion.MIRELOR:
                             break;
-                        case AppVersion.ECP:
+                        case AppVersion.CompleteVersion:
                             WebDiskFile diskFile = serviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
                             if (diskFile != null)
                             {
@@ -1142,7 +1142,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                 file.IsFolder = true;
                             }
                             break;
-                        case AppVersion.RALLAREN:
+                        case AppVersion.GXVersion:
                             var info = GXserviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
                             if (info != null)
                             {
@@ -1153,7 +1153,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                 file.IsFolder = true;
                             }
                             break;
-                        case AppVersion.GARRENOR:
+                        case AppVersion.DAZVersion:
                             var dzInfo = DzserviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
                             if (dzInfo != null)
                             {
@@ -1164,7 +1164,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                 file.IsFolder = true;
                             }
                             break;
-                        case AppVersion.BRADAREL:
+                        case AppVersion.LICVersion:
                             var lcInfo = LceduserviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
                             if (lcInfo != null)
                             {
@@ -1347,16 +1347,16 @@ namespace BrataTix.Module.WebDisk.ViewModel
             WorkMessageInfoVisibility = Visibility.Visible;
             switch (StaticVariables.GetCurrentVersion())
             {
-                case AppVersion.ECP:
+                case AppVersion.CompleteVersion:
                     serviceClient.RemoveFile(file.ID);
                     break;
-                case AppVersion.RALLAREN:
+                case AppVersion.GXVersion:
                     GXserviceClient.RemoveFile(file.ID);
                     break;
-                case AppVersion.GARRENOR:
+                case AppVersion.DAZVersion:
                     DzserviceClient.RemoveFile(file.ID);
                     break;
-                case AppVersion.BRADAREL:
+                case AppVersion.LICVersion:
                     LceduserviceClient.RemoveFile(file.ID);
                     break;
                 case AppVersion.BRANEBEX:
@@ -2449,16 +2449,16 @@ namespace BrataTix.Module.WebDisk.ViewModel
             AppVersion av = StaticVariables.GetCurrentVersion();
             switch (av)
             {
-                case AppVersion.ECP:
+                case AppVersion.CompleteVersion:
                     serviceClient.Move(hqmodel.ID, MoveFolderID);
                     break;
-                case AppVersion.RALLAREN:
+                case AppVersion.GXVersion:
                     GXserviceClient.Move(hqmodel.ID, MoveFolderID);
                     break;
-                case AppVersion.GARRENOR:
+                case AppVersion.DAZVersion:
                     DzserviceClient.Move(hqmodel.ID, MoveFolderID);
                     break;
-                case AppVersion.BRADAREL:
+                case AppVersion.LICVersion:
                     LceduserviceClient.Move(hqmodel.ID, MoveFolderID);
                     break;
                 case AppVersion.BRANEBEX:
@@ -2543,11 +2543,11 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     var av = StaticVariables.GetCurrentVersion();
                     switch (av)
                     {
-                        case AppVersion.ECP:
+                        case AppVersion.CompleteVersion:
                             CurrentHQ_WebDiskUser = serviceClient.GetWebDiskUser(CurrentUser.WebID);
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
-                        case AppVersion.RALLAREN:
+                        case AppVersion.GXVersion:
                             var info = new BrataTix.Common.RallarenWebDisk.WebDiskUser();
                             info = GXserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = info.DateTime;
@@ -2561,7 +2561,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             CurrentHQ_WebDiskUser.WebDiskSize = info.WebDiskSize;
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
-                        case AppVersion.GARRENOR:
+                        case AppVersion.DAZVersion:
                             var dzInfo = new BrataTix.Common.GarrenorWebDisk.WebDiskUser();
                             dzInfo = DzserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = dzInfo.DateTime;
@@ -2575,7 +2575,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             CurrentHQ_WebDiskUser.WebDiskSize = dzInfo.WebDiskSize;
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
-                        case AppVersion.BRADAREL:
+                        case AppVersion.LICVersion:
                             var lcInfo = new BrataTix.Common.BradarelWebDisk.WebDiskUser();
                             lcInfo = LceduserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = lcInfo.DateTime;
@@ -2805,16 +2805,16 @@ namespace BrataTix.Module.WebDisk.ViewModel
             var av = StaticVariables.GetCurrentVersion();
             switch (av)
             {
-                case AppVersion.ECP:
+                case AppVersion.CompleteVersion:
                     dt = serviceClient.GetAllFile(ref pager, out list_count, path, webID, fileType, "");
                     break;
-                case AppVersion.RALLAREN:
+                case AppVersion.GXVersion:
                     dt = GXserviceClient.GetAllFile(ref gxPager, out list_count, path, webID, fileType, "");
                     break;
-                case AppVersion.GARRENOR:
+                case AppVersion.DAZVersion:
                     dt = DzserviceClient.GetAllFile(ref dzPager, out list_count, path, webID, fileType, "");
                     break;
-                case AppVersion.BRADAREL:
+                case AppVersion.LICVersion:
                     dt = LceduserviceClient.GetAllFile(ref lcPager, out list_count, path, webID, fileType, "");
                     break;
                 case AppVersion.BRANEBEX:
@@ -2923,28 +2923,28 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 AppVersion av = StaticVariables.GetCurrentVersion();
                 switch (av)
                 {
-                    case AppVersion.ECP:
+                    case AppVersion.CompleteVersion:
                         WebDiskFile diskFile = serviceClient.CreateFolder(CurrentUser.WebID, model.Name, model.ParentID);
                         if (diskFile != null)
                         {
                             model.ID = diskFile.ID;
                         }
                         break;
-                    case AppVersion.RALLAREN:
+                    case AppVersion.GXVersion:
                         var info = GXserviceClient.CreateFolder(CurrentUser.WebID, model.Name, model.ParentID);
                         if (info != null)
                         {
                             model.ID = info.ID;
                         }
                         break;
-                    case AppVersion.GARRENOR:
+                    case AppVersion.DAZVersion:
                         var dzInfo = DzserviceClient.CreateFolder(CurrentUser.WebID, model.Name, model.ParentID);
                         if (dzInfo != null)
                         {
                             model.ID = dzInfo.ID;
                         }
                         break;
-                    case AppVersion.BRADAREL:
+                    case AppVersion.LICVersion:
                         var lcInfo = LceduserviceClient.CreateFolder(CurrentUser.WebID, model.Name, model.ParentID);
                         if (lcInfo != null)
                         {
@@ -3018,28 +3018,28 @@ namespace BrataTix.Module.WebDisk.ViewModel
             var av = StaticVariables.GetCurrentVersion();
             switch (av)
             {
-                case AppVersion.ECP:
+                case AppVersion.CompleteVersion:
                     if (serviceClient.GetFile(ID).Name != name)
                     {
                         eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
                         serviceClient.Rename(ID, name);
                     }
                     break;
-                case AppVersion.RALLAREN:
+                case AppVersion.GXVersion:
                     if (GXserviceClient.GetFile(ID).Name != name)
                     {
                         eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
                         GXserviceClient.Rename(ID, name);
                     }
                     break;
-                case AppVersion.GARRENOR:
+                case AppVersion.DAZVersion:
                     if (DzserviceClient.GetFile(ID).Name != name)
                     {
                         eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
                         DzserviceClient.Rename(ID, name);
                     }
                     break;
-                case AppVersion.BRADAREL:
+                case AppVersion.LICVersion:
                     if (LceduserviceClient.GetFile(ID).Name != name)
                     {
                         eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);

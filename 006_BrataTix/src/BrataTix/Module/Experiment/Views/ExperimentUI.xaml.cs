@@ -45,7 +45,7 @@ namespace BrataTix.Module.Experiment.Views
 
         public void Func()
         {
-            if (StaticVariables.GetThemeInUse() == Theme.M3D)
+            if (StaticVariables.GetThemeInUse() == Theme.Space)
             {
                 UCExperimentSpace window = new UCExperimentSpace(ShellWindow);
                 // The animation starts only after rendering, when the layout positions read by

@@ -24,7 +24,7 @@ namespace BrataTix.Module.Experiment.Views
 
         private void UCExperiment_Loaded(object sender, RoutedEventArgs e)
         {
-            if (StaticVariables.GetThemeInUse() == Theme.M2D)
+            if (StaticVariables.GetThemeInUse() == Theme.Base)
             {
                 // Only the first loaded instance is kept as the view model's panel.
                 if (experimentVM.UCExperiment == null)
