@@ -18,7 +18,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using GarrenorWebDisk = BrataTix.Common.GarrenorWebDisk;
+using GarrenorWebDisk = BrataTix.Common.EcpWebDisk;
 using RallarenWebDisk = BrataTix.Common.RallarenWebDisk;
 using BradarelWebDisk = BrataTix.Common.BradarelWebDisk;
 using Rectangle = System.Drawing.Rectangle;

@@ -55,7 +55,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
         WebSerWebDiskSoapClient serviceClient = new WebSerWebDiskSoapClient();
         BrataTix.Common.RallarenWebDisk.WebSerWebDiskSoapClient GXserviceClient = new BrataTix.Common.RallarenWebDisk.WebSerWebDiskSoapClient();
-        BrataTix.Common.GarrenorWebDisk.WebSerWebDiskSoapClient DzserviceClient = new BrataTix.Common.GarrenorWebDisk.WebSerWebDiskSoapClient();
+        BrataTix.Common.EcpWebDisk.WebSerWebDiskSoapClient DzserviceClient = new BrataTix.Common.EcpWebDisk.WebSerWebDiskSoapClient();
         BrataTix.Common.BradarelWebDisk.WebSerWebDiskSoapClient LceduserviceClient = new BrataTix.Common.BradarelWebDisk.WebSerWebDiskSoapClient();
         ObservableCollection<HQ_WebDiskFile> m_ListHQ_WebDiskFile;
 
@@ -2562,7 +2562,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
                         case AppVersion.GARRENOR:
-                            var dzInfo = new BrataTix.Common.GarrenorWebDisk.WebDiskUser();
+                            var dzInfo = new BrataTix.Common.EcpWebDisk.WebDiskUser();
                             dzInfo = DzserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = dzInfo.DateTime;
                             CurrentHQ_WebDiskUser.GradeID = dzInfo.GradeID;
@@ -2791,7 +2791,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
             gxPager.PageNumer = 0;
             gxPager.InputDataNumber = "00";
 
-            var dzPager = new BrataTix.Common.GarrenorWebDisk.Pager();
+            var dzPager = new BrataTix.Common.EcpWebDisk.Pager();
             dzPager.CurrectIndex = 1;
             dzPager.PageSize = 999;
             dzPager.PageNumer = 0;
