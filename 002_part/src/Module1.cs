@@ -67,9 +67,9 @@ internal partial class Module1
       hqCloudChatMessage.Extension = new string(*(sbyte**) ((byte*) msgObject + 20));
       hqCloudChatMessage.IndexStorage = *(int*) ((byte*) msgObject + 36);
       hqCloudChatMessage.MessageID = new string(*(sbyte**) ((byte*) msgObject + 8));
-      hqCloudChatMessage.MessageStatus = (HQCloudChatLib.MessageStatus) *(int*) ((byte*) msgObject + 28);
-      hqCloudChatMessage.MessageType = (HQCloudChatLib.MessageType) *(int*) ((byte*) msgObject + 32);
-      hqCloudChatMessage.MsgDirection = (HQCloudChatLib.MessageDirection) *(int*) ((byte*) msgObject + 24);
+      hqCloudChatMessage.MessageStatus = (HQCloudChatLib.MessageStatus) (*(int*) ((byte*) msgObject + 28));
+      hqCloudChatMessage.MessageType = (HQCloudChatLib.MessageType) (*(int*) ((byte*) msgObject + 32));
+      hqCloudChatMessage.MsgDirection = (HQCloudChatLib.MessageDirection) (*(int*) ((byte*) msgObject + 24));
       hqCloudChatMessage.SenderName = new string(*(sbyte**) ((byte*) msgObject + 4));
       hqCloudChatMessage.SendTime = *(int*) ((byte*) msgObject + 44);
       hqCloudChatMessage.SessionID = new string(*(sbyte**) msgObject);

@@ -1,0 +1,22 @@
+// Stand-in declarations for the native RKCloudChat SDK types that Module1's callbacks name. The SDK
+// (32-bit native code reached through the mixed-mode HQCloudChatLib) cannot be had; these are plain
+// declarations so that the managed part builds. The SDK calls the callbacks with pointers to its own
+// structures, whose layout Module1 reads by byte offset.
+
+namespace std
+{
+    /// <summary>A native list of member names (failedApplyGroup's argument); opaque here.</summary>
+    public struct am
+    {
+    }
+}
+
+/// <summary>How a member left a group, passed to OnGroupRemoved and forwarded as an int.</summary>
+public enum LeaveType
+{
+}
+
+/// <summary>The SDK's message structure; Module1 reads it by byte offset, so it is opaque here.</summary>
+public struct RKCloudChatBaseMessage
+{
+}
