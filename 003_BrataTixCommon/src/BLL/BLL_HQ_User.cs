@@ -142,6 +142,7 @@ namespace BrataTix.Common.BLL
                     StaticVariables.LogException("GetLastLoginInfo", ex.Message);
                 }
             }
+            dr.Close();
             return user;
         }
         /// <summary>
