@@ -376,13 +376,12 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                 if (ListWindow.Where(a => a.DisplayName == obj.DisplayName).Count() > 0)
                 {
                     ListWindow.Remove(ListWindow.Where(a => a.DisplayName == obj.DisplayName).First());
-                    // Only the current page's list is searched, so the window must be shown on
-                    // CurrentPage to leave the paged view.
-                    if (CurrentPage.WindowList.Where(a => a.DisplayName == obj.DisplayName).Count() > 0)
+                    var page = ListPage.FirstOrDefault(p => p.WindowList.Any(a => a.DisplayName == obj.DisplayName)) ?? CurrentPage;
+                    if (page.WindowList.Where(a => a.DisplayName == obj.DisplayName).Count() > 0)
                     {
-                        CurrentPage.WindowList.Remove(CurrentPage.WindowList.Where(a => a.DisplayName == obj.DisplayName).First());
+                        page.WindowList.Remove(page.WindowList.Where(a => a.DisplayName == obj.DisplayName).First());
                     }
-                    for (int i = ListPage.IndexOf(CurrentPage); i < ListPage.Count; i++)
+                    for (int i = ListPage.IndexOf(page); i < ListPage.Count; i++)
                     {
                         if (i < ListPage.Count - 1)
                         {

@@ -44,6 +44,10 @@ namespace BrataTix.Module.WindowsManage.Views
             // itself, as UpdateItem does through HideStory.
             wmv.ShowStory= this.FindResource("ShowPanelStoryboard") as Storyboard;
             wmv.HideStory = this.FindResource("HidePanelStoryboard") as Storyboard;
+            // The view model begins HideStory with no containing element, where TargetName has
+            // no name scope, so its animations get gridMain itself as their target.
+            foreach (Timeline timeline in wmv.HideStory.Children)
+                Storyboard.SetTarget(timeline, this.gridMain);
             wmv.OnHideUCPanelEvent += new WindowsManageViewModel.HideUCPaneDelegate(wmv_OnHideUCPanelEvent);
             this.DataContext = wmv;
             this.Loaded += UCWindowsManage_Loaded;
@@ -348,7 +352,7 @@ namespace BrataTix.Module.WindowsManage.Views
         /// </summary>
         private void wmv_UpdateCurrent(WindowsPageModel pageModel)
         {
-            if (!IsDrag || !IsTouch)
+            if (!IsDrag && !IsTouch)
             {
                 if (pageModel.PageNum == 1)
                 {
@@ -378,7 +382,7 @@ namespace BrataTix.Module.WindowsManage.Views
                     // dragStartX is taken relative to the whole control, so horizontal travel is
                     // still measured while the tile itself moves.
                     ItemStartPoint = e.GetPosition(sender as Grid);
-                    oldY = StartPoint.Y;
+                    oldY = ItemStartPoint.Y;
                     oldXX = StartPoint.X;
                     dragStartX = Mouse.GetPosition(this).X;
                 }
@@ -657,7 +661,7 @@ namespace BrataTix.Module.WindowsManage.Views
             // A touch on a tile cancels any leftover mouse tile drag.
             IsItemDrag = false;
             ItemStartPoint = e.GetTouchPoint(sender as Grid).Position;
-            oldY = StartPoint.Y;
+            oldY = ItemStartPoint.Y;
             oldXX = StartPoint.X;
             dragStartX = e.GetTouchPoint(this).Position.X;
         }
