@@ -665,7 +665,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             this.InnerCanvas = new ShelterCanvas() { WindowOwner = this };
 
             //初始化WebService地址
-            Common.StaticObj.AppVersion mCurrentVersion = StaticVariables.GetCurrentVersion();
+            BrataTix.Common.StaticObj.AppVersion mCurrentVersion = StaticVariables.GetCurrentVersion();
             string address = StaticVariables.GetUriByKey("EcpWebDiskURI");
             // Only the running version's client is pointed at EcpWebDiskURI. FunctionDemo, MWFM
             // and any other value set none, and CheckAndCreateFolder creates no folder for them.
@@ -910,7 +910,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 }
                 // Second listing through the version-specific client. Its rows are appended to
                 // those already collected above.
-                Common.StaticObj.AppVersion mCurrentVersion = StaticVariables.GetCurrentVersion();
+                BrataTix.Common.StaticObj.AppVersion mCurrentVersion = StaticVariables.GetCurrentVersion();
                 switch (mCurrentVersion)
                 {
                     case AppVersion.CompleteVersion:

@@ -25,7 +25,7 @@ namespace BrataTix.Module.CaptureScreen.Views
         {
             // Exact, case-sensitive match: any other value, including null, leaves the cloud
             // button shown.
-            if (global::BrataTix.Common.StaticObj.Cloud_Config.IsWebDiskVisible == "false")
+            if (global::BrataTix.Common.StaticObj.StaticVariables.GetUriByKey("IsWebDiskVisible") == "false")
             {
                 this.btnSaveToCloud.Visibility = System.Windows.Visibility.Collapsed;
                 // Moves the share button halfway toward the hidden button's spot, e.g. left
