@@ -170,7 +170,7 @@ namespace BrataTix.Module.CaptureScreen.Utils
                 }
                 FileInfo fileInfo = new FileInfo(fileName);
                 long length = fileInfo.Length;
-                if (currentFlag == length)
+                if (currentFlag != length)
                 {
                     jsjs = 0;
                     currentFlag = length;
