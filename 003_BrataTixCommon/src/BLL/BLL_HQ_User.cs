@@ -142,6 +142,9 @@ namespace BrataTix.Common.BLL
                     StaticVariables.LogException("GetLastLoginInfo", ex.Message);
                 }
             }
+            // Only one row is read, so the reader is closed here, or its unfinished statement keeps
+            // the database locked against the next login's write.
+            dr.Close();
             return user;
         }
         /// <summary>
