@@ -18,8 +18,14 @@ namespace BrataTix.Module.Postil
 
         public void Initialize()
         {
-            // Initialize returns before the view is registered. The task only queues Func onto the
-            // UI dispatcher, so Application.Current must exist.
+            // Loaded from the UI thread (a click), the view is registered at once, so it has
+            // subscribed before the caller's load callback publishes. From another thread the task
+            // queues Func onto the UI dispatcher, so Application.Current must exist.
+            if (Application.Current.Dispatcher.CheckAccess())
+            {
+                Func();
+                return;
+            }
             Task.Factory.StartNew(() =>
             {
                 Application.Current.Dispatcher.BeginInvoke(new DeleFunc(Func));

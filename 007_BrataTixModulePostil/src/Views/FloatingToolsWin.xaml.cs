@@ -24,7 +24,7 @@ namespace BrataTix.Module.Postil.Views
             // Starts at the top edge, 300 units left of the right edge.
             thumb1.SetValue(Canvas.LeftProperty, SystemParameters.PrimaryScreenWidth - 300);
             thumb1.SetValue(Canvas.TopProperty, 0.0);
-            thumb1.Template.FindName("customU", thumb1);
+            ftc = (FloatingToolsControl)thumb1.Template.FindName("customU", thumb1);
         }
         private string IsOnSide(double x, double y)
         {
