@@ -122,7 +122,7 @@ namespace BrataTix.Common.BLL
             HQ_User user = new HQ_User();
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select * from HQCS_UserNew ORDER BY CreateDate DESC LIMIT 1");
-            System.Data.SQLite.SQLiteDataReader dr = SqLiteDbHelper.ExecuteReader(strSql.ToString());
+            using (System.Data.SQLite.SQLiteDataReader dr = SqLiteDbHelper.ExecuteReader(strSql.ToString()))
             if (dr.Read())
             {
                 try
