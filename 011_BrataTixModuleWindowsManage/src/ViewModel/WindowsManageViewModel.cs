@@ -808,13 +808,14 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                     case 1:
                         {
                             //打开选择图书界面
-                            eventAggregator.GetEvent<OpenPostilBooksWinEvent>().Publish(null);
+                            // Postil loads on demand; its view subscribes as it loads.
+                            BrataTix.Common.LoadModule.LoadModule.LoadModuleMethod("BrataTix.Module.Postil", res => eventAggregator.GetEvent<OpenPostilBooksWinEvent>().Publish(null));
                             break;
                         }
                     case 2:
                         {
                             //打开笔记选择图书界面
-                            eventAggregator.GetEvent<OpenPostilSelectWinEvent>().Publish(null);
+                            BrataTix.Common.LoadModule.LoadModule.LoadModuleMethod("BrataTix.Module.Postil", res => eventAggregator.GetEvent<OpenPostilSelectWinEvent>().Publish(null));
                             break;
                         }
                     case 3:
