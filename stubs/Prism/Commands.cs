@@ -44,5 +44,10 @@ namespace Microsoft.Practices.Prism.Commands
             : base(o => executeMethod(), canExecuteMethod == null ? (Func<object, bool>)null : o => canExecuteMethod())
         {
         }
+
+        public void Execute()
+        {
+            Execute(null);
+        }
     }
 }

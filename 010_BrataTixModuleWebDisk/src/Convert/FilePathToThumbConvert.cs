@@ -134,12 +134,13 @@ namespace BrataTix.Module.WebDisk.Convert
         }
 
         /// <summary>
-        /// Strips the fixed server prefix, so the service receives only the remaining storage path.
+        /// Strips the file server's prefix (FileViewPath), so the service receives only the
+        /// remaining storage path.
         /// </summary>
         public byte[] GetImageStream(string filePath)
         {
             WebSerWebDiskSoapClient client = OpenClient();
-            byte[] data = client.GetFDFSByte(filePath.Replace("http://203.0.113.2:8080/group1/", ""));
+            byte[] data = client.GetFDFSByte(filePath.Replace(StaticVariables.GetUriByKey("FileViewPath"), ""));
             client.Close();
             return data;
         }
@@ -152,7 +153,7 @@ namespace BrataTix.Module.WebDisk.Convert
             binding.MaxReceivedMessageSize = 2147483647L;
             binding.MaxBufferPoolSize = 2147483647L;
             binding.MaxBufferSize = int.MaxValue;
-            return new WebSerWebDiskSoapClient(binding, new EndpointAddress(StaticVariables.GetUriByKey("WebDiskServiceAddress")));
+            return new WebSerWebDiskSoapClient(binding, new EndpointAddress(StaticVariables.GetUriByKey("EcpWebDiskURI")));
         }
 
         public string CacheFile(string filePath)

@@ -13,7 +13,6 @@ using BrataTix.Module.WebDisk.Interface;
 using BrataTix.Module.WebDisk.Utils;
 using BrataTix.Module.WebDisk.Custom;
 using BrataTix.Module.WebDisk.RAR;
-using BrataTix.Common.Command;
 using System.IO;
 using BrataTix.Module.WebDisk.ZIP;
 using BrataTix.Common.StaticObj;
@@ -250,11 +249,11 @@ namespace BrataTix.Module.WebDisk.ViewModel
                         // again adds nothing twice.
                         if (node.Children == null || node.Children.Count == 0)
                         {
-                            // The lookup covers only top-level entries of lstFileModel, and First
-                            // throws when no entry has the node's ID.
-                            FileModel model = lstFileModel.Where(item => item.ID == node.ID).First();
+                            // The lookup covers only top-level entries of lstFileModel; a nested
+                            // entry finds none and gets nothing added.
+                            FileModel model = lstFileModel.Where(item => item.ID == node.ID).FirstOrDefault();
 
-                            if (model.Children.Count > 0)
+                            if (model != null && model.Children.Count > 0)
                             {
                                 foreach (FileModel file in model.Children)
                                 {

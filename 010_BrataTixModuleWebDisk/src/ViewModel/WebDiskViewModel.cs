@@ -1038,6 +1038,11 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             || a.FileType.Contains("bmp") || a.FileType.Contains("gif") || a.FileType.Contains("ico"))), CurrentSelectFile);
                         viewer.ShowDialog();
                     }
+                    else if (file.FileType == ".zip" || file.FileType == ".rar")
+                    {
+                        // Packages are listed locally, entry by entry.
+                        new PreviewComPacketWindow(file).ShowDialog();
+                    }
                     else if (file.FileType.Contains("doc") || file.FileType.Contains("docx") || file.FileType.Contains("xls")
                         || file.FileType.Contains("xlsx") || file.FileType.Contains("ppt") || file.FileType.Contains("pptx")
                         || file.FileType.Contains("flv") || file.FileType.Contains("mp4") || file.FileType.Contains("mp3")
@@ -1132,7 +1137,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                         case AppVersion.MIRELOR:
                             break;
                         case AppVersion.CompleteVersion:
-                            WebDiskFile diskFile = serviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
+                            WebDiskFile diskFile = serviceClient.CreateFolder(CurrentUser.WebID, file.Name, file.ParentID);
                             if (diskFile != null)
                             {
                                 file.ID = diskFile.ID;
@@ -1143,7 +1148,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             }
                             break;
                         case AppVersion.GXVersion:
-                            var info = GXserviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
+                            var info = GXserviceClient.CreateFolder(CurrentUser.WebID, file.Name, file.ParentID);
                             if (info != null)
                             {
                                 file.ID = info.ID;
@@ -1154,7 +1159,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             }
                             break;
                         case AppVersion.DAZVersion:
-                            var dzInfo = DzserviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
+                            var dzInfo = DzserviceClient.CreateFolder(CurrentUser.WebID, file.Name, file.ParentID);
                             if (dzInfo != null)
                             {
                                 file.ID = dzInfo.ID;
@@ -1165,7 +1170,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             }
                             break;
                         case AppVersion.LICVersion:
-                            var lcInfo = LceduserviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
+                            var lcInfo = LceduserviceClient.CreateFolder(CurrentUser.WebID, file.Name, file.ParentID);
                             if (lcInfo != null)
                             {
                                 file.ID = lcInfo.ID;
@@ -1176,7 +1181,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             }
                             break;
                         default:
-                            WebDiskFile diskFileDefault = serviceClient.CreateFolder(CurrentUser.UserName, file.Name, file.ParentID);
+                            WebDiskFile diskFileDefault = serviceClient.CreateFolder(CurrentUser.WebID, file.Name, file.ParentID);
                             if (diskFileDefault != null)
                             {
                                 file.ID = diskFileDefault.ID;

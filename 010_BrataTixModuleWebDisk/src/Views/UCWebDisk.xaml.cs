@@ -422,6 +422,22 @@ namespace BrataTix.Module.WebDisk.Views
 				}
 			}
 		}
+
+		/// <summary>
+		/// 刷新
+		/// </summary>
+		private void btnRefresh_Click(object sender, RoutedEventArgs e)
+		{
+			WebDiskVM.ReFlash();
+		}
+
+		/// <summary>
+		/// 右键菜单的按钮点击后关闭菜单
+		/// </summary>
+		private void RightKeyMenu_Click(object sender, RoutedEventArgs e)
+		{
+			WebDiskVM.IsShowRightKeyMenu = false;
+		}
 		
 	}
 

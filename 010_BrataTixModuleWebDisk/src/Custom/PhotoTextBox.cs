@@ -1,0 +1,9 @@
+using System.Windows.Controls;
+
+namespace BrataTix.Module.WebDisk.Custom
+{
+    /// <summary>The search box of the web disk.</summary>
+    public class PhotoTextBox : TextBox
+    {
+    }
+}

@@ -1,0 +1,4 @@
+// WebDiskUI imports this namespace but uses nothing from it.
+namespace BrataTix.Module.WebDisk.UserContr
+{
+}
