@@ -343,7 +343,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                 System.Windows.Forms.SaveFileDialog sfdFile = new System.Windows.Forms.SaveFileDialog();
                 // The suggested file name is the lesson title with special characters trimmed,
                 // followed by the package suffix.
-                sfdFile.FileName = lessionTxt.Text.TrimSpecialWord() + "(打包文件).zip";
+                sfdFile.FileName = StaticVariables.TrimSpecialWord(lessionTxt.Text) + "(打包文件).zip";
                 sfdFile.Filter = "zip files (*.zip)|*.zip";
                 // This uses the older style of Windows Forms save dialog.
                 sfdFile.AutoUpgradeEnabled = false;

@@ -292,7 +292,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 
                         Border bor = sender as Border;
 
-                        if (StaticVariables.GetThemeInUse() == Theme.默认效果)
+                        if (StaticVariables.GetThemeInUse() == Theme.Base)
                         {
                             bor.Background = new SolidColorBrush(Color.FromArgb(255, 54, 167, 254));
                         }
@@ -659,7 +659,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             #region 若已选中的则做相应标记
             if (selectFileBordersDic.ContainsKey(id))
             {
-                if (StaticVariables.GetThemeInUse() == Theme.默认效果)
+                if (StaticVariables.GetThemeInUse() == Theme.Base)
                 {
                     bor.Background = new SolidColorBrush(Color.FromArgb(255, 54, 167, 254));
                 }
@@ -762,7 +762,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         private void Mouse_In(object sender, MouseEventArgs e)
         {
             Border border = sender as Border;
-            if (StaticVariables.GetThemeInUse() == Theme.默认效果)
+            if (StaticVariables.GetThemeInUse() == Theme.Base)
             {
                 border.Background = new SolidColorBrush(Color.FromArgb(255, 54, 167, 254));
             }
@@ -788,7 +788,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 
             if (scb.Color.R == 255 && scb.Color.G == 255 && scb.Color.B == 255)
             {
-                if (StaticVariables.GetThemeInUse() == Theme.默认效果)
+                if (StaticVariables.GetThemeInUse() == Theme.Base)
                 {
                     border.Background = new SolidColorBrush(Color.FromArgb(255, 54, 167, 254));
                 }

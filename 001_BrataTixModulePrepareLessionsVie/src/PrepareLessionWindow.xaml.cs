@@ -6,11 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using BrataTix.Common.Model;
-using BrataTix.Common.Network.Model;
 using Newtonsoft.Json;
-using BrataTix.Common.Network;
-using BrataTix.Common.Network.Model.Response;
-using BrataTix.Common.Api;
 
 namespace BrataTix.Module.PrepareLessions.Views
 {

@@ -13,8 +13,6 @@ using System.Windows.Media.Imaging;
 using BrataTix.Module.PrepareLessions.ViewModel;
 using BrataTix.CustomControls.Controls.Public;
 using BrataTix.Common.Model;
-using BrataTix.Common.HttpHelper;
-using BrataTix.Common.Api;
 
 namespace BrataTix.Module.PrepareLessions.Views
 {

@@ -151,6 +151,15 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public int subjectID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public int gradeID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
+        public int versionID;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -158,6 +167,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetChapterResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class GetChapterResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string GetChapterResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -168,6 +180,15 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public string lessonID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
+        public string message;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -175,6 +196,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="ShareLessonToDynamicResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class ShareLessonToDynamicResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public bool ShareLessonToDynamicResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -185,6 +209,18 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public string friendIDs;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
+        public string lessonID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=3)]
+        public string message;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -192,6 +228,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="ShareLessonToFrendResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class ShareLessonToFrendResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public bool ShareLessonToFrendResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -202,6 +241,21 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public string subjectID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
+        public string gradeID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=3)]
+        public string versionID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=4)]
+        public int bookClass;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -209,6 +263,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetLessonDataResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class GetLessonDataResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string GetLessonDataResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -219,6 +276,9 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public int gradeID;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -226,6 +286,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetLessonClassListResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class GetLessonClassListResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string GetLessonClassListResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -236,6 +299,12 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public string lessonID;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -243,6 +312,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetLessonDetailResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class GetLessonDetailResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string GetLessonDetailResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -253,6 +325,12 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public string fileID;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -260,6 +338,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="SetLessonIsSendResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class SetLessonIsSendResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public bool SetLessonIsSendResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -270,6 +351,9 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string lessonID;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -277,6 +361,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetLessonDayResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class GetLessonDayResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string GetLessonDayResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -287,6 +374,12 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public string lessonInfo;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -294,6 +387,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="AddLessonInfoResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class AddLessonInfoResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string AddLessonInfoResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -304,6 +400,27 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
+        public int classID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=2)]
+        public string comeTo;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=3)]
+        public int chapterID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=4)]
+        public int subjectID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=5)]
+        public int gradeID;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=6)]
+        public int versionID;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -311,6 +428,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetLessonRecourseResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class GetLessonRecourseResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string GetLessonRecourseResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -338,6 +458,9 @@ namespace BrataTix.Common.EcpServices {
         
         [System.ServiceModel.MessageHeaderAttribute(Namespace="http://tempuri.org/")]
         public BrataTix.Common.EcpServices.HQSoapHeader HQSoapHeader;
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string userID;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -345,6 +468,9 @@ namespace BrataTix.Common.EcpServices {
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.ServiceModel.MessageContractAttribute(WrapperName="GetTeacherByUserIDResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class GetTeacherByUserIDResponse {
+        
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string GetTeacherByUserIDResult;
     }
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]

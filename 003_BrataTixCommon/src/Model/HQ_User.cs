@@ -10,6 +10,7 @@ namespace BrataTix.Common.Model
         public string WebID { get; set; }
         public string UserName { get; set; }
         public string RealName { get; set; }
+        public string GroupName { get; set; }
         public string PassWord { get; set; }
         public string Face { get; set; }
         public byte[] Photo { get; set; }
