@@ -3,6 +3,7 @@ using Xunit;
 
 namespace BrataTix.Tests
 {
+    [Collection("System_Config")]
     public class SettingsTests
     {
         [Fact]
