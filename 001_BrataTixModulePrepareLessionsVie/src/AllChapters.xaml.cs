@@ -140,12 +140,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 
         private void ToPrevPage_Click(object sender, MouseButtonEventArgs e)
         {
-            pager.PrevPage_Click(sender, null);
+            pager?.PrevPage_Click(sender, null);
         }
 
         private void ToNextPage_Click(object sender, MouseButtonEventArgs e)
         {
-            pager.NextPage_Click(sender, null);
+            pager?.NextPage_Click(sender, null);
         }
 
         private void PageSelect_Change(int pagenow)

@@ -213,7 +213,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         /// </summary>
         private void ToPrevPage_Click(object sender, MouseButtonEventArgs e)
         {
-            pager.PrevPage_Click(sender, null);
+            pager?.PrevPage_Click(sender, null);
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         /// </summary>
         private void ToNextPage_Click(object sender, MouseButtonEventArgs e)
         {
-            pager.NextPage_Click(sender, null);
+            pager?.NextPage_Click(sender, null);
         }
 
         /// <summary>

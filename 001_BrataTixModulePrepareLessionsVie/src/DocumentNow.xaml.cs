@@ -499,7 +499,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                             borderD.Height = 32 * Convert.ToDouble(b.ProgressPercentage) / 100;
                         }
                     });
-                    my.DownloadFileAsync(new Uri(webPath), saveFileDialog.FileName);
+                    my.DownloadFileAsync(new Uri(new Uri(StaticVariables.GetUriByKey("FileViewPath")), webPath), saveFileDialog.FileName);
                 }
             }
         }
@@ -628,7 +628,6 @@ namespace BrataTix.Module.PrepareLessions.Views
                 // share popup.
                 this.clickTB.MouseLeftButtonUp -= this.OpenPop_Click;
                 this.clickTB.Text = "公开";
-                ((System.Windows.Controls.Image)(this.clickTB.Parent as StackPanel).Children[6]).Source = LoadImage("../Image/file_share.png");
                 MessageAlert alert = new MessageAlert(0, "云共享文件", "云共享文件成功！");
                 alert.ShowDialog();
             }
