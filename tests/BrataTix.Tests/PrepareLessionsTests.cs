@@ -15,7 +15,6 @@ using Xunit;
 namespace BrataTix.Tests
 {
     /// <summary>The lesson-preparation centre's view model against the lesson stand-in on a free port.</summary>
-    [Collection("System_Config")]
     public class PrepareLessionsTests : IDisposable
     {
         private readonly LessonHost host;

@@ -3,7 +3,6 @@ using Xunit;
 
 namespace BrataTix.Tests
 {
-    [Collection("System_Config")]
     public class SettingsTests
     {
         [Fact]
