@@ -1,8 +1,8 @@
 // Stands in for the page-flip book control WpfFlipPageControl.CtrlBook, which no package
 // registry serves. Written from its callers (the lesson-preparation centre's chapter and
 // document books): the pages are its Items, CurrentSheetIndex tells and sets the open spread,
-// AnimateToNextPage/AnimateToPreviousPage(fromTop, milliseconds) turn a leaf, and a click on
-// the book turns it too (the callers read CurrentSheetIndex after MouseUp).
+// AnimateToNextPage/AnimateToPreviousPage(fromTop, milliseconds) turn a leaf, and dragging a
+// page turns it too (the callers read CurrentSheetIndex after MouseUp).
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -14,13 +14,15 @@ namespace WpfFlipPageControl
 {
     /// <summary>
     /// A book of the pages in Items, two to a spread: sheet n shows page 2n on the left and page
-    /// 2n+1 on the right. A click on the outer eighth of the right (left) page turns to the next
-    /// (previous) sheet. A turn folds the leaving page onto the spine, then unfolds the arriving
-    /// page from it; the sheet index changes as the turn starts.
+    /// 2n+1 on the right. Dragging the right page leftwards (the left page rightwards) by an
+    /// eighth of the book turns to the next (previous) sheet; a plain click turns nothing, so
+    /// the pages' own buttons keep working. A turn folds the leaving page onto the spine, then
+    /// unfolds the arriving page from it; the sheet index changes as the turn starts.
     /// </summary>
     public class CtrlBook : ItemsControl
     {
         private int currentSheetIndex;
+        private Point pressedAt;
 
         public CtrlBook()
         {
@@ -65,14 +67,20 @@ namespace WpfFlipPageControl
             ShowSheet();
         }
 
-        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)
         {
-            base.OnMouseLeftButtonUp(e);
-            Point point = e.GetPosition(this);
-            bool fromTop = point.Y < ActualHeight / 2;
-            if (point.X > ActualWidth * 7 / 8)
+            base.OnPreviewMouseLeftButtonDown(e);
+            pressedAt = e.GetPosition(this);
+        }
+
+        protected override void OnPreviewMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnPreviewMouseLeftButtonUp(e);
+            double moved = e.GetPosition(this).X - pressedAt.X;
+            bool fromTop = pressedAt.Y < ActualHeight / 2;
+            if (pressedAt.X > ActualWidth / 2 && moved < -ActualWidth / 8)
                 AnimateToNextPage(fromTop, 700);
-            else if (point.X < ActualWidth / 8)
+            else if (pressedAt.X < ActualWidth / 2 && moved > ActualWidth / 8)
                 AnimateToPreviousPage(fromTop, 700);
         }
 
