@@ -213,7 +213,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         /// </summary>
         private void ToPrevPage_Click(object sender, MouseButtonEventArgs e)
         {
-            pager.PrevPage_Click(sender, null);
+            pager?.PrevPage_Click(sender, null);
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         /// </summary>
         private void ToNextPage_Click(object sender, MouseButtonEventArgs e)
         {
-            pager.NextPage_Click(sender, null);
+            pager?.NextPage_Click(sender, null);
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                 System.Windows.Forms.SaveFileDialog sfdFile = new System.Windows.Forms.SaveFileDialog();
                 // The suggested file name is the lesson title with special characters trimmed,
                 // followed by the package suffix.
-                sfdFile.FileName = lessionTxt.Text.TrimSpecialWord() + "(打包文件).zip";
+                sfdFile.FileName = StaticVariables.TrimSpecialWord(lessionTxt.Text) + "(打包文件).zip";
                 sfdFile.Filter = "zip files (*.zip)|*.zip";
                 // This uses the older style of Windows Forms save dialog.
                 sfdFile.AutoUpgradeEnabled = false;
