@@ -100,9 +100,9 @@ namespace BrataTix
         }
 
         /// <summary>
-        /// The organization service answers a login with JSON: {"UserID":"..","TruthName":".."} for
-        /// a user it knows; any other reply is a refusal, whose "Error" (or else the reply itself)
-        /// is shown.
+        /// The organization service answers a login with JSON: {"ret":0,"WebID":"..","RealName":".."}
+        /// for a user it knows, {"ret":..,"msg":".."} for a refusal, whose "msg" (or else the reply
+        /// itself) is shown.
         /// </summary>
         private static HQ_User ReadLoginReply(string reply, out string error)
         {
@@ -116,12 +116,12 @@ namespace BrataTix
             {
                 return null;
             }
-            if (string.IsNullOrEmpty((string)result["UserID"]))
+            if ((string)result["ret"] != "0" || string.IsNullOrEmpty((string)result["WebID"]))
             {
-                error = (string)result["Error"] ?? error;
+                error = (string)result["msg"] ?? error;
                 return null;
             }
-            return new HQ_User { WebID = (string)result["UserID"], RealName = (string)result["TruthName"] };
+            return new HQ_User { WebID = (string)result["WebID"], RealName = (string)result["RealName"] };
         }
     }
 }
