@@ -1,5 +1,6 @@
 using BrataTix.Common.Events;
 using BrataTix.Common.Model;
+using BrataTix.Common.Utils;
 using BrataTix.Common.StaticObj;
 using BrataTix.Module.WindowsManage.ViewModel;
 using Microsoft.Practices.Prism.Events;
@@ -755,25 +756,5 @@ namespace BrataTix.Module.WindowsManage.Views
             IsItemTouch = false;
         }
         #endregion
-
-        /// <summary>
-        /// Walks up the visual tree starting with obj itself and returns the nearest element of
-        /// type T. It returns null when obj is null or no ancestor matches.
-        /// </summary>
-        internal static class DragUtils
-        {
-            public static T FindVisualParent<T>(DependencyObject obj) where T : class
-            {
-                while (obj != null)
-                {
-                    if (obj is T)
-                    {
-                        return obj as T;
-                    }
-                    obj = VisualTreeHelper.GetParent(obj);
-                }
-                return null;
-            }
-        }
     }
 }
