@@ -22,10 +22,7 @@ namespace BrataTix.Tests
 
         public PrepareLessionsTests()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = FreePort();
             host = new LessonHost(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LessonService.json"));
             System_Config.EcpServiceURI = "http://127.0.0.1:" + port + "/EcpWebService.asmx";
             ServiceLocator.SetLocatorProvider(() => new InstanceServiceLocator().Register<IEventAggregator>(new EventAggregator()));
@@ -36,6 +33,15 @@ namespace BrataTix.Tests
         public void Dispose()
         {
             host.Dispose();
+        }
+
+        private static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
         }
 
         [Fact]
@@ -115,7 +121,7 @@ namespace BrataTix.Tests
         [Fact]
         public void UnreachableServiceLeavesEmptyDataAndFailedSaves()
         {
-            host.Dispose();
+            System_Config.EcpServiceURI = "http://127.0.0.1:" + FreePort() + "/EcpWebService.asmx";
             vm.LoadCharpter(1, 7, 1);
             Assert.Empty(vm.ObjectEntity.Books);
             Assert.False(vm.SavePrepareLession(new PrepareLessionSubmit { ChapterID = "113" }));
