@@ -26,6 +26,8 @@ namespace BrataTix.Tests
             Directory.CreateDirectory(folder);
             SqLiteDbHelper.DbPath = Path.Combine(folder, "current.db");
             SqLiteDbHelper.HistoryDbPath = Path.Combine(folder, "history.db");
+            // The program creates the table at start (Bootstrapper).
+            new BLL_HQ_App().Initialization();
             StaticVariables.User = null;
             var locator = new InstanceServiceLocator().Register<IEventAggregator>(events);
             ServiceLocator.SetLocatorProvider(() => locator);

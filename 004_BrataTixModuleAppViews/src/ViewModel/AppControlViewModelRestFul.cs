@@ -73,7 +73,6 @@ namespace BrataTix.Module.App.ViewModel
             AppButtonUnstallCommand = new DelegateCommand<BrataTix.Common.Model.App>(UnstallApp);
             try
             {
-                bllApp.Initialization();
                 this.eventAggregator.GetEvent<LoginSuccessEvent>().Subscribe(LoadInstalledApp);
                 this.eventAggregator.GetEvent<OpenAppCenterEvent>().Subscribe(o => LoadInstalledApp(StaticVariables.User));
                 this.LoadInstalledApp(StaticVariables.User);
