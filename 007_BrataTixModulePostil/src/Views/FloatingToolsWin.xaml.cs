@@ -21,6 +21,8 @@ namespace BrataTix.Module.Postil.Views
         {
             this.Width = SystemParameters.PrimaryScreenWidth;
             this.Height = SystemParameters.PrimaryScreenHeight;
+            inkCanvas.Width = this.Width;
+            inkCanvas.Height = this.Height;
             // Starts at the top edge, 300 units left of the right edge.
             thumb1.SetValue(Canvas.LeftProperty, SystemParameters.PrimaryScreenWidth - 300);
             thumb1.SetValue(Canvas.TopProperty, 0.0);
