@@ -14,6 +14,9 @@ using Microsoft.Practices.ServiceLocation;
 using BrataTix.Module.App.Common;
 using BrataTix.Common;
 using System.Linq;
+using System.Diagnostics;
+using BrataTix.Common.StaticObj;
+using BrataTix.CustomControls.Controls.Public;
 
 namespace BrataTix.Module.App.Views
 {
@@ -359,6 +362,28 @@ namespace BrataTix.Module.App.Views
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// 启动应用: outside edit mode a click on a tile starts its app (a program when IsExe, else an
+        /// address that the browser opens).
+        /// </summary>
+        private void btnApp_Click(object sender, RoutedEventArgs e)
+        {
+            BrataTix.Common.Model.App app = ((Button)sender).DataContext as BrataTix.Common.Model.App;
+            if (Helper.IsAppUiEditModel || app == null)
+            {
+                return;
+            }
+            try
+            {
+                Process.Start(app.AppPath);
+            }
+            catch (Exception ex)
+            {
+                StaticVariables.LogException("App->UserControlApp->btnApp_Click", ex.Message);
+                new MessageAlert(0, "错误", "应用启动失败！").ShowDialog();
             }
         }
 
