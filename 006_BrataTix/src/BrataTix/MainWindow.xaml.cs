@@ -76,8 +76,14 @@ namespace BrataTix
             });
         }
 
+        /// <summary>
+        /// The app centre lies under the parts' area: the shown parts are hidden so that it is seen
+        /// (the window manager brings them back).
+        /// </summary>
         private void btnAppCenter_Click(object sender, RoutedEventArgs e)
         {
+            foreach (UIElement uc in userControlHost.Children)
+                uc.Visibility = Visibility.Collapsed;
             eventAggregator.GetEvent<OpenAppCenterEvent>().Publish(null);
         }
 
