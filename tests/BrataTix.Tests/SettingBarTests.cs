@@ -6,13 +6,14 @@ using BrataTix.Common.Model;
 using BrataTix.Common.SQLite;
 using BrataTix.Common.StaticObj;
 using BrataTix.Module.Setting.ViewModel;
+using BrataTix.Stubs.OrganizationService;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.ServiceLocation;
 using Xunit;
 
 namespace BrataTix.Tests
 {
-    /// <summary>The top bar's theme buttons (SettingViewModel).</summary>
+    /// <summary>The top bar's theme buttons and password change (SettingViewModel).</summary>
     public class SettingBarTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "bratatix-" + Guid.NewGuid().ToString("N"));
@@ -50,6 +51,32 @@ namespace BrataTix.Tests
             StaticVariables.User = null;
             SettingViewModel.Instance.ChangeThemeCommand.Execute(Theme.Red);
             Assert.Equal(Theme.Red, StaticVariables.GetThemeInUse());
+        }
+
+        [Fact]
+        public void ChangedPasswordIsKeptInTheRememberedLogin()
+        {
+            BLL_HQ_User.Initialization();
+            BLL_HQ_User.InsertUserInfo(StaticVariables.User);
+            string users = Path.Combine(folder, "users.json");
+            File.WriteAllText(users, "[{\"WebID\":\"1\",\"UserCode\":\"anna\",\"PassWord\":\"pw\"}]");
+            int port = ServerCalls.FreePort();
+            string address = System_Config.OrganizationService;
+            using (new OrganizationService(users).Open(port))
+            {
+                try
+                {
+                    System_Config.OrganizationService = "http://127.0.0.1:" + port + "/OrganizationService.asmx";
+                    Assert.NotEqual("", SettingViewModel.Instance.EditPassWord("wrong", "pw2"));
+                    Assert.Equal("pw", BLL_HQ_User.GetLastLoginInfo().PassWord);
+                    Assert.Equal("", SettingViewModel.Instance.EditPassWord("pw", "pw2"));
+                    Assert.Equal("pw2", BLL_HQ_User.GetLastLoginInfo().PassWord);
+                }
+                finally
+                {
+                    System_Config.OrganizationService = address;
+                }
+            }
         }
     }
 }

@@ -87,7 +87,12 @@ namespace BrataTix.Module.Setting.ViewModel
         {
             string result = new OrganizationClient().EditPassWord(StaticVariables.User.UserName, oldPwd, newPwd);
             if (string.IsNullOrEmpty(result))
+            {
                 StaticVariables.User.PassWord = newPwd;
+                // A remembered login logs in with the new password next time.
+                if (StaticVariables.User.IsRemmber == "1")
+                    BLL_HQ_User.UpdateUserInfo(StaticVariables.User);
+            }
             return result;
         }
     }
