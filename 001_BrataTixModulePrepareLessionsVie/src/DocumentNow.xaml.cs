@@ -406,10 +406,10 @@ namespace BrataTix.Module.PrepareLessions.Views
             // subtracting. This value goes into the token.
             long timetamp = (long)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))).TotalSeconds;
             BrataTix.Common.aes.HQAes aes = new BrataTix.Common.aes.HQAes();
-            aes.SignKey = "<SIGN_KEY>";
+            aes.SignKey = "YOUR_SIGN_KEY";
             // Colons and slashes in the path are percent-encoded before the path, the salt and the
             // timestamp are joined in that order and encoded into the access token.
-            string accessToken = aes.Encode(webpath.Replace(":","%3a").Replace("/", "%2f") + "*<TOKEN_SALT>*" + timetamp);
+            string accessToken = aes.Encode(webpath.Replace(":","%3a").Replace("/", "%2f") + "*YOUR_TOKEN_SALT*" + timetamp);
             PostilPath = StaticVariables.GetUriByKey("ViewOnlineAdd") + "preView.htm?accessToken=" + accessToken;
 
             // LoadBlackBoard runs once the module load finishes. It publishes only when the load
