@@ -194,16 +194,20 @@ namespace BrataTix.Module.CaptureScreen.Utils
             {
 
             } while (!(startTime.AddMilliseconds(2000) < DateTime.Now));
-            foreach (string item in list)
+            // The segments are deleted only once the merge has made a video.
+            if (File.Exists(fileName) && new FileInfo(fileName).Length > 0)
             {
-                try
+                foreach (string item in list)
                 {
-                    File.Delete(item);
-                    File.Delete(txtPath);
-                }
-                catch
-                {
+                    try
+                    {
+                        File.Delete(item);
+                        File.Delete(txtPath);
+                    }
+                    catch
+                    {
 
+                    }
                 }
             }
             logWriter.Close();

@@ -91,11 +91,21 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                         videoPath = Path.Combine(StaticVariables.BlackBoardFileRootPath, "ScreenRecord", DateTime.Now.ToString("yyyyMMdd"), DateTime.Now.ToString("yyyyMMddHHmmss") + ".mp4");
                     }
                     string segment = Path.ChangeExtension(videoPath, null) + "_" + segments.Count + ".mp4";
+                    try
+                    {
+                        if (AudioDevice == NoAudio)
+                            recordHelper.Start(segment);
+                        else
+                            recordHelper.Start(AudioDevice, segment);
+                    }
+                    catch (Exception ex)
+                    {
+                        // Without the recorder program beside the exe nothing is recorded.
+                        StaticVariables.LogException("CaptureScreen->RecordCommand", ex.Message);
+                        new MessageAlert(0, "错误", "录制程序无法启动，未能录制！").ShowDialog();
+                        return;
+                    }
                     segments.Add(segment);
-                    if (AudioDevice == NoAudio)
-                        recordHelper.Start(segment);
-                    else
-                        recordHelper.Start(AudioDevice, segment);
                     IsRecording = true;
                 });
             }
@@ -135,7 +145,9 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             segments.Clear();
             recordHelper.GetVideoSnapshot(videoPath);
             Thumbnail = Path.ChangeExtension(videoPath, ".jpg");
-            MessageAlert mAlert = new MessageAlert(0, "录制完成", "视频已保存到：" + videoPath);
+            MessageAlert mAlert = File.Exists(videoPath)
+                ? new MessageAlert(0, "录制完成", "视频已保存到：" + videoPath)
+                : new MessageAlert(0, "错误", "视频未能生成，录制失败！");
             mAlert.ShowDialog();
         }
     }
