@@ -921,8 +921,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                         LoadOrGetGloablDataSource();
                         string fileType = a.ToString();
                         // Codes 3 to 8 are matched against GlobalType. "1" means all and shows the
-                        // root list. A category with no files sets the list to null rather than to
-                        // an empty collection.
+                        // root list. A category with no files shows an empty list.
                         if (GlobalDataSource.Where(par => par.GlobalType == fileType).Count() > 0)
                         {
                             ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(GlobalDataSource.Where(par => par.GlobalType == fileType));
@@ -933,7 +932,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                         }
                         else
                         {
-                            ListHQ_WebDiskFile = null;
+                            ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>();
                         }
                         // FilePath is bound to the view, so breadcrumb entries are added through
                         // the dispatcher rather than from this worker thread. The picture code "4"
