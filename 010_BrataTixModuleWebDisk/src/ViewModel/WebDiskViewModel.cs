@@ -863,9 +863,8 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
         private void LoadOrGetGloablDataSource()
         {
-            // The global index is built only while it is empty. After that it changes only when
-            // Delete removes entries and ReFlash adds the newest file. Other changes made later
-            // are not reflected in it.
+            // The global index is built only while it is empty. ReFlash, Delete and a move clear
+            // it, so it is built again on the next filter or search.
             if (GlobalDataSource.Count == 0)
             {
                 GlobalDataSource.AddRange(GetGloablFile("0"));
@@ -1243,10 +1242,9 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             CurrentDeleteSource = new List<HQ_WebDiskFile>();
                             CurrentDeleteSource = ListHQ_WebDiskFile.Where(a => a.IsSelect).ToList();
                             // Server deletes run on separate threads, while each item leaves the
-                            // view, the root tree and the global index at once, without waiting
-                            // for the service. The first two lists are updated by reference and
-                            // GlobalDataSource by ID. Instances there can differ when the root
-                            // list was loaded before the index existed.
+                            // view and the root tree at once, without waiting for the service.
+                            // The global index is cleared, as it still holds a deleted folder's
+                            // files, so the next filter or search builds it again.
                             foreach (HQ_WebDiskFile item in selectedFiles)
                             {
                                 Thread thread = new Thread(new ParameterizedThreadStart(DeleteFileThreadMethod));
@@ -1259,15 +1257,12 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                 {
                                     ListOriginalHQ_WebDiskFile.Remove(item);
                                 }
-                                if (GlobalDataSource != null && GlobalDataSource.Count > 0 && GlobalDataSource.Where(a => a.ID == item.ID).Count() > 0)
-                                {
-                                    GlobalDataSource.Remove(GlobalDataSource.Where(a => a.ID == item.ID).First());
-                                }
                                 // ListOriginalHQ_WebDiskFile holds only the root level directly.
                                 // DeleteModel also removes the item where it sits deeper in the
                                 // tree.
                                 DeleteModel(ListOriginalHQ_WebDiskFile, item.ID);
                             }
+                            GlobalDataSource.Clear();
                         }
                         return;
                     }
@@ -1288,11 +1283,8 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             {
                                 ListOriginalHQ_WebDiskFile.Remove(item);
                             }
-                            if (GlobalDataSource != null && GlobalDataSource.Count > 0 && GlobalDataSource.Where(a => a.ID == item.ID).Count() > 0)
-                            {
-                                GlobalDataSource.Remove(GlobalDataSource.Where(a => a.ID == item.ID).First());
-                            }
                             DeleteModel(ListOriginalHQ_WebDiskFile, item.ID);
+                            GlobalDataSource.Clear();
                         }
                     }
                     else
@@ -2476,12 +2468,14 @@ namespace BrataTix.Module.WebDisk.ViewModel
             }
             hqmodel.IsSelect = false;
             // The collections bound to the UI are changed through Dispatcher.Invoke. The item
-            // leaves the current view and the tree, then is reattached: in the root list when the
-            // target is "0", otherwise under the target folder found in the tree.
+            // leaves the current view, the tree and the global index, then is reattached: in the
+            // root list when the target is "0", otherwise under the target folder found in the
+            // tree.
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
             {
                 ListHQ_WebDiskFile.Remove(hqmodel);
                 DeleteModel(ListOriginalHQ_WebDiskFile, hqmodel.ID);
+                GlobalDataSource.Clear();
                 if (MoveFolderID == "0")
                 {
                     ListOriginalHQ_WebDiskFile.Add(hqmodel);
@@ -2535,6 +2529,9 @@ namespace BrataTix.Module.WebDisk.ViewModel
             {
                 FilePath.Clear();
                 FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
+                // The global index is dropped, so the next filter or search builds it again and
+                // finds what was uploaded, deleted or moved since.
+                GlobalDataSource.Clear();
                 // The user data and the root list are also reloaded in the background. That reload
                 // runs alongside the synchronous one below.
                 UserChangeAsycCommand.Execute(CurrentUser);
@@ -2623,21 +2620,6 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // the cached ones.
                     FilePath.Last().Children = GetAllFiles(FilePath.Last().ID, CurrentUser.WebID, "1","").ToList();
                     ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(FilePath.Last().Children);
-                    if (GlobalDataSource.Count > 0 && ListHQ_WebDiskFile.Count>0)
-                    {
-                        // The newest item by DateTime is taken to be the file just added. It goes
-                        // into the global index, tagged "4" when its extension is a picture type,
-                        // so filters and search find it without rebuilding the index.
-                        HQ_WebDiskFile diskFile = ListHQ_WebDiskFile.OrderBy(a => a.DateTime).Last();
-                        if (Utils.Utils.ext_image.ToString().Contains(diskFile.FileType.Split('.').Last()))
-                        {
-                            diskFile.GlobalType = "4";
-                        }
-                        if (GlobalDataSource.Where(a => a.ID == diskFile.ID).Count() == 0)
-                        {
-                            GlobalDataSource.Add(diskFile);
-                        }
-                    }
                 }
             }
             catch
