@@ -2470,7 +2470,8 @@ namespace BrataTix.Module.WebDisk.ViewModel
             // The collections bound to the UI are changed through Dispatcher.Invoke. The item
             // leaves the current view, the tree and the global index, then is reattached: in the
             // root list when the target is "0", otherwise under the target folder found in the
-            // tree.
+            // tree, when that folder's children are loaded. A folder not loaded yet fetches them,
+            // the moved item among them, when it is first opened.
             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
             {
                 ListHQ_WebDiskFile.Remove(hqmodel);
@@ -2483,7 +2484,10 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 else
                 {
                     HQ_WebDiskFile obj = GetMoveSouceByID(ListOriginalHQ_WebDiskFile, MoveFolderID);
-                    obj.Children.Add(hqmodel);
+                    if (obj.Children.Count > 0)
+                    {
+                        obj.Children.Add(hqmodel);
+                    }
 
                 }
             }));
