@@ -1,4 +1,6 @@
+using BrataTix.Module.WebDisk.ViewModel;
 using BrataTix.Module.WebDisk.Views;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using System.Threading.Tasks;
@@ -10,12 +12,16 @@ namespace BrataTix.Module.WebDisk
 	{
 		public delegate void DeleFunc();
 		private IRegionManager regionManager;
-		public ModuleWebDisk(IRegionManager regionManager)
+		private IEventAggregator eventAggregator;
+		public ModuleWebDisk(IRegionManager regionManager, IEventAggregator eventAggregator)
 		{
 			this.regionManager = regionManager;
+			this.eventAggregator = eventAggregator;
 		}
 		public void Initialize()
 		{
+			// 在线编辑 listens from the start for the item menu's OnlineEditWebdiskFileEvent.
+			new OnlineEdit(eventAggregator);
 			// As in the other parts: the view is registered on the UI thread after Initialize.
 			Task.Factory.StartNew(delegate
 			{
