@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using BrataTix.Common.Model;
 using BrataTix.Common.StaticObj;
 using BrataTix.Module.PrepareLessions.ViewModel;
@@ -22,7 +20,7 @@ namespace BrataTix.Tests
 
         public PrepareLessionsTests()
         {
-            int port = FreePort();
+            int port = ServerCalls.FreePort();
             host = new LessonHost(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LessonService.json"));
             System_Config.EcpServiceURI = "http://127.0.0.1:" + port + "/EcpWebService.asmx";
             ServiceLocator.SetLocatorProvider(() => new InstanceServiceLocator().Register<IEventAggregator>(new EventAggregator()));
@@ -33,15 +31,6 @@ namespace BrataTix.Tests
         public void Dispose()
         {
             host.Dispose();
-        }
-
-        private static int FreePort()
-        {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            return port;
         }
 
         [Fact]
@@ -121,7 +110,7 @@ namespace BrataTix.Tests
         [Fact]
         public void UnreachableServiceLeavesEmptyDataAndFailedSaves()
         {
-            System_Config.EcpServiceURI = "http://127.0.0.1:" + FreePort() + "/EcpWebService.asmx";
+            System_Config.EcpServiceURI = "http://127.0.0.1:" + ServerCalls.FreePort() + "/EcpWebService.asmx";
             vm.LoadCharpter(1, 7, 1);
             Assert.Empty(vm.ObjectEntity.Books);
             Assert.False(vm.SavePrepareLession(new PrepareLessionSubmit { ChapterID = "113" }));

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using BrataTix.Common.EcpWebDisk;
 using BrataTix.Common.Events;
@@ -31,10 +30,7 @@ namespace BrataTix.Tests
 
         public WebDiskTests()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = ServerCalls.FreePort();
             root = "http://127.0.0.1:" + port;
             host = WebDiskHost.Start(port, folder);
             client = new WebSerWebDiskSoapClient(new BasicHttpBinding(), new EndpointAddress(root + "/WebDisk.asmx"));
