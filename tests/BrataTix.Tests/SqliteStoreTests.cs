@@ -42,15 +42,20 @@ namespace BrataTix.Tests
             BLL_HQ_User.Initialization();
             BLL_HQ_User.InsertUserInfo(User("1", "anna", "pw1"));
             BLL_HQ_User.InsertUserInfo(User("2", "ben", "pw2"));
-            // Logging in again with the same user updates the row instead of adding one.
-            BLL_HQ_User.InsertUserInfo(User("1", "anna", "pw1-new"));
+            // Logging in again with the same user, its code typed in another case, updates its row.
+            BLL_HQ_User.InsertUserInfo(User("1", "Anna", "pw1-new"));
 
             var logins = BLL_HQ_User.GetLoginRecord();
             Assert.Equal(2, logins.Count);
             Assert.Equal("pw1-new", logins.Single(u => u.WebID == "1").PassWord);
             Assert.Equal("anna", BLL_HQ_User.GetLastLoginInfo().UserName);
+            // The file does not hold the remembered passwords as typed.
+            using (var dr = SqLiteDbHelper.ExecuteReader("select PassWord from HQCS_UserNew"))
+                while (dr.Read())
+                    Assert.DoesNotContain(dr["PassWord"].ToString(), new[] { "pw1-new", "pw2" });
 
             var ben = logins.Single(u => u.WebID == "2");
+            ben.UserName = "Ben";
             ben.BackgroundPicture = 6;
             BLL_HQ_User.UpdateUserTheme(ben);
             Assert.Equal(6, BLL_HQ_User.GetLoginRecord().Single(u => u.WebID == "2").BackgroundPicture);
@@ -136,6 +141,8 @@ namespace BrataTix.Tests
             Assert.Equal(EMsgType.Txt_Msg, read.MsgType);
             Assert.Equal("m1", im.GetMsg("g1").MsgId);
             Assert.Empty(im.GetIMDataByTable("other"));
+            // An insert answers the new row's ID.
+            Assert.Equal(2, im.InsertDataToTable(message));
         }
     }
 }

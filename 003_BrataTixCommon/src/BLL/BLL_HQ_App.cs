@@ -146,6 +146,7 @@ namespace BrataTix.Common.BLL
                 HistoryDBResult.Add(app);
 
             }
+            sqlReader.Close();
         }
 
         #endregion
@@ -187,6 +188,7 @@ namespace BrataTix.Common.BLL
                 app.Recommend = (bool)sqlReader["Recommend"];
                 appsList.Add(app);
             }
+            sqlReader.Close();
 
             return appsList;
         }

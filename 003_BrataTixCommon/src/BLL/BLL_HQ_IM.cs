@@ -96,7 +96,7 @@ namespace BrataTix.Common.BLL
                 strSql.Append("insert into IMRecordTable(");
                 strSql.Append("Guid,MsgId,MsgSender,MsgSessionId,MsgSendFace,MsgReceiver,ChatMode,MsgType,MsgTime,IsRead,SnapshotPath,Length,MsgContent,FileName)");
                 strSql.Append(" values (");
-                strSql.Append("@Guid,@MsgId,@MsgSender,@MsgSessionId,@MsgSendFace,@MsgReceiver,@ChatMode,@MsgType,datetime(CURRENT_TIMESTAMP,'localtime'),@IsRead,@SnapshotPath,@Length,@MsgContent,@FileName)");
+                strSql.Append("@Guid,@MsgId,@MsgSender,@MsgSessionId,@MsgSendFace,@MsgReceiver,@ChatMode,@MsgType,datetime(CURRENT_TIMESTAMP,'localtime'),@IsRead,@SnapshotPath,@Length,@MsgContent,@FileName);select last_insert_rowid()");
                 SQLiteParameter[] parameters = {
                     SqLiteDbHelper.MakeSQLiteParameter("@Guid",DbType.String,info.Guid), 
                     SqLiteDbHelper.MakeSQLiteParameter("@MsgId",DbType.String,info.MsgId),
@@ -113,7 +113,7 @@ namespace BrataTix.Common.BLL
                     SqLiteDbHelper.MakeSQLiteParameter("@MsgContent",DbType.String,info.MsgContent), 
                     SqLiteDbHelper.MakeSQLiteParameter("@FileName",DbType.String,info.FileName), 
                 };
-                var result = SqLiteDbHelper.ExecuteSql(strSql.ToString(), parameters);
+                var result = SqLiteDbHelper.ExecuteScalar(strSql.ToString(), parameters);
                 if (result != null) {
                     id = Convert.ToInt32(result);
                 }
@@ -153,6 +153,7 @@ namespace BrataTix.Common.BLL
                 msg.FileName = dr["FileName"].ToString();
                 imMsgList.Add(msg);
             }
+            dr.Close();
 
             if (imMsgList.Count > 0)
             {
@@ -199,6 +200,7 @@ namespace BrataTix.Common.BLL
                 msg.FileName = dr["FileName"].ToString();
                 imMsgList.Add(msg);
             }
+            dr.Close();
             return imMsgList;
         }
 
@@ -236,6 +238,7 @@ namespace BrataTix.Common.BLL
                 msg.FileName = dr["FileName"].ToString();
                 imMsgList.Add(msg);
             }
+            dr.Close();
             return imMsgList;
         }
 
@@ -274,6 +277,7 @@ namespace BrataTix.Common.BLL
                 msg.FileName = dr["FileName"].ToString();
                
             }
+            dr.Close();
             return msg;
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
+using System.Security.Cryptography;
 using BrataTix.Common.Model;
 using System.Text;
 using BrataTix.Common.SQLite;
@@ -13,6 +14,27 @@ namespace BrataTix.Common.BLL
         private static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// A remembered password is kept encrypted for the Windows account (DPAPI); a row written
+        /// before that holds it as it was typed and is read as it is.
+        /// </summary>
+        private static string ProtectPassWord(string value)
+        {
+            return value == null ? null : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+        }
+
+        private static string UnprotectPassWord(string value)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return value;
+            }
         }
 
         public static void Initialization()
@@ -59,7 +81,7 @@ namespace BrataTix.Common.BLL
                     user.WebID = dr["ID"].ToString();
                     user.UserName = dr["UserName"].ToString();
                     user.RealName = dr["RealName"].ToString();
-                    user.PassWord = dr["PassWord"].ToString();
+                    user.PassWord = UnprotectPassWord(dr["PassWord"].ToString());
                     if (!string.IsNullOrEmpty(dr["Photo"].ToString()))
                         user.Photo = (byte[])dr["Photo"];
                     user.IsRemmber = dr["IsRemmber"].ToString();
@@ -68,6 +90,7 @@ namespace BrataTix.Common.BLL
                     user.LastLoginDate=DateTime.Parse(dr["CreateDate"].ToString());
                     HistoryDBResult.Add(user);
                 }
+                dr.Close();
             }
             catch (Exception ex)
             {
@@ -95,7 +118,7 @@ namespace BrataTix.Common.BLL
                     user.WebID = dr["ID"].ToString();
                     user.UserName = dr["UserName"].ToString();
                     user.RealName = dr["RealName"].ToString();
-                    user.PassWord = dr["PassWord"].ToString();
+                    user.PassWord = UnprotectPassWord(dr["PassWord"].ToString());
                     if (!string.IsNullOrEmpty(dr["Photo"].ToString()))
                         user.Photo = (byte[])dr["Photo"];
                     user.IsRemmber = dr["IsRemmber"].ToString();
@@ -104,6 +127,7 @@ namespace BrataTix.Common.BLL
                     user.LastLoginDate = DateTime.Parse(dr["CreateDate"].ToString());
                     Result.Add(user);
                 }
+                dr.Close();
             }
             catch (Exception ex)
             {
@@ -130,7 +154,7 @@ namespace BrataTix.Common.BLL
                     user.WebID = dr["ID"].ToString();
                     user.UserName = dr["UserName"].ToString();
                     user.RealName = dr["RealName"].ToString();
-                    user.PassWord = dr["PassWord"].ToString();
+                    user.PassWord = UnprotectPassWord(dr["PassWord"].ToString());
                     if (!string.IsNullOrEmpty(dr["Photo"].ToString()))
                         user.Photo = (byte[])dr["Photo"];
                     user.IsRemmber = dr["IsRemmber"].ToString();
@@ -170,7 +194,7 @@ namespace BrataTix.Common.BLL
                     SqLiteDbHelper.MakeSQLiteParameter("@ID",DbType.String,user.WebID), 
                     SqLiteDbHelper.MakeSQLiteParameter("@UserName",DbType.String,user.UserName),
                     SqLiteDbHelper.MakeSQLiteParameter("@RealName",DbType.String,user.RealName), 
-                    SqLiteDbHelper.MakeSQLiteParameter("@PassWord",DbType.String,user.PassWord), 
+                    SqLiteDbHelper.MakeSQLiteParameter("@PassWord",DbType.String,ProtectPassWord(user.PassWord)), 
                     SqLiteDbHelper.MakeSQLiteParameter("@FacePath",DbType.String,user.Face),
                     SqLiteDbHelper.MakeSQLiteParameter("@Photo",DbType.Binary,user.Photo), 
                     SqLiteDbHelper.MakeSQLiteParameter("@IsRemmber",DbType.String,user.IsRemmber), 
@@ -191,13 +215,13 @@ namespace BrataTix.Common.BLL
         public static void UpdateUserInfo(HQ_User user)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("update HQCS_UserNew set CreateDate=datetime(CURRENT_TIMESTAMP,'localtime'),IsRemmber=@IsRemmber,RealName=@RealName,IsAutoLogin=@IsAutoLogin,PassWord=@PassWord,Photo=@Photo where UserName=@UserName");
+            strSql.Append("update HQCS_UserNew set CreateDate=datetime(CURRENT_TIMESTAMP,'localtime'),IsRemmber=@IsRemmber,RealName=@RealName,IsAutoLogin=@IsAutoLogin,PassWord=@PassWord,Photo=@Photo where ID=@ID");
             SQLiteParameter[] parameters = {
-                    SqLiteDbHelper.MakeSQLiteParameter("@UserName",DbType.String,user.UserName), 
+                    SqLiteDbHelper.MakeSQLiteParameter("@ID",DbType.String,user.WebID), 
                     SqLiteDbHelper.MakeSQLiteParameter("@IsRemmber",DbType.String,user.IsRemmber), 
                     SqLiteDbHelper.MakeSQLiteParameter("@RealName",DbType.String,user.RealName),
                     SqLiteDbHelper.MakeSQLiteParameter("@IsAutoLogin",DbType.String,user.IsAutoLogin), 
-                    SqLiteDbHelper.MakeSQLiteParameter("@PassWord",DbType.String,user.PassWord), 
+                    SqLiteDbHelper.MakeSQLiteParameter("@PassWord",DbType.String,ProtectPassWord(user.PassWord)), 
                     SqLiteDbHelper.MakeSQLiteParameter("@Photo",DbType.Binary,user.Photo)
             };
             SqLiteDbHelper.ExecuteSql(strSql.ToString(), parameters);
@@ -209,9 +233,9 @@ namespace BrataTix.Common.BLL
         public static void UpdateUserTheme(HQ_User user)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("update HQCS_UserNew set CreateDate=datetime(CURRENT_TIMESTAMP,'localtime'),BackgroundPicture=@BackgroundPicture where UserName=@UserName");
+            strSql.Append("update HQCS_UserNew set CreateDate=datetime(CURRENT_TIMESTAMP,'localtime'),BackgroundPicture=@BackgroundPicture where ID=@ID");
             SQLiteParameter[] parameters = {
-                    SqLiteDbHelper.MakeSQLiteParameter("@UserName",DbType.String,user.UserName), 
+                    SqLiteDbHelper.MakeSQLiteParameter("@ID",DbType.String,user.WebID), 
                     SqLiteDbHelper.MakeSQLiteParameter("@BackgroundPicture",DbType.Int32,user.BackgroundPicture)                   
             };
             SqLiteDbHelper.ExecuteSql(strSql.ToString(), parameters);

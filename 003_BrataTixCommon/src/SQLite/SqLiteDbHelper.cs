@@ -71,6 +71,18 @@ namespace BrataTix.Common.SQLite
             }
         }
 
+        /// <summary>Runs the statements on the current database and returns the first value they select.</summary>
+        public static object ExecuteScalar(string sql, SQLiteParameter[] parameters)
+        {
+            using (SQLiteConnection connection = Open(DbPath))
+            using (SQLiteCommand command = new SQLiteCommand(sql, connection))
+            {
+                if (parameters != null)
+                    command.Parameters.AddRange(parameters);
+                return command.ExecuteScalar();
+            }
+        }
+
         public static SQLiteDataReader ExecuteReader(string sql)
         {
             return ExecuteReader(sql, null);
