@@ -35,6 +35,17 @@ namespace BrataTix.Tests
         }
     }
 
+    /// <summary>A module whose start loads another on demand, so the two loads overlap.</summary>
+    public class NestingModule : IModule
+    {
+        public static List<bool> Inner = new List<bool>();
+
+        public void Initialize()
+        {
+            ModuleLoader.LoadModuleMethod("Test.Good", Inner.Add);
+        }
+    }
+
     /// <summary>Loading a module on demand through the module manager, as the parts do.</summary>
     public class LoadModuleTests
     {
@@ -45,11 +56,13 @@ namespace BrataTix.Tests
         {
             var catalog = new ModuleCatalog()
                 .AddModule("Test.Good", typeof(GoodModule).AssemblyQualifiedName, InitializationMode.OnDemand)
-                .AddModule("Test.Broken", typeof(BrokenModule).AssemblyQualifiedName, InitializationMode.OnDemand);
+                .AddModule("Test.Broken", typeof(BrokenModule).AssemblyQualifiedName, InitializationMode.OnDemand)
+                .AddModule("Test.Nesting", typeof(NestingModule).AssemblyQualifiedName, InitializationMode.OnDemand);
             ModuleLoader.moduleManager = new ModuleManager(catalog, new InstanceServiceLocator().Register<IEventAggregator>(events));
             ModuleLoader.LoadFinishedModleList.Clear();
             GoodModule.Initialized = 0;
             BrokenModule.Attempts = 0;
+            NestingModule.Inner.Clear();
         }
 
         [Fact]
@@ -72,10 +85,18 @@ namespace BrataTix.Tests
         }
 
         [Fact]
-        public void UnknownModuleIsLoggedWithoutACallback()
+        public void OverlappingLoadsEachAnswerTheirOwnCaller()
+        {
+            ModuleLoader.LoadModuleMethod("Test.Nesting", results.Add);
+            Assert.Equal(new[] { true }, NestingModule.Inner);
+            Assert.Equal(new[] { true }, results);
+        }
+
+        [Fact]
+        public void UnknownModuleIsLoggedAndReportsFalse()
         {
             ModuleLoader.LoadModuleMethod("Test.Missing", results.Add);
-            Assert.Empty(results);
+            Assert.Equal(new[] { false }, results);
         }
     }
 }

@@ -7,8 +7,8 @@ using System.Threading;
 namespace BrataTix.Common.LoadModule
 {
     /// <summary>
-    /// All state is static and only one callback is kept. A newer call replaces _callBack, so only
-    /// the latest caller hears the result.
+    /// All state is static. Each on-demand load keeps its callers' callbacks under the module's
+    /// name, so every caller hears the result of the module it asked for.
     /// </summary>
     public class LoadModule
     {
@@ -18,55 +18,79 @@ namespace BrataTix.Common.LoadModule
 
         public static IModuleManager moduleManager;
         private static LoadModuleCallBack _callBack;
+        private static Dictionary<string, LoadModuleCallBack> _callBacks = new Dictionary<string, LoadModuleCallBack>();
 
         //调用程序集加载洋流
         public static void LoadModuleMethod(string moduleName, LoadModuleCallBack callback)
         {
             try
             {
-                _callBack = callback;
                 // A name already in the list reports success at once, without asking Prism again.
                 if (LoadFinishedModleList.Contains(moduleName))
                 {
-                    if (_callBack != null)
+                    if (callback != null)
                     {
-                        _callBack(true);
+                        callback(true);
                     }
                 }
                 else
                 {
-                    // The handler is attached for each load and detaches on the first completion
-                    // event, whichever module raised it.
+                    // The handler is attached once while any load waits; callers of a module that
+                    // is still loading wait for the same completion.
+                    LoadModuleCallBack waiting;
+                    _callBacks.TryGetValue(moduleName, out waiting);
+                    _callBacks[moduleName] = waiting + callback;
+                    moduleManager.LoadModuleCompleted -= LoadSuccess_LoadModuleCompleted;
                     moduleManager.LoadModuleCompleted += LoadSuccess_LoadModuleCompleted;
                     moduleManager.LoadModule(moduleName);
-                    // The name is recorded when the load is requested, before completion, so a
-                    // repeat call for the same module takes the already-loaded path.
-                    LoadFinishedModleList.Add(moduleName);
                 }
             }
             catch (Exception ex) 
             {
                 Common.StaticObj.StaticVariables.LogException("LoadModuleMethod",ex.Message);
+                // Callers that the completion event has not answered hear the failure here.
+                LoadModuleCallBack waiting;
+                if (_callBacks.TryGetValue(moduleName, out waiting))
+                {
+                    _callBacks.Remove(moduleName);
+                    if (waiting != null)
+                    {
+                        waiting(false);
+                    }
+                }
             }
 
         }
 
         private static void LoadSuccess_LoadModuleCompleted(object sender, LoadModuleCompletedEventArgs e)
         {
-            moduleManager.LoadModuleCompleted -= LoadSuccess_LoadModuleCompleted;
+            LoadModuleCallBack callBack;
+            if (!_callBacks.TryGetValue(e.ModuleInfo.ModuleName, out callBack))
+            {
+                return;
+            }
+            _callBacks.Remove(e.ModuleInfo.ModuleName);
+            if (_callBacks.Count == 0)
+            {
+                moduleManager.LoadModuleCompleted -= LoadSuccess_LoadModuleCompleted;
+            }
             if (e.Error != null)
             {
-                if (_callBack != null)
+                // The failure is logged and reported to the callers; the module is not recorded,
+                // so a later call tries it again.
+                Common.StaticObj.StaticVariables.LogException("LoadModuleMethod", e.Error.Message);
+                if (callBack != null)
                 {
-                    _callBack(false);
+                    callBack(false);
                 }
-                // The failure callback runs before the error is rethrown on the thread raising the
-                // completion event.
-                throw e.Error;
+                return;
             }
-            if (_callBack != null)
+            // The name is recorded once the module has loaded, so a repeat call takes the
+            // already-loaded path.
+            LoadFinishedModleList.Add(e.ModuleInfo.ModuleName);
+            if (callBack != null)
             {
-                _callBack(true);
+                callBack(true);
             }
         }
         //调用程序集加载洋流
