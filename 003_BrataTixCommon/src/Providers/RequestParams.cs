@@ -30,7 +30,7 @@ namespace BrataTix.Common.Providers
             {
                 foreach (var a in deList)
                 {
-                    if (a.Key.ToString() == key)
+                    if (a.Key != null && a.Key.ToString() == key)
                     {
                         entry = a;
                         break;

@@ -15,10 +15,10 @@ namespace BrataTix.Common.StaticObj
         /// </summary>
         [DllImport("kernel32")]
         //写入小配置文件
-        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
         [DllImport("kernel32")]
         //读取小配置文件
-        private static extern long GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
         #endregion
 
         #region 读取特殊字符串
