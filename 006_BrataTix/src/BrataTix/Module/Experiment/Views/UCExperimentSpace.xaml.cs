@@ -133,8 +133,9 @@ namespace BrataTix.Module.Experiment.Views
         private void Storyboard_Completed(object sender, EventArgs e)
         {
             IsEndLoad = false;
-            // Hides rather than closes, so the window object stays intact.
-            Hide();
+            // Closes rather than hides: each opening makes a new window, so a hidden one is never
+            // shown again.
+            Close();
         }
 
         public EventHandler CloseStoryBoard_Completed
@@ -145,8 +146,8 @@ namespace BrataTix.Module.Experiment.Views
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            // Hides at once, without the close animation.
-            Hide();
+            // Closes at once, without the close animation.
+            Close();
         }
 
         private void processCommand(string fileName)
