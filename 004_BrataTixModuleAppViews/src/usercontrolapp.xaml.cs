@@ -50,9 +50,9 @@ namespace BrataTix.Module.App.Views
         {
             try
             {
-                // Skip when not in edit mode, or once a touch has set isTouch, so the mouse press
-                // WPF promotes from a touch does not start a second drag.
-                if (!Helper.IsAppUiEditModel || isTouch)//是否是编辑模式
+                // Skip when not in edit mode, or when WPF promoted this press from a touch (its
+                // StylusDevice is a touch device), so a touch does not start a second drag.
+                if (!Helper.IsAppUiEditModel || (e.StylusDevice != null && e.StylusDevice.TabletDevice.Type == TabletDeviceType.Touch))//是否是编辑模式
                 {
                     return;
                 }
@@ -208,7 +208,7 @@ namespace BrataTix.Module.App.Views
                 {
                     return;
                 }
-                // Set before hit-testing so promoted mouse presses are ignored from here on.
+                // Tells button_TouchUp that this drag was started by touch.
                 isTouch = true;
                 //获取拖动按钮
 
