@@ -281,6 +281,9 @@ namespace BrataTix.Module.App.Views
                 // Plain taps without a preceding touch drag do not reorder.
                 if (isMove && isTouch)
                 {
+                    // Reset first, so the next tap does not repeat the move even when this one
+                    // returns early (no hit, or the "添加" tile).
+                    isMove = false;
                     Point pointClick = e.GetTouchPoint(listApp).Position;
                     HitTestResult resultClick = VisualTreeHelper.HitTest(listApp, pointClick);
 
@@ -327,10 +330,6 @@ namespace BrataTix.Module.App.Views
                         {
                         }
                     }
-
-                    // Reset so the next tap does not repeat the move.
-                    isMove = false;
-
                 }
 
             }
