@@ -56,7 +56,9 @@ namespace BrataTix.Module.Postil.Views
             Canvas.SetLeft(thumb1, Canvas.GetLeft(thumb1) + e.HorizontalChange);
             Canvas.SetTop(thumb1, Canvas.GetTop(thumb1) + e.VerticalChange);
             Point pos = Mouse.GetPosition(thumb1);
-            Point posFromScreen = (e.Source as FrameworkElement).PointToScreen(pos);
+            // The window covers the primary screen from 0,0, so a point in it is a screen position in
+            // the units of PrimaryScreenWidth (device pixels differ on a scaled display).
+            Point posFromScreen = (e.Source as FrameworkElement).TranslatePoint(pos, this);
             // The pointer's screen position, not the toolbar's, decides docking. The drag delta
             // above is applied first, and docking then overrides one axis. An empty result, when
             // the pointer is not within miniSize of any edge, falls to default and keeps the
