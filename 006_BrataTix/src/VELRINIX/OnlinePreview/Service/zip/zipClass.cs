@@ -58,7 +58,7 @@ namespace VELRINIX.OnlinePreview.Service.zip
                         // Directory-only entries have an empty file name and produce no file.
                         if (fileName != string.Empty)
                         {
-                            // A failure writing one file is ignored and extraction moves on to the
+                            // A failure writing one file is logged and extraction moves on to the
                             // next entry.
                             try
                             {
@@ -83,9 +83,9 @@ namespace VELRINIX.OnlinePreview.Service.zip
                                     }
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-
+                                StaticVariables.LogException("Extract()", ex.Message + "->" + ex.StackTrace);
                             }
                         }
                     }
