@@ -50,9 +50,9 @@ namespace BrataTix.Module.App.Views
         {
             try
             {
-                // Skip when not in edit mode, or once a touch has set isTouch, so the mouse press
-                // WPF promotes from a touch does not start a second drag.
-                if (!Helper.IsAppUiEditModel || isTouch)//是否是编辑模式
+                // Skip when not in edit mode, or when WPF promoted this press from a touch (its
+                // StylusDevice is a touch device), so a touch does not start a second drag.
+                if (!Helper.IsAppUiEditModel || (e.StylusDevice != null && e.StylusDevice.TabletDevice.Type == TabletDeviceType.Touch))//是否是编辑模式
                 {
                     return;
                 }
@@ -208,7 +208,7 @@ namespace BrataTix.Module.App.Views
                 {
                     return;
                 }
-                // Set before hit-testing so promoted mouse presses are ignored from here on.
+                // Tells button_TouchUp that this drag was started by touch.
                 isTouch = true;
                 //获取拖动按钮
 
@@ -281,6 +281,9 @@ namespace BrataTix.Module.App.Views
                 // Plain taps without a preceding touch drag do not reorder.
                 if (isMove && isTouch)
                 {
+                    // Reset first, so the next tap does not repeat the move even when this one
+                    // returns early (no hit, or the "添加" tile).
+                    isMove = false;
                     Point pointClick = e.GetTouchPoint(listApp).Position;
                     HitTestResult resultClick = VisualTreeHelper.HitTest(listApp, pointClick);
 
@@ -327,10 +330,6 @@ namespace BrataTix.Module.App.Views
                         {
                         }
                     }
-
-                    // Reset so the next tap does not repeat the move.
-                    isMove = false;
-
                 }
 
             }
