@@ -6,6 +6,7 @@ using System.Linq;
 using System.Management;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Text;
 using System.Threading;
 using System.Windows;
@@ -389,11 +390,10 @@ namespace BrataTix.Module.CaptureScreen.Utils
                 // 获取文件夹的当前访问控制安全性
                 DirectorySecurity dirSecurity = dir.GetAccessControl(AccessControlSections.All);
                 InheritanceFlags inherits = InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit;
-                FileSystemAccessRule everyoneFileSystemAccessRule = new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, inherits, PropagationFlags.None, AccessControlType.Allow);
-                FileSystemAccessRule usersFileSystemAccessRule = new FileSystemAccessRule("Users", FileSystemRights.FullControl, inherits, PropagationFlags.None, AccessControlType.Allow);
+                // Only the current user: the recordings and merge lists are not opened to other local users.
+                FileSystemAccessRule userFileSystemAccessRule = new FileSystemAccessRule(WindowsIdentity.GetCurrent().User, FileSystemRights.FullControl, inherits, PropagationFlags.None, AccessControlType.Allow);
                 bool isModified = false;
-                dirSecurity.ModifyAccessRule(AccessControlModification.Add, everyoneFileSystemAccessRule, out isModified);
-                dirSecurity.ModifyAccessRule(AccessControlModification.Add, usersFileSystemAccessRule, out isModified);
+                dirSecurity.ModifyAccessRule(AccessControlModification.Add, userFileSystemAccessRule, out isModified);
                 dir.SetAccessControl(dirSecurity);
             }
             catch
