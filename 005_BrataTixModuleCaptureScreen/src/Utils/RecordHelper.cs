@@ -241,8 +241,6 @@ namespace BrataTix.Module.CaptureScreen.Utils
                             currentIntPtr = item.Id;
                         }
                         SystemKeyBoardHook.AttachConsole(currentIntPtr);//获取控制台 
-                        item.Close();
-                        item.Dispose();
                         SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, true);//禁用当前控制台 
                         Thread.Sleep(1000);
                         SystemKeyBoardHook.GenerateConsoleCtrlEvent(0, 0);
@@ -254,8 +252,10 @@ namespace BrataTix.Module.CaptureScreen.Utils
                         }
                         catch
                         {
-                            continue;
+                            // The Ctrl+C may have ended it already.
                         }
+                        item.Close();
+                        item.Dispose();
                         SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, false);
                     }
                 }
@@ -283,8 +283,6 @@ namespace BrataTix.Module.CaptureScreen.Utils
                         currentIntPtr = item.Id;
                     }
                     SystemKeyBoardHook.AttachConsole(currentIntPtr);//获取控制台 
-                    item.Close();
-                    item.Dispose();
                     SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, true);//禁用当前控制台 
                     Thread.Sleep(1000);
                     SystemKeyBoardHook.GenerateConsoleCtrlEvent(0, 0);
@@ -296,8 +294,10 @@ namespace BrataTix.Module.CaptureScreen.Utils
                     }
                     catch
                     {
-                        continue;
+                        // The Ctrl+C may have ended it already.
                     }
+                    item.Close();
+                    item.Dispose();
                     SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, false);
                 }
             }
