@@ -143,13 +143,12 @@ namespace BrataTix.Module.CaptureScreen.Views
             }
             else
             {
-                // A window still referenced from an earlier call is closed and replaced by a plain
-                // one; the argument is ignored on this path.
+                // A window still referenced from an earlier call (open, or closed directly) is
+                // closed and replaced as above, in the mode the argument asks for.
                 clipScreenWindow.Close();
                 this.clipScreenWindow = null;
 
-                clipScreenWindow = new ClipScreenImageWindow();
-                clipScreenWindow.ShowDialog();
+                ShowClipScreenImageWindow(obj);
             }
         }
 
