@@ -261,7 +261,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                 if (value != windowBackground)
                 {
                     windowBackground = value;
-                    RaisePropertyChangedEvent("windowBackground");
+                    RaisePropertyChangedEvent("WindowBackground");
                 }
             }
         }
@@ -462,10 +462,9 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
 
                     Uri mUri = new Uri(CSUploadFilePath, UriKind.RelativeOrAbsolute);
 
-                    client.UploadFileAsync(mUri, "POST", firstImageCachingPath);
-
                     client.UploadFileCompleted += new UploadFileCompletedEventHandler((aa, bb) =>
                     {
+                        client.Dispose();
                         Application.Current.Dispatcher.BeginInvoke(new Action(() => {
                             // The mask is hidden before either alert. Error is non-null when the
                             // upload failed.
@@ -482,6 +481,8 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                             }
                         }));
                     });
+
+                    client.UploadFileAsync(mUri, "POST", firstImageCachingPath);
                 });
                 // A background thread does not keep the process alive at exit.
                 DownLoadThread.IsBackground = true;
@@ -716,7 +717,9 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                     g.DrawImage(this.screenSnapshot, snapshotRect, iRegion, GraphicsUnit.Pixel);
                 }
 
-                return CaptureThumb.HelperMothed.ToBitmapSource(maskedScreenImage);
+                BitmapSource source = CaptureThumb.HelperMothed.ToBitmapSource(maskedScreenImage);
+                maskedScreenImage.Dispose();
+                return source;
             }
             return null;
         }
