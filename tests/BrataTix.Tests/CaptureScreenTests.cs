@@ -61,7 +61,7 @@ namespace BrataTix.Tests
             string video = Path.Combine(dir, "v.mp4");
             helper.GetVideoSnapshot(video);
 
-            Assert.Equal("-hide_banner -ss 00:00:00.06 -i " + video + " -r 1 -t 1 -y -f image2 " + Path.Combine(dir, "v.jpg") + " -ss 2 -vframes 1 -s 240x180", Calls(1).Single());
+            Assert.Equal("-hide_banner -ss 00:00:00.06 -i " + video + " -r 1 -t 1 -y -f image2 -s 240x180 " + Path.Combine(dir, "v.jpg") + " -ss 2 -vframes 1", Calls(1).Single());
         }
     }
 }

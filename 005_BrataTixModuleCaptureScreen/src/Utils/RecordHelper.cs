@@ -141,8 +141,9 @@ namespace BrataTix.Module.CaptureScreen.Utils
             StreamWriter sw = new StreamWriter(txtPath);
             foreach (var item in list)
             {
-                sb.Append(" file '" + item + "' ");
-                sw.WriteLine(" file '" + item + "' ");
+                // An apostrophe in the path closes the quote, is escaped and opens it again.
+                sb.Append(" file '" + item.Replace("'", @"'\''") + "' ");
+                sw.WriteLine(" file '" + item.Replace("'", @"'\''") + "' ");
             }
             logWriter.WriteLine(DateTime.Now + ": 拼接文件的内容为" + sb.ToString());
             sw.Flush();
@@ -321,7 +322,7 @@ namespace BrataTix.Module.CaptureScreen.Utils
             }
             ProcessStartInfo processStartInfo = new ProcessStartInfo(ffmpegPath);
             processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -y -f image2 ""{1}"" -ss 2 -vframes 1  -s ""{2}"" ", videoPath, targetImgPath,@"240x180");
+            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -y -f image2 -s ""{2}"" ""{1}"" -ss 2 -vframes 1 ", videoPath, targetImgPath,@"240x180");
             processStartInfo.Arguments = cmdStr;
             currentCaptureProcess.StartInfo = processStartInfo;
             currentCaptureProcess.Start();
@@ -341,7 +342,7 @@ namespace BrataTix.Module.CaptureScreen.Utils
             string videoPath = srcFile;
             string targetImgPath = Path.Combine(Path.GetDirectoryName(srcFile), Path.GetFileNameWithoutExtension(srcFile) + ".jpg");
 
-            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -f image2 ""{1}"" -ss 2 -vframes 1  -s {2}", videoPath, targetImgPath, size);
+            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -f image2 -s {2} ""{1}"" -ss 2 -vframes 1", videoPath, targetImgPath, size);
             try
             {
                 Process getCaptureProcess = new Process();
