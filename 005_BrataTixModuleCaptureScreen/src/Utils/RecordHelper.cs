@@ -342,7 +342,7 @@ namespace BrataTix.Module.CaptureScreen.Utils
             string videoPath = srcFile;
             string targetImgPath = Path.Combine(Path.GetDirectoryName(srcFile), Path.GetFileNameWithoutExtension(srcFile) + ".jpg");
 
-            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -f image2 -s {2} ""{1}"" -ss 2 -vframes 1", videoPath, targetImgPath, size);
+            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -y -f image2 -s {2} ""{1}"" -ss 2 -vframes 1", videoPath, targetImgPath, size);
             try
             {
                 Process getCaptureProcess = new Process();
