@@ -6,6 +6,7 @@ using System.Linq;
 using System.Management;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Text;
 using System.Threading;
 using System.Windows;
@@ -140,8 +141,9 @@ namespace BrataTix.Module.CaptureScreen.Utils
             StreamWriter sw = new StreamWriter(txtPath);
             foreach (var item in list)
             {
-                sb.Append(" file '" + item + "' ");
-                sw.WriteLine(" file '" + item + "' ");
+                // An apostrophe in the path closes the quote, is escaped and opens it again.
+                sb.Append(" file '" + item.Replace("'", @"'\''") + "' ");
+                sw.WriteLine(" file '" + item.Replace("'", @"'\''") + "' ");
             }
             logWriter.WriteLine(DateTime.Now + ": 拼接文件的内容为" + sb.ToString());
             sw.Flush();
@@ -240,8 +242,6 @@ namespace BrataTix.Module.CaptureScreen.Utils
                             currentIntPtr = item.Id;
                         }
                         SystemKeyBoardHook.AttachConsole(currentIntPtr);//获取控制台 
-                        item.Close();
-                        item.Dispose();
                         SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, true);//禁用当前控制台 
                         Thread.Sleep(1000);
                         SystemKeyBoardHook.GenerateConsoleCtrlEvent(0, 0);
@@ -253,8 +253,10 @@ namespace BrataTix.Module.CaptureScreen.Utils
                         }
                         catch
                         {
-                            continue;
+                            // The Ctrl+C may have ended it already.
                         }
+                        item.Close();
+                        item.Dispose();
                         SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, false);
                     }
                 }
@@ -282,8 +284,6 @@ namespace BrataTix.Module.CaptureScreen.Utils
                         currentIntPtr = item.Id;
                     }
                     SystemKeyBoardHook.AttachConsole(currentIntPtr);//获取控制台 
-                    item.Close();
-                    item.Dispose();
                     SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, true);//禁用当前控制台 
                     Thread.Sleep(1000);
                     SystemKeyBoardHook.GenerateConsoleCtrlEvent(0, 0);
@@ -295,8 +295,10 @@ namespace BrataTix.Module.CaptureScreen.Utils
                     }
                     catch
                     {
-                        continue;
+                        // The Ctrl+C may have ended it already.
                     }
+                    item.Close();
+                    item.Dispose();
                     SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, false);
                 }
             }
@@ -320,7 +322,7 @@ namespace BrataTix.Module.CaptureScreen.Utils
             }
             ProcessStartInfo processStartInfo = new ProcessStartInfo(ffmpegPath);
             processStartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -y -f image2 ""{1}"" -ss 2 -vframes 1  -s ""{2}"" ", videoPath, targetImgPath,@"240x180");
+            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -y -f image2 -s ""{2}"" ""{1}"" -ss 2 -vframes 1 ", videoPath, targetImgPath,@"240x180");
             processStartInfo.Arguments = cmdStr;
             currentCaptureProcess.StartInfo = processStartInfo;
             currentCaptureProcess.Start();
@@ -340,7 +342,7 @@ namespace BrataTix.Module.CaptureScreen.Utils
             string videoPath = srcFile;
             string targetImgPath = Path.Combine(Path.GetDirectoryName(srcFile), Path.GetFileNameWithoutExtension(srcFile) + ".jpg");
 
-            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -f image2 ""{1}"" -ss 2 -vframes 1  -s {2}", videoPath, targetImgPath, size);
+            string cmdStr = string.Format(@"-hide_banner -ss 00:00:00.06 -i ""{0}"" -r 1 -t 1 -y -f image2 -s {2} ""{1}"" -ss 2 -vframes 1", videoPath, targetImgPath, size);
             try
             {
                 Process getCaptureProcess = new Process();
@@ -389,11 +391,10 @@ namespace BrataTix.Module.CaptureScreen.Utils
                 // 获取文件夹的当前访问控制安全性
                 DirectorySecurity dirSecurity = dir.GetAccessControl(AccessControlSections.All);
                 InheritanceFlags inherits = InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit;
-                FileSystemAccessRule everyoneFileSystemAccessRule = new FileSystemAccessRule("Everyone", FileSystemRights.FullControl, inherits, PropagationFlags.None, AccessControlType.Allow);
-                FileSystemAccessRule usersFileSystemAccessRule = new FileSystemAccessRule("Users", FileSystemRights.FullControl, inherits, PropagationFlags.None, AccessControlType.Allow);
+                // Only the current user: the recordings and merge lists are not opened to other local users.
+                FileSystemAccessRule userFileSystemAccessRule = new FileSystemAccessRule(WindowsIdentity.GetCurrent().User, FileSystemRights.FullControl, inherits, PropagationFlags.None, AccessControlType.Allow);
                 bool isModified = false;
-                dirSecurity.ModifyAccessRule(AccessControlModification.Add, everyoneFileSystemAccessRule, out isModified);
-                dirSecurity.ModifyAccessRule(AccessControlModification.Add, usersFileSystemAccessRule, out isModified);
+                dirSecurity.ModifyAccessRule(AccessControlModification.Add, userFileSystemAccessRule, out isModified);
                 dir.SetAccessControl(dirSecurity);
             }
             catch
