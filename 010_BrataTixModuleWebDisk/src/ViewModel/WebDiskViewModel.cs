@@ -657,7 +657,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     BackgroundWorker bk = new BackgroundWorker();
                     bk.DoWork += (o, e) =>
                     {
-                        ShowLoadingCommand.Execute();
+                        IsBusyVisibility = Visibility.Visible;
                     };
                     bk.WorkerReportsProgress = true;
                     bk.RunWorkerAsync();
@@ -674,7 +674,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     BackgroundWorker bk = new BackgroundWorker();
                     bk.DoWork += (o, e) =>
                     {
-                        HiddenLoadingCommand.Execute();
+                        IsBusyVisibility = Visibility.Hidden;
                     };
                     bk.WorkerReportsProgress = true;
                     bk.RunWorkerAsync();
