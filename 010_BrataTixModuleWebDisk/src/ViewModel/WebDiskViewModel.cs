@@ -352,6 +352,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
         public string fileTransSuccessFormat = "{0}个文件传输成功!";
         //当前删除的数据
         public List<HQ_WebDiskFile> CurrentDeleteSource { set; get; }
+        private readonly object deleteLock = new object();
 
         public WebDiskViewModel()
         {
@@ -1334,43 +1335,55 @@ namespace BrataTix.Module.WebDisk.ViewModel
         /// <summary>
         /// Runs on its own thread, one per deleted item. WorkMessageInfo and its visibility are set
         /// from here. The status stays visible until every entry of CurrentDeleteSource has been
-        /// removed.
+        /// removed, or, with no batch, until this item is done. A failed service call is logged
+        /// and leaves the status shown.
         /// </summary>
         private void DeleteFileThreadMethod(object obj)
         {
             HQ_WebDiskFile file = (HQ_WebDiskFile)obj;
             WorkMessageInfo = "正在删除文件：" + file.Name;
             WorkMessageInfoVisibility = Visibility.Visible;
-            switch (StaticVariables.GetCurrentVersion())
+            try
             {
-                case AppVersion.CompleteVersion:
-                    serviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.GXVersion:
-                    GXserviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.DAZVersion:
-                    DzserviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.LICVersion:
-                    LceduserviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.BRANEBEX:
-                    break;
-                case AppVersion.MIRELOR:
-                    break;
-                default:
-                    serviceClient.RemoveFile(file.ID);
-                    break;
+                switch (StaticVariables.GetCurrentVersion())
+                {
+                    case AppVersion.CompleteVersion:
+                        serviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.GXVersion:
+                        GXserviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.DAZVersion:
+                        DzserviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.LICVersion:
+                        LceduserviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.BRANEBEX:
+                        break;
+                    case AppVersion.MIRELOR:
+                        break;
+                    default:
+                        serviceClient.RemoveFile(file.ID);
+                        break;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                StaticVariables.LogException("WebDisk->DeleteFileThreadMethod", ex.Message);
+                return;
             }
             WorkMessageInfo = file.Name + " 等文件删除成功!";
-            if (CurrentDeleteSource != null && CurrentDeleteSource.Count > 0)
+            lock (deleteLock)
             {
-                CurrentDeleteSource.Remove(file);
-            }
-            if (CurrentDeleteSource != null && CurrentDeleteSource.Count() == 0)
-            {
-                WorkMessageInfoVisibility = Visibility.Collapsed;
+                if (CurrentDeleteSource != null && CurrentDeleteSource.Count > 0)
+                {
+                    CurrentDeleteSource.Remove(file);
+                }
+                if (CurrentDeleteSource == null || CurrentDeleteSource.Count() == 0)
+                {
+                    WorkMessageInfoVisibility = Visibility.Collapsed;
+                }
             }
         }
 
