@@ -1082,7 +1082,11 @@ namespace BrataTix.Module.WebDisk.ViewModel
                         HQ_WebDiskFile file = (HQ_WebDiskFile)a;
                         if (file.IsFolder)
                         {
-                            FilePath.Add(file);
+                            // FilePath is bound to the view, so it is changed on the UI thread.
+                            Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
+                            {
+                                FilePath.Add(file);
+                            }));
                             // Only Children already loaded are shown; nothing is fetched.
                             ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(file.Children);
                         }
@@ -2975,8 +2979,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
             {
                 ListOriginalHQ_WebDiskFile.Insert(0, model);
                 ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(ListOriginalHQ_WebDiskFile);
-                FilePath.Clear();
-                FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
+                // CreateWebDiskFolderAsycCommand runs this on a worker thread, and FilePath is
+                // bound to the view, so it is changed on the UI thread.
+                Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
+                {
+                    FilePath.Clear();
+                    FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
+                }));
             }
             else  //如果是子级，则添加到子级文件夹
             {
