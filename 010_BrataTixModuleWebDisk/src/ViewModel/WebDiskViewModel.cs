@@ -522,11 +522,15 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             {
                                 StaticDataSource = new ObservableCollection<HQ_WebDiskFile>();
                             }
-                            // The root list is loaded with fileType "1". It becomes both the
-                            // untouched root copy and the displayed list.
+                            // The root list is loaded with fileType "1". It becomes the untouched
+                            // root copy, and the displayed list while the root is shown; ReFlash
+                            // in a folder or category keeps that view.
                             StaticDataSource = GetAllFiles("0", CurrentUser.WebID,"1","");
                             ListOriginalHQ_WebDiskFile = StaticDataSource.ToList();
-                            ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(ListOriginalHQ_WebDiskFile);
+                            if (FilePath.Last().ID == "0")
+                            {
+                                ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(ListOriginalHQ_WebDiskFile);
+                            }
                         }
                         catch (System.Exception ex)
                         {
@@ -2548,13 +2552,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
         {
             try
             {
-                FilePath.Clear();
-                FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
+                // The breadcrumb is kept, so the folder or category shown is the one refreshed.
                 // The global index is dropped, so the next filter or search builds it again and
                 // finds what was uploaded, deleted or moved since.
                 GlobalDataSource.Clear();
                 // The user data and the root list are also reloaded in the background. That reload
-                // runs alongside the synchronous one below.
+                // runs alongside the synchronous one below, and shows the root list only while
+                // the root is shown.
                 UserChangeAsycCommand.Execute(CurrentUser);
                 IsSelectAll = false;
                 InitFileSelectState();
@@ -2633,7 +2637,8 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     || FilePath.Last().ID == "7"
                     || FilePath.Last().ID == "8")
                 {
-                    Filter(FilePath.Last().FileType);
+                    // A category crumb's ID is its filter code, except "2" for the pictures' "4".
+                    Filter(FilePath.Last().ID == "2" ? "4" : FilePath.Last().ID);
                 }
                 else
                 {
