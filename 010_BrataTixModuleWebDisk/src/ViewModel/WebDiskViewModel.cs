@@ -1130,12 +1130,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 return;
             }
             // "temp" marks a folder that exists locally but not yet on the server. With a valid
-            // name the service creates it, and the returned ID and parent replace the local
-            // values. BRANEBEX and MIRELOR make no call.
+            // typed name it takes that name and the service creates it, and the returned ID and
+            // parent replace the local values. BRANEBEX and MIRELOR make no call.
             if (file.ID == "temp")
             {
                 if (FolderNameValidate(file.Rename))
                 {
+                    file.Name = file.Rename;
                     AppVersion av = StaticVariables.GetCurrentVersion();
                     switch (av)
                     {
