@@ -2428,7 +2428,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 else
                 {
-                    model = GetObjectByID(smodel.ID);
+                    // A root item's folders are searched at every depth; an ID found nowhere
+                    // gives an empty object.
+                    model = GetMoveSouceByID(smodel.Children, id);
+                    if (model.ID == id)
+                    {
+                        break;
+                    }
                 }
             }
             return model;
@@ -3018,7 +3024,12 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 else
                 {
-                    GetParentObj(obj.Children, parentID);
+                    HQ_WebDiskFile child = GetParentObj(obj.Children, parentID);
+                    if (child.ID == parentID)
+                    {
+                        model = child;
+                        break;
+                    }
                 }
             }
             return model;
