@@ -701,7 +701,6 @@ namespace BrataTix.Module.WindowsManage.Views
         /// <param name="e"></param>
         private void Grid_TouchLeave(object sender, TouchEventArgs e)
         {
-            IsItemTouch = false;
             Point p = e.GetTouchPoint(sender as Grid).Position;
             ((sender as Grid).FindName("toolTipBorder") as Grid).Visibility = Visibility.Collapsed;
             itemMoveValue = oldY - p.Y;
@@ -719,6 +718,8 @@ namespace BrataTix.Module.WindowsManage.Views
             {
                 (sender as Grid).Margin = new Thickness(0, 0, 0, 0);
             }
+            // Cleared after UpdateItem, which closes the window only while a tile touch is on.
+            IsItemTouch = false;
         }
         /// <summary>
         /// 抬起
