@@ -864,6 +864,7 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                         ope.Operation = -2;
                         ope.remark = "关闭" + obj.DisplayName;
                         ope.FunctionPoint = obj.DisplayName;
+                        StaticVariables.InsertOperationRecord(ope);
                         #endregion
                         // A window whose DisplayName contains "电子白板" anywhere is never closed
                         // through HideUserControl from this command.
