@@ -29,7 +29,7 @@ namespace BrataTix.Module.WebDisk.Convert
             {
                 if (size >= 1024 && size < 1024000)
                 {
-                    result = (size / 1000).ToString() + " KB";
+                    result = (size / 1024).ToString() + " KB";
                 }
                 else if (size < 1024)
                 {
