@@ -53,11 +53,11 @@ namespace BrataTix.Module.WebDisk.Views
         {
             try
             {
-                // The view model is static and shared, so it and its panel are built only on the
-                // first call and reused afterwards.
-                if (WebDiskViewModel.DiskInstance == null)
+                // The view model is static and shared, so it and its panel are built on the first
+                // call, or again until the panel has been built, and reused afterwards.
+                if (WebDiskViewModel.DiskInstance == null || WebDiskViewModel.DiskInstance.CurrentUC == null)
                 {
-                    WebDiskViewModel.DiskInstance = new WebDiskViewModel();
+                    WebDiskViewModel.DiskInstance = WebDiskViewModel.DiskInstance ?? new WebDiskViewModel();
                     UCWebDisk webDisk = new UCWebDisk();
                     WebDiskViewModel.DiskInstance.CurrentUC = webDisk;
                 }
