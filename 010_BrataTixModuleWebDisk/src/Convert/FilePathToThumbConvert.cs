@@ -109,7 +109,7 @@ namespace BrataTix.Module.WebDisk.Convert
                         }
                         else
                         {
-                            WebClient client = new WebClient();
+                            using (WebClient client = new WebClient())
                             using (MemoryStream stream = new MemoryStream(client.DownloadData(new Uri(path))))
                             {
                                 image = new BitmapImage();
@@ -140,9 +140,18 @@ namespace BrataTix.Module.WebDisk.Convert
         public byte[] GetImageStream(string filePath)
         {
             WebSerWebDiskSoapClient client = OpenClient();
-            byte[] data = client.GetFDFSByte(filePath.Replace(StaticVariables.GetUriByKey("FileViewPath"), ""));
-            client.Close();
-            return data;
+            try
+            {
+                byte[] data = client.GetFDFSByte(filePath.Replace(StaticVariables.GetUriByKey("FileViewPath"), ""));
+                client.Close();
+                return data;
+            }
+            catch
+            {
+                // A failed call leaves the channel faulted, where only Abort releases it.
+                client.Abort();
+                throw;
+            }
         }
 
         private WebSerWebDiskSoapClient OpenClient()
@@ -164,10 +173,12 @@ namespace BrataTix.Module.WebDisk.Convert
                 string fileName = filePath.Split('/').Last();
                 if (!File.Exists(GetFileDownloadPath() + "\\" + fileName))
                 {
-                    WebClient client = new WebClient();
                     if (filePath.Contains("http://"))
                     {
-                        client.DownloadFile(filePath, GetFileDownloadPath() + "\\" + fileName);
+                        using (WebClient client = new WebClient())
+                        {
+                            client.DownloadFile(filePath, GetFileDownloadPath() + "\\" + fileName);
+                        }
                         localPath = GetFileDownloadPath() + "\\" + fileName;
                     }
                     else

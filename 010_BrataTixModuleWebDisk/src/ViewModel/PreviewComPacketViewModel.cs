@@ -422,12 +422,14 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // downloads nothing, and the method still returns true.
                     if (webDiskFile.FilePath.ToLower().Contains("http:") || webDiskFile.FilePath.ToLower().Contains("https:"))
                     {
-                        WebClient client = new WebClient();
-                        // DownloadFile is synchronous, and this runs inside a Dispatcher callback,
-                        // so the UI thread waits until the download finishes.
-                        client.DownloadFile(webDiskFile.FilePath, cachePath);
+                        using (WebClient client = new WebClient())
+                        {
+                            // DownloadFile is synchronous, and this runs inside a Dispatcher
+                            // callback, so the UI thread waits until the download finishes.
+                            client.DownloadFile(webDiskFile.FilePath, cachePath);
 
-                        client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
+                            client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
+                        }
                     }
                 }
             }
