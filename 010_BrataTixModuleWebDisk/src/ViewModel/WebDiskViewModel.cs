@@ -352,6 +352,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
         public string fileTransSuccessFormat = "{0}个文件传输成功!";
         //当前删除的数据
         public List<HQ_WebDiskFile> CurrentDeleteSource { set; get; }
+        private readonly object deleteLock = new object();
 
         public WebDiskViewModel()
         {
@@ -521,11 +522,15 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             {
                                 StaticDataSource = new ObservableCollection<HQ_WebDiskFile>();
                             }
-                            // The root list is loaded with fileType "1". It becomes both the
-                            // untouched root copy and the displayed list.
+                            // The root list is loaded with fileType "1". It becomes the untouched
+                            // root copy, and the displayed list while the root is shown; ReFlash
+                            // in a folder or category keeps that view.
                             StaticDataSource = GetAllFiles("0", CurrentUser.WebID,"1","");
                             ListOriginalHQ_WebDiskFile = StaticDataSource.ToList();
-                            ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(ListOriginalHQ_WebDiskFile);
+                            if (FilePath.Last().ID == "0")
+                            {
+                                ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(ListOriginalHQ_WebDiskFile);
+                            }
                         }
                         catch (System.Exception ex)
                         {
@@ -657,7 +662,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     BackgroundWorker bk = new BackgroundWorker();
                     bk.DoWork += (o, e) =>
                     {
-                        ShowLoadingCommand.Execute();
+                        IsBusyVisibility = Visibility.Visible;
                     };
                     bk.WorkerReportsProgress = true;
                     bk.RunWorkerAsync();
@@ -674,7 +679,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     BackgroundWorker bk = new BackgroundWorker();
                     bk.DoWork += (o, e) =>
                     {
-                        HiddenLoadingCommand.Execute();
+                        IsBusyVisibility = Visibility.Hidden;
                     };
                     bk.WorkerReportsProgress = true;
                     bk.RunWorkerAsync();
@@ -1081,7 +1086,11 @@ namespace BrataTix.Module.WebDisk.ViewModel
                         HQ_WebDiskFile file = (HQ_WebDiskFile)a;
                         if (file.IsFolder)
                         {
-                            FilePath.Add(file);
+                            // FilePath is bound to the view, so it is changed on the UI thread.
+                            Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
+                            {
+                                FilePath.Add(file);
+                            }));
                             // Only Children already loaded are shown; nothing is fetched.
                             ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(file.Children);
                         }
@@ -1121,12 +1130,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 return;
             }
             // "temp" marks a folder that exists locally but not yet on the server. With a valid
-            // name the service creates it, and the returned ID and parent replace the local
-            // values. BRANEBEX and MIRELOR make no call.
+            // typed name it takes that name and the service creates it, and the returned ID and
+            // parent replace the local values. BRANEBEX and MIRELOR make no call.
             if (file.ID == "temp")
             {
                 if (FolderNameValidate(file.Rename))
                 {
+                    file.Name = file.Rename;
                     AppVersion av = StaticVariables.GetCurrentVersion();
                     switch (av)
                     {
@@ -1334,43 +1344,55 @@ namespace BrataTix.Module.WebDisk.ViewModel
         /// <summary>
         /// Runs on its own thread, one per deleted item. WorkMessageInfo and its visibility are set
         /// from here. The status stays visible until every entry of CurrentDeleteSource has been
-        /// removed.
+        /// removed, or, with no batch, until this item is done. A failed service call is logged
+        /// and leaves the status shown.
         /// </summary>
         private void DeleteFileThreadMethod(object obj)
         {
             HQ_WebDiskFile file = (HQ_WebDiskFile)obj;
             WorkMessageInfo = "正在删除文件：" + file.Name;
             WorkMessageInfoVisibility = Visibility.Visible;
-            switch (StaticVariables.GetCurrentVersion())
+            try
             {
-                case AppVersion.CompleteVersion:
-                    serviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.GXVersion:
-                    GXserviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.DAZVersion:
-                    DzserviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.LICVersion:
-                    LceduserviceClient.RemoveFile(file.ID);
-                    break;
-                case AppVersion.BRANEBEX:
-                    break;
-                case AppVersion.MIRELOR:
-                    break;
-                default:
-                    serviceClient.RemoveFile(file.ID);
-                    break;
+                switch (StaticVariables.GetCurrentVersion())
+                {
+                    case AppVersion.CompleteVersion:
+                        serviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.GXVersion:
+                        GXserviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.DAZVersion:
+                        DzserviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.LICVersion:
+                        LceduserviceClient.RemoveFile(file.ID);
+                        break;
+                    case AppVersion.BRANEBEX:
+                        break;
+                    case AppVersion.MIRELOR:
+                        break;
+                    default:
+                        serviceClient.RemoveFile(file.ID);
+                        break;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                StaticVariables.LogException("WebDisk->DeleteFileThreadMethod", ex.Message);
+                return;
             }
             WorkMessageInfo = file.Name + " 等文件删除成功!";
-            if (CurrentDeleteSource != null && CurrentDeleteSource.Count > 0)
+            lock (deleteLock)
             {
-                CurrentDeleteSource.Remove(file);
-            }
-            if (CurrentDeleteSource != null && CurrentDeleteSource.Count() == 0)
-            {
-                WorkMessageInfoVisibility = Visibility.Collapsed;
+                if (CurrentDeleteSource != null && CurrentDeleteSource.Count > 0)
+                {
+                    CurrentDeleteSource.Remove(file);
+                }
+                if (CurrentDeleteSource == null || CurrentDeleteSource.Count() == 0)
+                {
+                    WorkMessageInfoVisibility = Visibility.Collapsed;
+                }
             }
         }
 
@@ -2406,7 +2428,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 else
                 {
-                    model = GetObjectByID(smodel.ID);
+                    // A root item's folders are searched at every depth; an ID found nowhere
+                    // gives an empty object.
+                    model = GetMoveSouceByID(smodel.Children, id);
+                    if (model.ID == id)
+                    {
+                        break;
+                    }
                 }
             }
             return model;
@@ -2531,13 +2559,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
         {
             try
             {
-                FilePath.Clear();
-                FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
+                // The breadcrumb is kept, so the folder or category shown is the one refreshed.
                 // The global index is dropped, so the next filter or search builds it again and
                 // finds what was uploaded, deleted or moved since.
                 GlobalDataSource.Clear();
                 // The user data and the root list are also reloaded in the background. That reload
-                // runs alongside the synchronous one below.
+                // runs alongside the synchronous one below, and shows the root list only while
+                // the root is shown.
                 UserChangeAsycCommand.Execute(CurrentUser);
                 IsSelectAll = false;
                 InitFileSelectState();
@@ -2616,7 +2644,8 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     || FilePath.Last().ID == "7"
                     || FilePath.Last().ID == "8")
                 {
-                    Filter(FilePath.Last().FileType);
+                    // A category crumb's ID is its filter code, except "2" for the pictures' "4".
+                    Filter(FilePath.Last().ID == "2" ? "4" : FilePath.Last().ID);
                 }
                 else
                 {
@@ -2962,8 +2991,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
             {
                 ListOriginalHQ_WebDiskFile.Insert(0, model);
                 ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(ListOriginalHQ_WebDiskFile);
-                FilePath.Clear();
-                FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
+                // CreateWebDiskFolderAsycCommand runs this on a worker thread, and FilePath is
+                // bound to the view, so it is changed on the UI thread.
+                Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
+                {
+                    FilePath.Clear();
+                    FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
+                }));
             }
             else  //如果是子级，则添加到子级文件夹
             {
@@ -2990,7 +3024,12 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 else
                 {
-                    GetParentObj(obj.Children, parentID);
+                    HQ_WebDiskFile child = GetParentObj(obj.Children, parentID);
+                    if (child.ID == parentID)
+                    {
+                        model = child;
+                        break;
+                    }
                 }
             }
             return model;
