@@ -394,6 +394,18 @@ namespace BrataTix.Module.PrepareLessions.Views
                                     processB.Width = 125 * Convert.ToDouble(d.ProgressPercentage) / 100;
                                 }
                             };
+                            // A download that fails, or whose server gives no length so progress
+                            // never reaches 100, ends here: the bar is hidden and the outcome shown.
+                            down.DownloadFileCompleted += (c, d) =>
+                            {
+                                if (downFinished == false)
+                                {
+                                    dlprocess.Visibility = Visibility.Collapsed;
+                                    downFinished = true;
+                                    var tiShi = new MessageAlert(0, "打包下载文件", d.Error == null && !d.Cancelled ? "打包下载完成！" : "打包下载失败！");
+                                    tiShi.ShowDialog();
+                                }
+                            };
                         }
                         else
                         {

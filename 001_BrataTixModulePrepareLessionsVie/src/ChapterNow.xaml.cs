@@ -483,8 +483,10 @@ namespace BrataTix.Module.PrepareLessions.Views
                     bool downFinished = false;
                     // The handler is detached so that further clicks during packing or downloading
                     // start nothing. Every exit path re-attaches it: request error, a "message"
-                    // other than "ok", and reaching 100%. A delegate made with new still removes
-                    // the one added earlier, because delegates compare equal by method and target.
+                    // other than "ok", reaching 100%, and a download that ends short of 100%
+                    // (failed, or no length from the server). A delegate made with new still
+                    // removes the one added earlier, because delegates compare equal by method and
+                    // target.
                     bd.MouseLeftButtonDown -= new MouseButtonEventHandler(PackageFileAndDownload);
                     WebClient pac = new WebClient();
                     pac.DownloadStringAsync(new Uri(StaticVariables.GetUriByKey("PackagePath") + "&lessonid=" + id));
@@ -537,6 +539,20 @@ namespace BrataTix.Module.PrepareLessions.Views
                                         bdD.Width = 32 * Convert.ToDouble(ev2.ProgressPercentage) / 100;
                                         bdD.Height = 32 * Convert.ToDouble(ev2.ProgressPercentage) / 100;
                                     }
+                                }
+                            });
+                            down.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler((s2, ev2) =>
+                            {
+                                if (!downFinished)
+                                {
+                                    bdD.Width = 0;
+                                    bdD.Height = 0;
+                                    txb.Text = string.Empty;
+                                    bd.MouseLeftButtonDown += new MouseButtonEventHandler(PackageFileAndDownload);
+                                    img.Visibility = Visibility.Visible;
+                                    downFinished = true;
+                                    MessageAlert msEnd = new MessageAlert(0, "打包下载文件", ev2.Error == null && !ev2.Cancelled ? "打包下载完成！" : "打包下载失败！");
+                                    msEnd.ShowDialog();
                                 }
                             });
                         }

@@ -467,8 +467,8 @@ namespace BrataTix.Module.PrepareLessions.Views
                 if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     // The click handler is removed for the length of the download so a second
-                    // click cannot start another one. It is added back only when progress reaches
-                    // 100.
+                    // click cannot start another one. It is added back when progress reaches 100,
+                    // or when the download ends without that.
                     border.MouseLeftButtonUp -= this.DownloadFile_Click;
                     img.Visibility = Visibility.Hidden;
                     WebClient my = new WebClient();
@@ -497,6 +497,22 @@ namespace BrataTix.Module.PrepareLessions.Views
                             // / 100 = 12.8 px for both width and height.
                             borderD.Width = 32 * Convert.ToDouble(b.ProgressPercentage) / 100;
                             borderD.Height = 32 * Convert.ToDouble(b.ProgressPercentage) / 100;
+                        }
+                    });
+                    // A download that fails, or whose server gives no length so progress never
+                    // reaches 100, ends here: the button comes back and the outcome is shown.
+                    my.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler((a, b) =>
+                    {
+                        if (!downFinished)
+                        {
+                            borderD.Width = 0;
+                            borderD.Height = 0;
+                            tb.Text = string.Empty;
+                            border.MouseLeftButtonUp += this.DownloadFile_Click;
+                            img.Visibility = Visibility.Visible;
+                            downFinished = true;
+                            MessageAlert alert = new MessageAlert(0, "下载文件", b.Error == null && !b.Cancelled ? "下载完成！" : "下载失败！请稍后再试！");
+                            alert.ShowDialog();
                         }
                     });
                     my.DownloadFileAsync(new Uri(new Uri(StaticVariables.GetUriByKey("FileViewPath")), webPath), saveFileDialog.FileName);

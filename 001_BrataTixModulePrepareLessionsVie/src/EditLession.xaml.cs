@@ -954,6 +954,22 @@ namespace BrataTix.Module.PrepareLessions.Views
                             borderD.Height = 32 * Convert.ToDouble(b.ProgressPercentage) / 100;
                         }
                     });
+                    // A download that fails, or whose server gives no length so progress never
+                    // reaches 100, ends here: the button comes back and the outcome is shown.
+                    client.DownloadFileCompleted += ((a, b) =>
+                    {
+                        if (!downFinished)
+                        {
+                            borderD.Width = 0;
+                            borderD.Height = 0;
+                            tb.Text = string.Empty;
+                            border.MouseLeftButtonUp += DownloadFile_Click;
+                            img.Visibility = Visibility.Visible;
+                            downFinished = true;
+                            MessageAlert alert = new MessageAlert(0, "下载文件", b.Error == null && !b.Cancelled ? "下载完成！" : "下载失败！请稍后再试！");
+                            alert.ShowDialog();
+                        }
+                    });
                     client.DownloadFileAsync(new Uri(downloadPath), s.FileName);
 				}
 			}
@@ -1356,7 +1372,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 					Int64 size = 0;
 					try
 					{
-						size = openF.OpenFile().Length;
+						using (System.IO.Stream file = openF.OpenFile())
+						{
+							size = file.Length;
+						}
 					}
                     catch (Exception)
 					{
@@ -1409,6 +1428,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 					{
 						isUploading = false;
 						CloseUpload_Click(null, null);
+						if (b.Error != null || b.Cancelled)
+						{
+							MessageAlert alert = new MessageAlert(0, "上传文件", "上传失败！请稍后再试！");
+							alert.Show();
+							return;
+						}
 						string id = "Temp_" + System.Guid.NewGuid();
 						JObject jo = (JObject)JsonConvert.DeserializeObject(System.Text.Encoding.UTF8.GetString(b.Result));
 						string accessPre = null;
