@@ -22,6 +22,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         private int lastPageIndex = 0;
         private Pager pager;
         private Grid lastGridBT;
+        private int lastLoad;
         /// <summary>
         /// The book fills the control minus 72 horizontally (36 margin each side) and 383
         /// vertically for the select row, progress row and pager.
@@ -227,6 +228,9 @@ namespace BrataTix.Module.PrepareLessions.Views
             // once the background load ends.
             PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Visible;
             InitControl();
+            // Only the latest reset builds the cleared book; a load still running from an earlier
+            // one no longer adds its chapters and pager.
+            int load = ++lastLoad;
             if (type == 1)
             {
                 // Loading runs off the UI thread; GetData touches controls, so it is marshalled
@@ -238,6 +242,10 @@ namespace BrataTix.Module.PrepareLessions.Views
                         PrepareLessionsViewModel.Instance.BookClass);
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
+                        if (load != lastLoad)
+                        {
+                            return;
+                        }
                         GetData();
                         PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Collapsed;
                     }));
@@ -264,6 +272,10 @@ namespace BrataTix.Module.PrepareLessions.Views
                             PrepareLessionsViewModel.Instance.BookClass);
                         Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                         {
+                            if (load != lastLoad)
+                            {
+                                return;
+                            }
                             GetData();
                             this.udGrid.Children.Add(new SelectBox(150, 40, PrepareLessionsViewModel.Instance.BookID, PrepareLessionsViewModel.Instance.ObjectEntity.Books, UDSelect_Change));
                         }));

@@ -39,6 +39,10 @@ namespace BrataTix.Module.PrepareLessions.Views
         int lastPageIndex;
         Pager pager;
         int index;
+        /// <summary>
+        /// 记录书本清空的次数，清空前开始的加载不再添加页面
+        /// </summary>
+        int lastLoad;
         public AllDocuments(double width,double height)
         {
             InitializeComponent();
@@ -100,6 +104,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         }
         void GetData()//更新页面数据
         {
+            int load = lastLoad;
             // The file list is fetched on a background thread. Pages and the pager are built back
             // on the dispatcher, because controls may only be touched on the UI thread.
             Thread thread = new Thread(() =>
@@ -108,9 +113,14 @@ namespace BrataTix.Module.PrepareLessions.Views
                 PrepareLessionsViewModel.Instance.GetPrepareLessionFile();
                 Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        // Each sheet holds as many 90-unit rows as fit in the book height. For
-                        // example, a height of 500 gives 5 files per sheet.
-                        int onepagenum = Convert.ToInt32(Math.Floor(documentBook.Height / 90));
+                        // A fetch begun before the book was last cleared belongs to another lesson.
+                        if (load != lastLoad)
+                        {
+                            return;
+                        }
+                        // Each sheet holds as many 90-unit rows as fit in the book height, and at
+                        // least one. For example, a height of 500 gives 5 files per sheet.
+                        int onepagenum = Math.Max(1, Convert.ToInt32(Math.Floor(documentBook.Height / 90)));
                         // This is the number of sheets, rounded up so leftover files get their own
                         // sheet. For example, 12 files at 5 per sheet give 3 sheets.
                         int pagenum = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(PrepareLessionsViewModel.Instance.ObjectEntity.DocumentFiles.Count) / onepagenum));
@@ -275,10 +285,12 @@ namespace BrataTix.Module.PrepareLessions.Views
                 open_bt.Visibility = Visibility.Collapsed;
             }
             // The old sheets, the pager and the page position are cleared before GetData adds the
-            // new lesson. Without this the pages of both lessons would pile up.
+            // new lesson, and a fetch still running for the old lesson no longer adds to it.
+            // Without this the pages of both lessons would pile up.
             documentBook.Items.Clear();
             pageGrid.Children.Clear();
             lastPageIndex = 0;
+            lastLoad++;
             // A lesson without a PrepareID keeps an empty book and has no pager.
             if (!string.IsNullOrEmpty(PrepareLessionsViewModel.Instance.PrepareID))
             {
@@ -308,6 +320,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             documentBook.Items.Clear();
             pageGrid.Children.Clear();
             lastPageIndex = 0;
+            lastLoad++;
             if (!string.IsNullOrEmpty(PrepareLessionsViewModel.Instance.PrepareID))
             {
                 GetData();

@@ -61,6 +61,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 		private static string PostilPath;
 		private static string PostilName;
 		private bool isUploading = false;
+		/// <summary>
+		/// 最近一次加载课时数据的序号，较早的加载不再显示
+		/// </summary>
+		private int lessionLoad;
 		public EditLession(double width)
 		{
 			InitializeComponent();
@@ -244,6 +248,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 				PrepareLessionsViewModel.Instance.GetLessionResourceFiles(lastResID, PrepareLessionsViewModel.Instance.ObjectEntity.ResourceId.ToString(), PrepareLessionsViewModel.Instance.CharpterID, PrepareLessionsViewModel.Instance.SubjectID, PrepareLessionsViewModel.Instance.GradeID, PrepareLessionsViewModel.Instance.VersionID);
 				Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 					{
+						res_SP.Children.Clear();
 						foreach (HQ_PrepareLession_DocumentFile d in PrepareLessionsViewModel.Instance.ObjectEntity.CharpterFiles)
 						{
 							try
@@ -279,6 +284,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 		}
 		private void GetFilesInLession()
 		{
+			int load = ++lessionLoad;
 			Thread thread = new Thread(new ThreadStart(() =>
 			{
 				try
@@ -289,6 +295,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 						PrepareLessionsViewModel.Instance.GetPrepareLessionSelectFile(PrepareLessionsViewModel.Instance.PrepareID);
 						Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 						{
+							if (load != lessionLoad)
+							{
+								return;
+							}
 							foreach (HQ_PrepareLession_DocumentFile d in PrepareLessionsViewModel.Instance.ObjectEntity.DocumentSelectedFiles)
 							{
 								if (string.IsNullOrEmpty(d.ID))
@@ -305,12 +315,13 @@ namespace BrataTix.Module.PrepareLessions.Views
 					}
 					GetLeftFilesData();
 
-					GetLessionDay();
+					GetLessionDay(load);
 
 					PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Collapsed;
 				}
 				catch (Exception ex)
 				{
+					PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Collapsed;
 					Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 					{
 						StaticVariables.LogException("PrepareLession->GetFilesInLession", ex.Message);
@@ -322,7 +333,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 		}
 		
 
-		private void GetLessionDay()
+		private void GetLessionDay(int load)
 		{
 			try
 			{
@@ -331,6 +342,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 					List<PrepareLessionSubmit_Day> dlist = PrepareLessionsViewModel.Instance.GetPrepareLessionDays(PrepareLessionsViewModel.Instance.PrepareID);
 					Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 						{
+							if (load != lessionLoad)
+							{
+								return;
+							}
 							string lessonValue = string.Empty;
 							for (int i = 0; i < dlist.Count; i++)
 							{
