@@ -59,8 +59,8 @@ namespace BrataTix.Module.PrepareLessions.Views
         {
             List<HQ_PrepareLession_Chapter> list = PrepareLessionsViewModel.Instance.ObjectEntity.Chapters.Where(a => a.Path.IndexOf(PrepareLessionsViewModel.Instance.BookID + ",") == 0).ToList();
             // Example: a book height of 417 gives Floor(417/50) = 8 chapters per sheet. A height
-            // under 50 gives zero and breaks the page count.
-            int pageSize = Convert.ToInt32(Math.Floor(this.chapterBook.Height / 50));
+            // under 50 still takes one chapter per sheet.
+            int pageSize = Math.Max(1, Convert.ToInt32(Math.Floor(this.chapterBook.Height / 50)));
             // Example: 19 chapters at 8 per sheet gives Ceiling(19/8) = 3 sheets; an empty list
             // gives none.
             int pageNum = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(list.Count) / pageSize));
@@ -315,9 +315,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 
         public void ChangeSize()
         {
-            // The operator order makes this WindowWidth - (72 / dpi).
-            this.ChapterBookViewBox.Width = this.chapterBook.Width = PrepareLessionsViewModel.Instance.WindowWidth - 72/ PrepareLessionsViewModel.Instance.dpi;
-            this.ChapterBookViewBox.Height = this.chapterBook.Height = PrepareLessionsViewModel.Instance.WindowHeight - 383/ PrepareLessionsViewModel.Instance.dpi;
+            // The window size is in device-independent units, as the constructor's, so the book
+            // takes the same margins at any dpi.
+            this.ChapterBookViewBox.Width = this.chapterBook.Width = PrepareLessionsViewModel.Instance.WindowWidth - 72;
+            this.ChapterBookViewBox.Height = this.chapterBook.Height = PrepareLessionsViewModel.Instance.WindowHeight - 383;
             // Each sleep blocks the calling thread for 700 ms between the two reloads.
             Thread.Sleep(700);
             ResetChapterData(1);

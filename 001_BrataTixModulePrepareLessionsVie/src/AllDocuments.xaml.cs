@@ -438,9 +438,10 @@ namespace BrataTix.Module.PrepareLessions.Views
         /// </summary>
         public void ChangeSize()
         {
-            // The width shrinks the document book to follow the window width, adjusted for dpi.
-            documentBook.Width = PrepareLessionsViewModel.Instance.WindowWidth - 72 / PrepareLessionsViewModel.Instance.dpi;
-            documentBook.Height = PrepareLessionsViewModel.Instance.WindowHeight - 383 / PrepareLessionsViewModel.Instance.dpi;
+            // The document book follows the window size, which is in device-independent units as
+            // the constructor's, so it keeps the same margins at any dpi.
+            documentBook.Width = PrepareLessionsViewModel.Instance.WindowWidth - 72;
+            documentBook.Height = PrepareLessionsViewModel.Instance.WindowHeight - 383;
 
         }
     }

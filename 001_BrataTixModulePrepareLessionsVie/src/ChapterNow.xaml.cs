@@ -182,11 +182,11 @@ namespace BrataTix.Module.PrepareLessions.Views
             try
             {
                 //创建课件文本要减去的宽度
-                if (chapterSP.ActualWidth != 0.0)
+                if (chapterSP.ActualWidth > 300)
                 {
-                    // ActualWidth is 0 before layout. In that case no width is set and the text is
-                    // not trimmed. Otherwise 300 pixels are kept free for the buttons and the
-                    // status label on the right.
+                    // ActualWidth is 0 before layout, and a narrow list leaves nothing after 300.
+                    // In that case no width is set and the text is not trimmed. Otherwise 300
+                    // pixels are kept free for the buttons and the status label on the right.
                     tb.Width = chapterSP.ActualWidth - 300;
                 }
                 tb.Text = txt;

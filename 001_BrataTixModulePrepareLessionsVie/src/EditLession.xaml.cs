@@ -1501,8 +1501,8 @@ namespace BrataTix.Module.PrepareLessions.Views
 		public void ChangeSize()
 		{
 
-			double w = PrepareLessionsViewModel.Instance.WindowWidth - 72 / PrepareLessionsViewModel.Instance.dpi;
-			borderWidth = ((w / 2) - 65 / PrepareLessionsViewModel.Instance.dpi) / 2 - 10 / PrepareLessionsViewModel.Instance.dpi;
+			double w = PrepareLessionsViewModel.Instance.WindowWidth - 72;
+			borderWidth = ((w / 2) - 65) / 2 - 10;
 		}
 	}
 }
