@@ -561,6 +561,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                     }
 
                 }
+                delegateShowLoading(false);
                 sv.ScrollToTop();
             }
             catch (Exception ex)
@@ -796,6 +797,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                 {
                     border.Background = new SolidColorBrush(Color.FromArgb(255, 20, 107, 172));
                 }
+                selectFileBordersDic[id] = border;
 
                 if (delegateImportNetResource != null)
                 {
@@ -811,6 +813,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             {
                 //添加  去除已选更改颜色
                 border.Background = new SolidColorBrush(Color.FromArgb(255, 255, 255, 255));
+                selectFileBordersDic.Remove(id);
                 if (delegateUNImportNetResource != null)
                 {
                     HQ_PrepareLession_DocumentFile doc = PrepareLessionsViewModel.Instance.ObjectEntity.CharpterFiles.Where((a => a.ID == id)).FirstOrDefault();
