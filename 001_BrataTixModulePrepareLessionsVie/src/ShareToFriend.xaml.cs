@@ -188,9 +188,9 @@ namespace BrataTix.Module.PrepareLessions.Views
             ListBoxItem ListItem = sender as ListBoxItem;
             foreach (var child in ShareFriendList.Children)
             {
-                // Selection is deduplicated by RealName from the tooltip, not by WebID, so two
-                // users with the same real name cannot both be chosen.
-                if ((child as Border).ToolTip.ToString() == (ListItem.Content as HQ_User).RealName)
+                // Selection is deduplicated by the WebID in the Tag, so two users with the same
+                // real name can both be chosen.
+                if (Convert.ToString((child as Border).Tag) == (ListItem.Content as HQ_User).WebID)
                 {
                     return;
                 }
@@ -239,7 +239,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             ListBoxItem ListItem = sender as ListBoxItem;
             foreach (var child in ShareFriendList.Children)
             {
-                if ((child as Border).ToolTip.ToString() == (ListItem.Content as HQ_User).RealName)
+                if (Convert.ToString((child as Border).Tag) == (ListItem.Content as HQ_User).WebID)
                 {
                     return;
                 }

@@ -109,9 +109,11 @@ namespace BrataTix.Module.PrepareLessions.Views
         {
             string Message = string.Empty;
 
-            // The message is built in document order. Runs add their text and emoticon buttons add
-            // their Uid code. Example: "Hi" followed by face 13 gives "Hi[呲牙]".
-            List<Inline> inlineList = ((SendDocument.Blocks.FirstBlock as Paragraph).Inlines).ToList();
+            // The message is built in document order from every paragraph (Enter starts a new one
+            // and emoticons go into the last); a line break marks each paragraph's end and becomes
+            // "\r\n" except after the last. Runs add their text and emoticon buttons add their Uid
+            // code. Example: "Hi" followed by face 13 gives "Hi[呲牙]".
+            List<Inline> inlineList = SendDocument.Blocks.OfType<Paragraph>().SelectMany(p => p.Inlines.Concat(new Inline[] { new LineBreak() })).ToList();
             for (int i = 0; i < inlineList.Count; i++)
             {
                 if (inlineList[i] is Run)
@@ -121,6 +123,10 @@ namespace BrataTix.Module.PrepareLessions.Views
                 else if (inlineList[i] is InlineUIContainer)
                 {
                     Message += ((inlineList[i] as InlineUIContainer).Child as Button).Uid;
+                }
+                else if (inlineList[i] is LineBreak && i < inlineList.Count - 1)
+                {
+                    Message += "\r\n";
                 }
             }
             if (!string.IsNullOrEmpty(Message))
