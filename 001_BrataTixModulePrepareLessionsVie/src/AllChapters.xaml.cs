@@ -22,6 +22,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         private int lastPageIndex = 0;
         private Pager pager;
         private Grid lastGridBT;
+        private int lastLoad;
         /// <summary>
         /// The book fills the control minus 72 horizontally (36 margin each side) and 383
         /// vertically for the select row, progress row and pager.
@@ -58,8 +59,8 @@ namespace BrataTix.Module.PrepareLessions.Views
         {
             List<HQ_PrepareLession_Chapter> list = PrepareLessionsViewModel.Instance.ObjectEntity.Chapters.Where(a => a.Path.IndexOf(PrepareLessionsViewModel.Instance.BookID + ",") == 0).ToList();
             // Example: a book height of 417 gives Floor(417/50) = 8 chapters per sheet. A height
-            // under 50 gives zero and breaks the page count.
-            int pageSize = Convert.ToInt32(Math.Floor(this.chapterBook.Height / 50));
+            // under 50 still takes one chapter per sheet.
+            int pageSize = Math.Max(1, Convert.ToInt32(Math.Floor(this.chapterBook.Height / 50)));
             // Example: 19 chapters at 8 per sheet gives Ceiling(19/8) = 3 sheets; an empty list
             // gives none.
             int pageNum = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(list.Count) / pageSize));
@@ -227,6 +228,9 @@ namespace BrataTix.Module.PrepareLessions.Views
             // once the background load ends.
             PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Visible;
             InitControl();
+            // Only the latest reset builds the cleared book; a load still running from an earlier
+            // one no longer adds its chapters and pager.
+            int load = ++lastLoad;
             if (type == 1)
             {
                 // Loading runs off the UI thread; GetData touches controls, so it is marshalled
@@ -238,6 +242,10 @@ namespace BrataTix.Module.PrepareLessions.Views
                         PrepareLessionsViewModel.Instance.BookClass);
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
+                        if (load != lastLoad)
+                        {
+                            return;
+                        }
                         GetData();
                         PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Collapsed;
                     }));
@@ -264,6 +272,10 @@ namespace BrataTix.Module.PrepareLessions.Views
                             PrepareLessionsViewModel.Instance.BookClass);
                         Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                         {
+                            if (load != lastLoad)
+                            {
+                                return;
+                            }
                             GetData();
                             this.udGrid.Children.Add(new SelectBox(150, 40, PrepareLessionsViewModel.Instance.BookID, PrepareLessionsViewModel.Instance.ObjectEntity.Books, UDSelect_Change));
                         }));
@@ -303,9 +315,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 
         public void ChangeSize()
         {
-            // The operator order makes this WindowWidth - (72 / dpi).
-            this.ChapterBookViewBox.Width = this.chapterBook.Width = PrepareLessionsViewModel.Instance.WindowWidth - 72/ PrepareLessionsViewModel.Instance.dpi;
-            this.ChapterBookViewBox.Height = this.chapterBook.Height = PrepareLessionsViewModel.Instance.WindowHeight - 383/ PrepareLessionsViewModel.Instance.dpi;
+            // The window size is in device-independent units, as the constructor's, so the book
+            // takes the same margins at any dpi.
+            this.ChapterBookViewBox.Width = this.chapterBook.Width = PrepareLessionsViewModel.Instance.WindowWidth - 72;
+            this.ChapterBookViewBox.Height = this.chapterBook.Height = PrepareLessionsViewModel.Instance.WindowHeight - 383;
             // Each sleep blocks the calling thread for 700 ms between the two reloads.
             Thread.Sleep(700);
             ResetChapterData(1);

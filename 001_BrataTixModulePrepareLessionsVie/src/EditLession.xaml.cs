@@ -61,6 +61,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 		private static string PostilPath;
 		private static string PostilName;
 		private bool isUploading = false;
+		/// <summary>
+		/// 最近一次加载课时数据的序号，较早的加载不再显示
+		/// </summary>
+		private int lessionLoad;
 		public EditLession(double width)
 		{
 			InitializeComponent();
@@ -244,6 +248,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 				PrepareLessionsViewModel.Instance.GetLessionResourceFiles(lastResID, PrepareLessionsViewModel.Instance.ObjectEntity.ResourceId.ToString(), PrepareLessionsViewModel.Instance.CharpterID, PrepareLessionsViewModel.Instance.SubjectID, PrepareLessionsViewModel.Instance.GradeID, PrepareLessionsViewModel.Instance.VersionID);
 				Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 					{
+						res_SP.Children.Clear();
 						foreach (HQ_PrepareLession_DocumentFile d in PrepareLessionsViewModel.Instance.ObjectEntity.CharpterFiles)
 						{
 							try
@@ -279,6 +284,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 		}
 		private void GetFilesInLession()
 		{
+			int load = ++lessionLoad;
 			Thread thread = new Thread(new ThreadStart(() =>
 			{
 				try
@@ -289,6 +295,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 						PrepareLessionsViewModel.Instance.GetPrepareLessionSelectFile(PrepareLessionsViewModel.Instance.PrepareID);
 						Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 						{
+							if (load != lessionLoad)
+							{
+								return;
+							}
 							foreach (HQ_PrepareLession_DocumentFile d in PrepareLessionsViewModel.Instance.ObjectEntity.DocumentSelectedFiles)
 							{
 								if (string.IsNullOrEmpty(d.ID))
@@ -305,12 +315,13 @@ namespace BrataTix.Module.PrepareLessions.Views
 					}
 					GetLeftFilesData();
 
-					GetLessionDay();
+					GetLessionDay(load);
 
 					PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Collapsed;
 				}
 				catch (Exception ex)
 				{
+					PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Collapsed;
 					Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 					{
 						StaticVariables.LogException("PrepareLession->GetFilesInLession", ex.Message);
@@ -322,7 +333,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 		}
 		
 
-		private void GetLessionDay()
+		private void GetLessionDay(int load)
 		{
 			try
 			{
@@ -331,6 +342,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 					List<PrepareLessionSubmit_Day> dlist = PrepareLessionsViewModel.Instance.GetPrepareLessionDays(PrepareLessionsViewModel.Instance.PrepareID);
 					Application.Current.Dispatcher.BeginInvoke(new Action(() =>
 						{
+							if (load != lessionLoad)
+							{
+								return;
+							}
 							string lessonValue = string.Empty;
 							for (int i = 0; i < dlist.Count; i++)
 							{
@@ -954,6 +969,22 @@ namespace BrataTix.Module.PrepareLessions.Views
                             borderD.Height = 32 * Convert.ToDouble(b.ProgressPercentage) / 100;
                         }
                     });
+                    // A download that fails, or whose server gives no length so progress never
+                    // reaches 100, ends here: the button comes back and the outcome is shown.
+                    client.DownloadFileCompleted += ((a, b) =>
+                    {
+                        if (!downFinished)
+                        {
+                            borderD.Width = 0;
+                            borderD.Height = 0;
+                            tb.Text = string.Empty;
+                            border.MouseLeftButtonUp += DownloadFile_Click;
+                            img.Visibility = Visibility.Visible;
+                            downFinished = true;
+                            MessageAlert alert = new MessageAlert(0, "下载文件", b.Error == null && !b.Cancelled ? "下载完成！" : "下载失败！请稍后再试！");
+                            alert.ShowDialog();
+                        }
+                    });
                     client.DownloadFileAsync(new Uri(downloadPath), s.FileName);
 				}
 			}
@@ -1356,7 +1387,10 @@ namespace BrataTix.Module.PrepareLessions.Views
 					Int64 size = 0;
 					try
 					{
-						size = openF.OpenFile().Length;
+						using (System.IO.Stream file = openF.OpenFile())
+						{
+							size = file.Length;
+						}
 					}
                     catch (Exception)
 					{
@@ -1409,6 +1443,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 					{
 						isUploading = false;
 						CloseUpload_Click(null, null);
+						if (b.Error != null || b.Cancelled)
+						{
+							MessageAlert alert = new MessageAlert(0, "上传文件", "上传失败！请稍后再试！");
+							alert.Show();
+							return;
+						}
 						string id = "Temp_" + System.Guid.NewGuid();
 						JObject jo = (JObject)JsonConvert.DeserializeObject(System.Text.Encoding.UTF8.GetString(b.Result));
 						string accessPre = null;
@@ -1461,8 +1501,8 @@ namespace BrataTix.Module.PrepareLessions.Views
 		public void ChangeSize()
 		{
 
-			double w = PrepareLessionsViewModel.Instance.WindowWidth - 72 / PrepareLessionsViewModel.Instance.dpi;
-			borderWidth = ((w / 2) - 65 / PrepareLessionsViewModel.Instance.dpi) / 2 - 10 / PrepareLessionsViewModel.Instance.dpi;
+			double w = PrepareLessionsViewModel.Instance.WindowWidth - 72;
+			borderWidth = ((w / 2) - 65) / 2 - 10;
 		}
 	}
 }
