@@ -28,7 +28,7 @@ namespace BrataTix.Module.Postil.Views
             thumb1.SetValue(Canvas.TopProperty, 0.0);
             ftc = (FloatingToolsControl)thumb1.Template.FindName("customU", thumb1);
         }
-        private string IsOnSide(double x, double y)
+        private string SideAt(double x, double y)
         {
             string res = string.Empty;
             // Checked in order left, right, top, bottom, so a pointer in a corner band counts as
@@ -63,7 +63,7 @@ namespace BrataTix.Module.Postil.Views
             // above is applied first, and docking then overrides one axis. An empty result, when
             // the pointer is not within miniSize of any edge, falls to default and keeps the
             // dragged position.
-            side = IsOnSide(posFromScreen.X, posFromScreen.Y);
+            side = SideAt(posFromScreen.X, posFromScreen.Y);
             switch (side)
             {
                 case "left":
