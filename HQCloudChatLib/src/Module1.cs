@@ -38,9 +38,9 @@ internal partial class Module1
     Module1.initErrorCode = 0;
   }
 
-  internal static void onFailed(int vod)
+  internal static void onFailed(int errCode)
   {
-    Module1.initErrorCode = vod;
+    Module1.initErrorCode = errCode;
   }
 
   internal static unsafe void failedApplyGroup(int Code, am* arrayFailMemberName)
@@ -78,12 +78,12 @@ internal partial class Module1
     CloudChatLib.msgHasChangedHandler(hqCloudChatMessage);
   }
 
-  internal static unsafe void OnProgress(float progress, sbyte* chr, int index)
+  internal static unsafe void OnProgress(float progress, sbyte* messageID, int index)
   {
     // The progress handler is optional. A null check guards it here, but not the group-removed or
     // message-changed handlers.
     if (CloudChatLib.uploadDownloadProgressgHandle == null)
       return;
-    CloudChatLib.uploadDownloadProgressgHandle(progress, new string(chr), index);
+    CloudChatLib.uploadDownloadProgressgHandle(progress, new string(messageID), index);
   }
 }
