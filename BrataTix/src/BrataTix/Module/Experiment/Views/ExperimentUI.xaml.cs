@@ -13,7 +13,7 @@ namespace BrataTix.Module.Experiment.Views
     public partial class ExperimentUI : UserControl
     {
         public IEventAggregator eventAggregator;
-        private static UCExperiment window;
+        private static UCExperiment experimentPanel;
         private Window ShellWindow;
         public ExperimentUI()
         {
@@ -50,7 +50,7 @@ namespace BrataTix.Module.Experiment.Views
                 UCExperimentSpace window = new UCExperimentSpace(ShellWindow);
                 // The animation starts only after rendering, when the layout positions read by
                 // StartStoryboard are valid.
-                window.ContentRendered += (sender0, e0) =>
+                window.ContentRendered += (sender, e) =>
                     {
                         window.StartStoryboard();
                     };
@@ -59,7 +59,7 @@ namespace BrataTix.Module.Experiment.Views
             else
             {
                 // Other themes show the panel through ShowExperimentEvent instead of a window.
-                window = new UCExperiment();
+                experimentPanel = new UCExperiment();
                 eventAggregator.GetEvent<ShowExperimentEvent>().Publish(StaticVariables.CurrentWiondow);
             }
         }
