@@ -64,7 +64,7 @@ namespace VELRINIX.OnlinePreview.Service.zip
                             {
                                 using (FileStream outPut = File.Create(targetPath))
                                 {
-                                    double temp = 0;
+                                    double lastPercentage = 0;
                                     int readSize = 2048;
                                     byte[] data = new byte[2048];
                                     while (true)
@@ -76,9 +76,9 @@ namespace VELRINIX.OnlinePreview.Service.zip
                                             break;
                                         outPut.Write(data, 0, readSize);
                                         var percentage = outPut.Length * 100 / entry.Size;
-                                        if (percentage == (int)percentage && percentage != temp)
+                                        if (percentage == (int)percentage && percentage != lastPercentage)
                                         {
-                                            temp = percentage;
+                                            lastPercentage = percentage;
                                         }
                                     }
                                 }
