@@ -4,7 +4,7 @@ namespace HQCloudChatLib
 {
     /// <summary>
     /// The chat library's managed side: the handlers the program sets, which the SDK callbacks in
-    /// Module1 forward to.
+    /// ChatCallbacks forward to.
     /// </summary>
     public static class CloudChatLib
     {

@@ -1,7 +1,7 @@
-// Stand-in declarations for the native RKCloudChat SDK types that Module1's callbacks name. The SDK
+// Stand-in declarations for the native RKCloudChat SDK types that the callbacks in ChatCallbacks name. The SDK
 // (32-bit native code reached through the mixed-mode HQCloudChatLib) cannot be had; these are plain
 // declarations so that the managed part builds. The SDK calls the callbacks with pointers to its own
-// structures, whose layout Module1 reads by byte offset.
+// structures, whose layout ChatCallbacks reads by byte offset.
 
 namespace std
 {
@@ -16,7 +16,7 @@ public enum LeaveType
 {
 }
 
-/// <summary>The SDK's message structure; Module1 reads it by byte offset, so it is opaque here.</summary>
+/// <summary>The SDK's message structure; ChatCallbacks reads it by byte offset, so it is opaque here.</summary>
 public struct RKCloudChatBaseMessage
 {
 }

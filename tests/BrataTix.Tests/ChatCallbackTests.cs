@@ -11,14 +11,14 @@ namespace BrataTix.Tests
         [Fact]
         public void InitResultIsRecordedAndLaterCallsOverwriteTheCode()
         {
-            Module1.BaseInitFailed(7);
-            Assert.False(Module1.isInitSuccessed);
-            Assert.Equal(7, Module1.initErrorCode);
-            Module1.BaseInitSuccess();
-            Assert.True(Module1.isInitSuccessed);
-            Assert.Equal(0, Module1.initErrorCode);
-            Module1.BuildChatFailed(12);
-            Assert.Equal(12, Module1.initErrorCode);
+            ChatCallbacks.BaseInitFailed(7);
+            Assert.False(ChatCallbacks.isInitSuccessed);
+            Assert.Equal(7, ChatCallbacks.initErrorCode);
+            ChatCallbacks.BaseInitSuccess();
+            Assert.True(ChatCallbacks.isInitSuccessed);
+            Assert.Equal(0, ChatCallbacks.initErrorCode);
+            ChatCallbacks.BuildChatFailed(12);
+            Assert.Equal(12, ChatCallbacks.initErrorCode);
         }
 
         [Fact]
@@ -32,10 +32,10 @@ namespace BrataTix.Tests
             IntPtr group = Marshal.StringToHGlobalAnsi("group-1");
             try
             {
-                Module1.OnGroupRemoved((sbyte*)group, (LeaveType)2);
-                Module1.OnProgress(0.5f, (sbyte*)group, 3);
+                ChatCallbacks.OnGroupRemoved((sbyte*)group, (LeaveType)2);
+                ChatCallbacks.OnProgress(0.5f, (sbyte*)group, 3);
                 CloudChatLib.uploadDownloadProgressgHandle = null;
-                Module1.OnProgress(1f, (sbyte*)group, 4);
+                ChatCallbacks.OnProgress(1f, (sbyte*)group, 4);
             }
             finally
             {

@@ -5,7 +5,7 @@ using System.Security;
 using std;
 using HQCloudChatLib;
 
-internal partial class Module1
+internal partial class ChatCallbacks
 {
   /// <summary>
   /// Success and failure both overwrite the shared initErrorCode, so it holds only the most recent
@@ -13,39 +13,39 @@ internal partial class Module1
   /// </summary>
   internal static void BaseInitSuccess()
   {
-    Module1.isInitSuccessed = true;
-    Module1.initErrorCode = 0;
+    ChatCallbacks.isInitSuccessed = true;
+    ChatCallbacks.initErrorCode = 0;
   }
 
   internal static void BaseInitFailed(int errCode)
   {
-    Module1.isInitSuccessed = false;
-    Module1.initErrorCode = errCode;
+    ChatCallbacks.isInitSuccessed = false;
+    ChatCallbacks.initErrorCode = errCode;
   }
 
   internal static void BuildChatSuccess()
   {
-    Module1.initErrorCode = 0;
+    ChatCallbacks.initErrorCode = 0;
   }
 
   internal static void BuildChatFailed(int Code)
   {
-    Module1.initErrorCode = Code;
+    ChatCallbacks.initErrorCode = Code;
   }
 
   internal static unsafe void GroupOperationSuccess(sbyte* var)
   {
-    Module1.initErrorCode = 0;
+    ChatCallbacks.initErrorCode = 0;
   }
 
   internal static void onFailed(int errCode)
   {
-    Module1.initErrorCode = errCode;
+    ChatCallbacks.initErrorCode = errCode;
   }
 
   internal static unsafe void failedApplyGroup(int Code, am* arrayFailMemberName)
   {
-    Module1.initErrorCode = Code;
+    ChatCallbacks.initErrorCode = Code;
   }
 
   internal static unsafe void OnGroupRemoved(sbyte* GroupID, LeaveType type)
