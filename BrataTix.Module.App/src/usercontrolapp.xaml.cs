@@ -69,7 +69,7 @@ namespace BrataTix.Module.App.Views
                     return;
                 }
 
-                ListBoxItem btnClickSource =
+                ListBoxItem hitItem =
                     Utils.FindVisualParent<ListBoxItem>(resultClick.VisualHit);
 
 
@@ -78,7 +78,7 @@ namespace BrataTix.Module.App.Views
                 {
                     try
                     {
-                        this.CurrentDragSource = btnClickSource.Content as BrataTix.Common.Model.App;
+                        this.CurrentDragSource = hitItem.Content as BrataTix.Common.Model.App;
                         // The "添加" tile stays in place and can never be a drag source.
                         if (this.CurrentDragSource.Name == "添加")
                         {
@@ -153,16 +153,16 @@ namespace BrataTix.Module.App.Views
                 return;
             }
 
-            ListBoxItem btnClickSource =
+            ListBoxItem hitItem =
                 Utils.FindVisualParent<ListBoxItem>(resultClick.VisualHit);
-            ListBox parent1 = Utils.FindVisualParent<ListBox>(resultClick.VisualHit);
-            if (parent1 != null)
+            ListBox listBox = Utils.FindVisualParent<ListBox>(resultClick.VisualHit);
+            if (listBox != null)
             {
                 try
                 {
                     // The target is the tile under the drop point, not the sender.
-                    this.CurrentDragTarget = btnClickSource.Content as BrataTix.Common.Model.App;
-                    ObservableCollection<BrataTix.Common.Model.App> mySrc = parent1.ItemsSource as ObservableCollection<BrataTix.Common.Model.App>;
+                    this.CurrentDragTarget = hitItem.Content as BrataTix.Common.Model.App;
+                    ObservableCollection<BrataTix.Common.Model.App> mySrc = listBox.ItemsSource as ObservableCollection<BrataTix.Common.Model.App>;
 
                     if (this.CurrentDragTarget != null && (mySrc != null && this.CurrentDragTarget != null))
                     {
@@ -218,7 +218,7 @@ namespace BrataTix.Module.App.Views
                 {
                     return;
                 }
-                ListBoxItem btnClickSource =
+                ListBoxItem hitItem =
                     Utils.FindVisualParent<ListBoxItem>(resultClick.VisualHit);
 
                 //如果拖动的控件就是添加按钮,就返回
@@ -226,7 +226,7 @@ namespace BrataTix.Module.App.Views
                 {
                     try
                     {
-                        this.CurrentDragSource = btnClickSource.Content as BrataTix.Common.Model.App;
+                        this.CurrentDragSource = hitItem.Content as BrataTix.Common.Model.App;
                         if (this.CurrentDragSource.Name == "添加")
                         {
                             return;
@@ -293,15 +293,15 @@ namespace BrataTix.Module.App.Views
                         return;
                     }
 
-                    ListBoxItem btnClickSource =
+                    ListBoxItem hitItem =
                         Utils.FindVisualParent<ListBoxItem>(resultClick.VisualHit);
-                    ListBox parent1 = Utils.FindVisualParent<ListBox>(resultClick.VisualHit);
-                    if (parent1 != null)
+                    ListBox listBox = Utils.FindVisualParent<ListBox>(resultClick.VisualHit);
+                    if (listBox != null)
                     {
                         try
                         {
-                            this.CurrentDragTarget = btnClickSource.Content as BrataTix.Common.Model.App;
-                            ObservableCollection<BrataTix.Common.Model.App> mySrc = parent1.ItemsSource as ObservableCollection<BrataTix.Common.Model.App>;
+                            this.CurrentDragTarget = hitItem.Content as BrataTix.Common.Model.App;
+                            ObservableCollection<BrataTix.Common.Model.App> mySrc = listBox.ItemsSource as ObservableCollection<BrataTix.Common.Model.App>;
 
                             if (this.CurrentDragTarget != null && (mySrc != null && this.CurrentDragTarget != null))
                             {
