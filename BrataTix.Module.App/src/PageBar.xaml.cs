@@ -42,8 +42,7 @@ namespace BrataTix.Module.App.Views
                 rectEdit.Visibility = Visibility.Collapsed;
 
                 // Shifts the dots 10 pixels left once the edit box is collapsed.
-                Thickness t = new Thickness(-10, 0, 0, 0);
-                canvas1.Margin = t;
+                canvas1.Margin = new Thickness(-10, 0, 0, 0);
             }
         }
 
