@@ -117,10 +117,10 @@ namespace BrataTix.Module.CaptureScreen.Utils
             string logFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"log", "BrataTixLog_" + DateTime.Now.Month + "_" + DateTime.Now.Day + "_" + DateTime.Now.Year + "_" + "CaptureModel.log");
             try
             {
-                string logRaw = Path.GetDirectoryName(logFilePath);
-                if (!Directory.Exists(logRaw))
+                string logDir = Path.GetDirectoryName(logFilePath);
+                if (!Directory.Exists(logDir))
                 {
-                    Directory.CreateDirectory(logRaw);
+                    Directory.CreateDirectory(logDir);
                 }
                 logWriter = new StreamWriter(logFilePath, true);
             }
@@ -160,33 +160,33 @@ namespace BrataTix.Module.CaptureScreen.Utils
             currentProcess.Close();
             currentProcess.Dispose();
 
-            long currentFlag = 0l;
-            var jsjs = 0;
-            while (jsjs < 20)
+            long lastLength = 0l;
+            var unchangedChecks = 0;
+            while (unchangedChecks < 20)
             {
                 if (!File.Exists(fileName))
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    jsjs++;
+                    unchangedChecks++;
                     continue;
                 }
                 FileInfo fileInfo = new FileInfo(fileName);
                 long length = fileInfo.Length;
-                if (currentFlag != length)
+                if (lastLength != length)
                 {
-                    jsjs = 0;
-                    currentFlag = length;
+                    unchangedChecks = 0;
+                    lastLength = length;
                 }
                 else
                 {
-                    jsjs++;
+                    unchangedChecks++;
                 }
                 System.Windows.Forms.Application.DoEvents();
             }
-            var currnetProcess = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Contains("zalrelincaptureactive"); }).ToList();
-            if (currnetProcess != null && currnetProcess.Count > 0)
+            var recorderProcesses = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Contains("zalrelincaptureactive"); }).ToList();
+            if (recorderProcesses != null && recorderProcesses.Count > 0)
             {
-                foreach (Process item in currnetProcess)
+                foreach (Process item in recorderProcesses)
                 {
                     item.Kill();
                 }
@@ -233,15 +233,15 @@ namespace BrataTix.Module.CaptureScreen.Utils
             {
                 try
                 {
-                    int currentIntPtr = 0;
-                    var exisTinstances = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Equals("zalrelincaptureactive"); }).ToList();
-                    foreach (Process item in exisTinstances)
+                    int recorderProcessId = 0;
+                    var recorderProcesses = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Equals("zalrelincaptureactive"); }).ToList();
+                    foreach (Process item in recorderProcesses)
                     {
                         if (item.ProcessName.ToLower().Contains("zalrelincaptureactive"))
                         {
-                            currentIntPtr = item.Id;
+                            recorderProcessId = item.Id;
                         }
-                        SystemKeyBoardHook.AttachConsole(currentIntPtr);//获取控制台 
+                        SystemKeyBoardHook.AttachConsole(recorderProcessId);//获取控制台 
                         SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, true);//禁用当前控制台 
                         Thread.Sleep(1000);
                         SystemKeyBoardHook.GenerateConsoleCtrlEvent(0, 0);
@@ -270,20 +270,20 @@ namespace BrataTix.Module.CaptureScreen.Utils
         {
             try
             {
-                int currentIntPtr = 0;
-                var exisTinstances = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Equals("zalrelincaptureactive"); }).ToList();
+                int recorderProcessId = 0;
+                var recorderProcesses = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Equals("zalrelincaptureactive"); }).ToList();
                 Version osVersion = Environment.OSVersion.Version;
                 if (osVersion.Major == 5 && osVersion.Minor == 1)
                 {
-                    exisTinstances = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Equals("zalrelinactiveforxp"); }).ToList();
+                    recorderProcesses = Process.GetProcesses().Where(p => { return p.ProcessName.ToLower().Equals("zalrelinactiveforxp"); }).ToList();
                 }
-                foreach (Process item in exisTinstances)
+                foreach (Process item in recorderProcesses)
                 {
                     if (item.ProcessName.ToLower().Contains("zalrelincaptureactive") || item.ProcessName.ToLower().Contains("zalrelinactiveforxp"))
                     {
-                        currentIntPtr = item.Id;
+                        recorderProcessId = item.Id;
                     }
-                    SystemKeyBoardHook.AttachConsole(currentIntPtr);//获取控制台 
+                    SystemKeyBoardHook.AttachConsole(recorderProcessId);//获取控制台 
                     SystemKeyBoardHook.SetConsoleCtrlHandler(IntPtr.Zero, true);//禁用当前控制台 
                     Thread.Sleep(1000);
                     SystemKeyBoardHook.GenerateConsoleCtrlEvent(0, 0);
