@@ -420,7 +420,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
 
                 // The folder lookups are blocking web-service calls, so they run off the UI
                 // thread. Every UI change inside goes back through the dispatcher.
-                Thread DownLoadThread = new Thread(() =>
+                Thread uploadThread = new Thread(() =>
                 {
                     Application.Current.Dispatcher.BeginInvoke(new Action(() => { loadingMask.Visibility = Visibility.Visible; }));
                     // Web-disk layout: root "0", then 我的截图, then one folder per day named with the
@@ -462,14 +462,14 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
 
                     Uri mUri = new Uri(CSUploadFilePath, UriKind.RelativeOrAbsolute);
 
-                    client.UploadFileCompleted += new UploadFileCompletedEventHandler((aa, bb) =>
+                    client.UploadFileCompleted += new UploadFileCompletedEventHandler((sender, e) =>
                     {
                         client.Dispose();
                         Application.Current.Dispatcher.BeginInvoke(new Action(() => {
                             // The mask is hidden before either alert. Error is non-null when the
                             // upload failed.
                             loadingMask.Visibility = Visibility.Collapsed;
-                            if (bb.Error != null)
+                            if (e.Error != null)
                             {
                                 MessageAlert mAlert = new MessageAlert(0, "错误", "保存失败！请稍后再试！");
                                 mAlert.ShowDialog();
@@ -485,8 +485,8 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
                     client.UploadFileAsync(mUri, "POST", firstImageCachingPath);
                 });
                 // A background thread does not keep the process alive at exit.
-                DownLoadThread.IsBackground = true;
-                DownLoadThread.Start();
+                uploadThread.IsBackground = true;
+                uploadThread.Start();
             }
         }
         /// <summary>
@@ -589,12 +589,12 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
         }
 
         /// <summary>
-        /// Callback for module loading; when flag is false the load failed and the Base64 crop
+        /// Callback for module loading; when loaded is false the load failed and the Base64 crop
         /// stays pending.
         /// </summary>
-        public void LoadBlackBoard(bool flag)
+        public void LoadBlackBoard(bool loaded)
         {
-            if (flag)
+            if (loaded)
             {
                 // Subscribes before OpenBlackBoardEvent is published, so the board's success event
                 // is not missed.
@@ -657,10 +657,10 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             screenSnapshot = CaptureThumb.HelperMothed.GetScreenImageWithDll();
             if (screenSnapshot != null)
             {
-                BitmapSource temp = CaptureThumb.HelperMothed.ToBitmapSource(screenSnapshot);
+                BitmapSource snapshotSource = CaptureThumb.HelperMothed.ToBitmapSource(screenSnapshot);
                 // Frozen so the brush source is read-only and can be used from any thread.
-                temp.Freeze();
-                this.WindowBackground = new System.Windows.Media.ImageBrush(temp);
+                snapshotSource.Freeze();
+                this.WindowBackground = new System.Windows.Media.ImageBrush(snapshotSource);
             }
             // The canvas keeps a back-reference to this view model; close() and Cancle() clear it.
             this.InnerCanvas = new ShelterCanvas() { WindowOwner = this };
