@@ -525,9 +525,7 @@ namespace BrataTix.Module.CaptureScreen.ViewModel
             if (clipScreentCaptureImage != null)
             {
                 // The blackboard takes the crop as a Base64 string of the bytes from Bitmap2Byte.
-                string result = Convert.ToBase64String(CaptureThumb.HelperMothed.Bitmap2Byte(clipScreentCaptureImage));
-                clipScreentBase64Encode = "";
-                clipScreentBase64Encode = result;
+                clipScreentBase64Encode = Convert.ToBase64String(CaptureThumb.HelperMothed.Bitmap2Byte(clipScreentCaptureImage));
                 // close() leaves clipScreentBase64Encode untouched, so the pending image survives
                 // teardown for the blackboard step below.
                 close();
