@@ -130,7 +130,7 @@ namespace BrataTix.Module.CaptureScreen.Utils
             }
             logWriter.WriteLine(DateTime.Now + ": 开始执行拼接视频的操作(……)");
             //生成拼接视频txt文件
-            string txtPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"MergeTxt", Path.GetFileNameWithoutExtension(fileName) + ".msek");
+            string txtPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"MergeTxt", Path.GetFileNameWithoutExtension(fileName) + ".txt");
             string txtDir = Path.GetDirectoryName(txtPath);
             if (!Directory.Exists(txtDir))
             {
