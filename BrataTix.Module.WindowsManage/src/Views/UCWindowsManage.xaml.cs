@@ -203,9 +203,9 @@ namespace BrataTix.Module.WindowsManage.Views
                 {
                     // A horizontal move past the system drag threshold pans the page strip. A
                     // vertical one hands the gesture over to the tile under the pointer.
-                    double count = Math.Abs(e.GetPosition(canvasWindows).X - StartPoint.X);
-                    double cy = Math.Abs(e.GetPosition(canvasWindows).Y - StartPoint.Y);
-                    if (Math.Abs(count) > SystemParameters.MinimumHorizontalDragDistance)
+                    double distanceX = Math.Abs(e.GetPosition(canvasWindows).X - StartPoint.X);
+                    double distanceY = Math.Abs(e.GetPosition(canvasWindows).Y - StartPoint.Y);
+                    if (Math.Abs(distanceX) > SystemParameters.MinimumHorizontalDragDistance)
                     {
                         // Queued on the dispatcher, so tile handlers reached during this same
                         // routed event still see the old flag.
@@ -222,7 +222,7 @@ namespace BrataTix.Module.WindowsManage.Views
                     }
                     else
                     {
-                        if (Math.Abs(cy) > SystemParameters.MinimumHorizontalDragDistance)
+                        if (Math.Abs(distanceY) > SystemParameters.MinimumHorizontalDragDistance)
                         {
                             // Leaving page panning sets IsItemDrag, which Grid_MouseMove needs
                             // before it moves a tile.
@@ -403,8 +403,8 @@ namespace BrataTix.Module.WindowsManage.Views
             // oldY minus the release Y is positive for upward movement. Less than 10 pixels up and
             // less than 10 pixels sideways counts as a tap.
             itemMoveValue = oldY - p1.Y;
-            double dragEndX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
-            if ((itemMoveValue < 10) && (dragEndX < 10))
+            double dragDistanceX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
+            if ((itemMoveValue < 10) && (dragDistanceX < 10))
             {
                 var itemTarget = DragUtils.FindVisualParent<ListBoxItem>(result.VisualHit);
                 if (itemTarget != null)
@@ -413,8 +413,8 @@ namespace BrataTix.Module.WindowsManage.Views
                     // front.
                     Storyboard storyClose = this.FindResource("HidePanelStoryboard") as Storyboard;
                     this.BeginStoryboard(storyClose);
-                    var ser = itemTarget.Content as WindowsManageModel;
-                    wmv.eventAggregator.GetEvent<UCBringToFront>().Publish(ser.WinObject);
+                    var win = itemTarget.Content as WindowsManageModel;
+                    wmv.eventAggregator.GetEvent<UCBringToFront>().Publish(win.WinObject);
                 }
             }
             else
@@ -437,11 +437,11 @@ namespace BrataTix.Module.WindowsManage.Views
             {
                 var item = sender as Grid;
                 Point p = e.GetPosition(sender as Grid);
-                double dragEndX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
+                double dragDistanceX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
                 double itemMoveValue = oldY - p.Y;
                 // A tile drag starts only once the pointer is more than 10 pixels sideways and
                 // more than 10 pixels up from the press.
-                if (dragEndX > 10 && itemMoveValue > 10)
+                if (dragDistanceX > 10 && itemMoveValue > 10)
                     IsItemDrag = true;
                 if ((IsItemDrag && !IsDrag))
                 {
@@ -451,11 +451,11 @@ namespace BrataTix.Module.WindowsManage.Views
                     {
                         // Only a negative top margin is applied, so a tile can slide up but never
                         // below its slot. The up-swipe hint shows while it is raised.
-                        var Margin = item.Margin.Top + p.Y - ItemStartPoint.Y;
-                        if (Margin < 0)
+                        var marginTop = item.Margin.Top + p.Y - ItemStartPoint.Y;
+                        if (marginTop < 0)
                         {
                             (item.FindName("toolTipBorder") as Grid).Visibility = Visibility.Visible;
-                            item.Margin = new Thickness(0, Margin, 0, 0);
+                            item.Margin = new Thickness(0, marginTop, 0, 0);
                             ItemStartPoint = p;
                         }
                     }
@@ -501,7 +501,7 @@ namespace BrataTix.Module.WindowsManage.Views
                 if (itemMoveValue > 10)
                 {
                     //移动了item 此时关闭该界面
-                    var Grid = sender as Grid;
+                    var grid = sender as Grid;
                     if (Math.Abs(itemMoveValue) > 10)
                     {
                         WindowsManageModel win = item.Content as WindowsManageModel;
@@ -520,7 +520,7 @@ namespace BrataTix.Module.WindowsManage.Views
                     }
                     else
                     {
-                        Grid.Margin = new Thickness(0, 0, 0, 0);
+                        grid.Margin = new Thickness(0, 0, 0, 0);
                     }
 
                 }
@@ -598,9 +598,9 @@ namespace BrataTix.Module.WindowsManage.Views
             Point p = e.GetTouchPoint(canvasWindows).Position;
             if (IsTouch)
             {
-                double count = Math.Abs(e.GetTouchPoint(canvasWindows).Position.X - StartPoint.X);
-                double cy = Math.Abs(e.GetTouchPoint(canvasWindows).Position.Y - StartPoint.Y);
-                if (Math.Abs(count) > SystemParameters.MinimumHorizontalDragDistance)
+                double distanceX = Math.Abs(e.GetTouchPoint(canvasWindows).Position.X - StartPoint.X);
+                double distanceY = Math.Abs(e.GetTouchPoint(canvasWindows).Position.Y - StartPoint.Y);
+                if (Math.Abs(distanceX) > SystemParameters.MinimumHorizontalDragDistance)
                 {
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
@@ -612,7 +612,7 @@ namespace BrataTix.Module.WindowsManage.Views
                 }
                 else
                 {
-                    if (Math.Abs(cy) > SystemParameters.MinimumHorizontalDragDistance)
+                    if (Math.Abs(distanceY) > SystemParameters.MinimumHorizontalDragDistance)
                     {
                         Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                         {
@@ -675,20 +675,20 @@ namespace BrataTix.Module.WindowsManage.Views
         {
             var item = sender as Grid;
             Point p = e.GetTouchPoint(item).Position;
-            double dragEndX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
+            double dragDistanceX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
             double itemMoveValue = oldY - p.Y;
-            if (dragEndX > 10 && itemMoveValue > 10)
+            if (dragDistanceX > 10 && itemMoveValue > 10)
                 IsItemTouch = true;
             if ((IsItemTouch && !IsTouch))
             {
                 if (Math.Abs((e.GetTouchPoint(item).Position.Y - ItemStartPoint.Y)) > SystemParameters.MinimumHorizontalDragDistance)
                 {
                     // Same rule as the mouse path: the tile only slides upward from its slot.
-                    var Margin = item.Margin.Top + p.Y - ItemStartPoint.Y;
-                    if (Margin < 0)
+                    var marginTop = item.Margin.Top + p.Y - ItemStartPoint.Y;
+                    if (marginTop < 0)
                     {
                         (item.FindName("toolTipBorder") as Grid).Visibility = Visibility.Visible;
-                        item.Margin = new Thickness(0, Margin, 0, 0);
+                        item.Margin = new Thickness(0, marginTop, 0, 0);
                         ItemStartPoint = p;
                     }
                 }
@@ -732,16 +732,16 @@ namespace BrataTix.Module.WindowsManage.Views
             Point p1 = e.GetTouchPoint(sender as Grid).Position;
             var result = VisualTreeHelper.HitTest(sender as Grid, p1);
             itemMoveValue = oldY - p1.Y;
-            double dragEndX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
-            if ((itemMoveValue < 10) && (dragEndX < 10))
+            double dragDistanceX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
+            if ((itemMoveValue < 10) && (dragDistanceX < 10))
             {
                 var itemTarget = DragUtils.FindVisualParent<ListBoxItem>(result.VisualHit);
                 if (itemTarget != null)
                 {
                     Storyboard storyClose = this.FindResource("HidePanelStoryboard") as Storyboard;
                     this.BeginStoryboard(storyClose);
-                    var ser = itemTarget.Content as WindowsManageModel;
-                    wmv.eventAggregator.GetEvent<UCBringToFront>().Publish(ser.WinObject);
+                    var win = itemTarget.Content as WindowsManageModel;
+                    wmv.eventAggregator.GetEvent<UCBringToFront>().Publish(win.WinObject);
                 }
             }
             else
