@@ -120,11 +120,11 @@ namespace BrataTix.Module.WindowsManage.ViewModel
         /// <summary>
         /// 黑板操作
         /// </summary>
-        /// <param name="obj"></param>
-        private void BlackBoradDrawing(bool obj)
+        /// <param name="isDrawing"></param>
+        private void BlackBoradDrawing(bool isDrawing)
         {
             // While drawing on the blackboard, the whole window manager panel is hidden.
-            if (obj)
+            if (isDrawing)
             {
                 this.WinVisibility = Visibility.Collapsed;
             }
@@ -183,18 +183,18 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                 {
                     Application.Current.Dispatcher.BeginInvoke(new Action(() =>
                     {
-                        var Content1 = obj.FindName("mainBody") as Control;
-                        var Content2 = obj.FindName("mainBody") as Grid;
-                        System.Windows.Size resaizeSize;
-                        if (Content1 != null)
+                        var bodyControl = obj.FindName("mainBody") as Control;
+                        var bodyGrid = obj.FindName("mainBody") as Grid;
+                        System.Windows.Size renderSize;
+                        if (bodyControl != null)
                         {
-                            resaizeSize = Content1.RenderSize;
+                            renderSize = bodyControl.RenderSize;
                         }
                         else
                         {
-                            resaizeSize = Content2.RenderSize;
+                            renderSize = bodyGrid.RenderSize;
                         }
-                        if (resaizeSize.Width > 0)
+                        if (renderSize.Width > 0)
                         {
                             foreach (var m in ListWindow)
                             {
@@ -225,9 +225,9 @@ namespace BrataTix.Module.WindowsManage.ViewModel
             // 18 windows at four per page fill pages of 4, 4, 4, 4 and 2.
             for (int i = 0; i < 18; i++)
             {
-                var ModuelItem = new WindowsManageModel(); ;
-                ModuelItem.DisplayName = "Test" + i;
-                AddUserControlData(ModuelItem);
+                var window = new WindowsManageModel(); ;
+                window.DisplayName = "Test" + i;
+                AddUserControlData(window);
             }             
         }
         #endregion
@@ -274,7 +274,7 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                     {
 
                         var obj = sender as UserControl;
-                        var resaizeSize = obj.RenderSize;
+                        var renderSize = obj.RenderSize;
                         foreach (var m in ListWindow)
                         {
                             // The search stops at the first window with an empty DisplayName, so
@@ -314,27 +314,27 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                 // A VisualBrush paints the live control, so the thumbnail follows what the window
                 // shows now and is not a snapshot.
                 var visual = new VisualBrush();
-                var Content1 = uc.FindName("mainBody") as Control;
-                var Content2 = uc.FindName("mainBody") as Grid;
-                System.Windows.Size resaizeSize;
-                if (Content1 != null)
+                var bodyControl = uc.FindName("mainBody") as Control;
+                var bodyGrid = uc.FindName("mainBody") as Grid;
+                System.Windows.Size renderSize;
+                if (bodyControl != null)
                 {
-                    resaizeSize = Content1.RenderSize;
-                    visual.Visual = Content1;
+                    renderSize = bodyControl.RenderSize;
+                    visual.Visual = bodyControl;
                 }
                 else
                 {
-                    resaizeSize = Content2.RenderSize;
-                    visual.Visual = Content2;
+                    renderSize = bodyGrid.RenderSize;
+                    visual.Visual = bodyGrid;
                 }
 
                 System.Windows.Shapes.Rectangle window_background = new System.Windows.Shapes.Rectangle();
                 // Before layout has measured the control its width is 0, so an 800 by 600
                 // rectangle is used instead.
-                if (resaizeSize.Width > 0)
+                if (renderSize.Width > 0)
                 {
-                    window_background.Width = resaizeSize.Width;
-                    window_background.Height = resaizeSize.Height;
+                    window_background.Width = renderSize.Width;
+                    window_background.Height = renderSize.Height;
                     window_background.Fill = visual;
                 }
                 else
@@ -355,12 +355,12 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                 return null;
             }
         }
-        private RenderTargetBitmap RenderVisaulToBitmap(Visual vsual, int width, int height)
+        private RenderTargetBitmap RenderVisaulToBitmap(Visual visual, int width, int height)
         {
             // At 96 DPI one pixel equals one WPF unit, so the visual renders at its own size.
             // Unlike the brush, this is a fixed snapshot.
             RenderTargetBitmap rtb = new RenderTargetBitmap(width, height, 96d, 96d, PixelFormats.Default);
-            rtb.Render(vsual);
+            rtb.Render(visual);
             return rtb;
 
         }
@@ -470,8 +470,8 @@ namespace BrataTix.Module.WindowsManage.ViewModel
         /// </summary>
         /// <param name="obsDataSource">获取分页集合</param>
         /// <param name="lstAppDataSource">数据源集合</param>
-        /// <param name="iPageNumber">每页个数</param>
-        private void CommonPagerMethod(ObservableCollection<WindowsPageModel> obsDataSource, List<WindowsManageModel> lstAppDataSource, int iPageNumber)
+        /// <param name="pageSize">每页个数</param>
+        private void CommonPagerMethod(ObservableCollection<WindowsPageModel> obsDataSource, List<WindowsManageModel> lstAppDataSource, int pageSize)
         {
             if (obsDataSource == null)
                 obsDataSource = new ObservableCollection<WindowsPageModel>();
@@ -480,14 +480,14 @@ namespace BrataTix.Module.WindowsManage.ViewModel
             int count = lstAppDataSource.Count;//获取总条数
             // This rounds up only for counts that are not exact multiples. An exact multiple gets
             // one spare page. Examples with 4: a count of 8 gives 3 pages, 7 gives 2, 3 gives 1.
-            int pageCount = count / iPageNumber >= 1 ? (count / iPageNumber + 1) : 1;
-            int num = 0, i;
+            int pageCount = count / pageSize >= 1 ? (count / pageSize + 1) : 1;
+            int pageIndex = 0, i;
             for (i = 1; i <= pageCount; i++)
             {
-                WindowsPageModel elpd = new WindowsPageModel();
-                elpd.WindowList = new ObservableCollection<WindowsManageModel>();
-                elpd.PageNum = i;
-                obsDataSource.Add(elpd);
+                WindowsPageModel page = new WindowsPageModel();
+                page.WindowList = new ObservableCollection<WindowsManageModel>();
+                page.PageNum = i;
+                obsDataSource.Add(page);
             }
             for (i = 0; i < count; i++)
             {
@@ -497,20 +497,20 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                 {
                     break;
                 }
-                if (obsDataSource[num].WindowList.Count <= iPageNumber)
+                if (obsDataSource[pageIndex].WindowList.Count <= pageSize)
                 {
-                    obsDataSource[num].WindowList.Add(lstAppDataSource[i]);
+                    obsDataSource[pageIndex].WindowList.Add(lstAppDataSource[i]);
                 }
-                if (obsDataSource[num].WindowList.Count == iPageNumber || obsDataSource[num].WindowList.Count % iPageNumber == 0)
+                if (obsDataSource[pageIndex].WindowList.Count == pageSize || obsDataSource[pageIndex].WindowList.Count % pageSize == 0)
                 {
-                    num++;
+                    pageIndex++;
                 }
             }
             // Drops the spare page an exact multiple leaves empty. With 0 items the single page is
             // removed, leaving no pages.
-            if (obsDataSource[num].WindowList.Count == 0)
+            if (obsDataSource[pageIndex].WindowList.Count == 0)
             {
-                obsDataSource.RemoveAt(num);
+                obsDataSource.RemoveAt(pageIndex);
             }
         }
         /// <summary>
@@ -519,18 +519,18 @@ namespace BrataTix.Module.WindowsManage.ViewModel
         /// <param name="obj"></param>
         /// <param name="obsDataSource"></param>
         /// <param name="lstAppDataSource"></param>
-        /// <param name="iPageNumber"></param>
-        private void AddWindow(WindowsManageModel obj, ObservableCollection<WindowsPageModel> obsDataSource, List<WindowsManageModel> lstAppDataSource, int iPageNumber)
+        /// <param name="pageSize"></param>
+        private void AddWindow(WindowsManageModel obj, ObservableCollection<WindowsPageModel> obsDataSource, List<WindowsManageModel> lstAppDataSource, int pageSize)
         {
             int count = lstAppDataSource.Count;//获取总条数
             int pageCount;
-            if (count % iPageNumber == 0)
+            if (count % pageSize == 0)
             {
-                pageCount = count / iPageNumber;
+                pageCount = count / pageSize;
             }
             else
             {
-                pageCount = count / iPageNumber >= 1 ? (count / iPageNumber + 1) : 1;
+                pageCount = count / pageSize >= 1 ? (count / pageSize + 1) : 1;
             }
             //需要分页数与总数据源数面数相等则获取总数据源最后一组添加
             if (obsDataSource.Count == pageCount)
@@ -539,11 +539,11 @@ namespace BrataTix.Module.WindowsManage.ViewModel
             }
             else if (obsDataSource.Count < pageCount)//需要分页数小于总数据源数面数则添加一页，填充为当前窗体
             {
-                WindowsPageModel elpd = new WindowsPageModel();
-                elpd.WindowList = new ObservableCollection<WindowsManageModel>();
-                elpd.WindowList.Add(obj);
-                elpd.PageNum = pageCount;
-                obsDataSource.Add(elpd);
+                WindowsPageModel page = new WindowsPageModel();
+                page.WindowList = new ObservableCollection<WindowsManageModel>();
+                page.WindowList.Add(obj);
+                page.PageNum = pageCount;
+                obsDataSource.Add(page);
             }
 
         }
@@ -553,24 +553,24 @@ namespace BrataTix.Module.WindowsManage.ViewModel
         /// <param name="obj"></param>
         /// <param name="obsDataSource"></param>
         /// <param name="allDataSource"></param>
-        /// <param name="iPageNumber"></param>
-        private void DelWindow(WindowsManageModel obj, ObservableCollection<WindowsPageModel> obsDataSource, List<WindowsManageModel> allDataSource, int iPageNumber)
+        /// <param name="pageSize"></param>
+        private void DelWindow(WindowsManageModel obj, ObservableCollection<WindowsPageModel> obsDataSource, List<WindowsManageModel> allDataSource, int pageSize)
         {
             int count = allDataSource.Count;//获取总条数
             int pageCount;
-            if (count % iPageNumber == 0)
+            if (count % pageSize == 0)
             {
-                pageCount = count / iPageNumber;
+                pageCount = count / pageSize;
             }
             else
             {
-                pageCount = count / iPageNumber >= 1 ? (count / iPageNumber + 1) : 1;
+                pageCount = count / pageSize >= 1 ? (count / pageSize + 1) : 1;
             }
             //需要分页数与总数据源数面数相等则传入当前页下标
             if (obsDataSource.Count == pageCount)
             {
                 int index = obsDataSource.IndexOf(CurrentPage);
-                LinqPageMethod(obsDataSource, index, allDataSource, iPageNumber);
+                LinqPageMethod(obsDataSource, index, allDataSource, pageSize);
             }
             //需要分页数小于总数据源数面数则移除最后一页
             else if (obsDataSource.Count > pageCount)
