@@ -225,7 +225,7 @@ namespace BrataTix.Module.WindowsManage.ViewModel
             // 18 windows at four per page fill pages of 4, 4, 4, 4 and 2.
             for (int i = 0; i < 18; i++)
             {
-                var window = new WindowsManageModel(); ;
+                var window = new WindowsManageModel();
                 window.DisplayName = "Test" + i;
                 AddUserControlData(window);
             }             
@@ -274,7 +274,6 @@ namespace BrataTix.Module.WindowsManage.ViewModel
                     {
 
                         var obj = sender as UserControl;
-                        var renderSize = obj.RenderSize;
                         foreach (var m in ListWindow)
                         {
                             // The search stops at the first window with an empty DisplayName, so

@@ -398,11 +398,10 @@ namespace BrataTix.Module.WindowsManage.Views
         {
             if (IsTouch) return;
             Point p = e.GetPosition(sender as Grid);
-            Point p1 = e.GetPosition(sender as Grid);
-            var result = VisualTreeHelper.HitTest(sender as Grid, p1);
+            var result = VisualTreeHelper.HitTest(sender as Grid, p);
             // oldY minus the release Y is positive for upward movement. Less than 10 pixels up and
             // less than 10 pixels sideways counts as a tap.
-            itemMoveValue = oldY - p1.Y;
+            itemMoveValue = oldY - p.Y;
             double dragDistanceX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
             if ((itemMoveValue < 10) && (dragDistanceX < 10))
             {
@@ -473,12 +472,11 @@ namespace BrataTix.Module.WindowsManage.Views
             // Anything shorter drops the tile back into its slot.
             if (Math.Abs(itemMoveValue) > 80)
             {
-                Point p1 = e.GetPosition(sender as Grid);
                 var result = VisualTreeHelper.HitTest(sender as Grid, p);
                 if (result != null)
                 {
                     var item = DragUtils.FindVisualParent<ListBoxItem>(result.VisualHit);
-                    UpdateItem(p1, item, sender);
+                    UpdateItem(p, item, sender);
                 }
                 IsItemDrag = false;
             }
@@ -540,8 +538,6 @@ namespace BrataTix.Module.WindowsManage.Views
         #region 按钮移动
         private void btnThumb_DragDelta(object sender, System.Windows.Controls.Primitives.DragDeltaEventArgs e) {
             System.Windows.Controls.Primitives.Thumb btnThumb = (System.Windows.Controls.Primitives.Thumb)sender;
-            double top = Canvas.GetTop(btnThumb);
-            double VerticalChange = e.VerticalChange;
             double left = Canvas.GetLeft(btnThumb) + e.HorizontalChange;
 
             if (left <= 0) left = 0;
@@ -706,12 +702,11 @@ namespace BrataTix.Module.WindowsManage.Views
             itemMoveValue = oldY - p.Y;
             if (Math.Abs(itemMoveValue) > 80)
             {
-             Point   p1 = e.GetTouchPoint(sender as Grid).Position;
                 var result = VisualTreeHelper.HitTest(sender as Grid, p);
                 if (result != null)
                 {
                     var item = DragUtils.FindVisualParent<ListBoxItem>(result.VisualHit);
-                    UpdateItem(p1, item, sender);
+                    UpdateItem(p, item, sender);
                 }
             }
             else
@@ -729,9 +724,8 @@ namespace BrataTix.Module.WindowsManage.Views
         private void Grid_TouchUp(object sender, TouchEventArgs e)
         {
             Point p = e.GetTouchPoint(sender as Grid).Position;
-            Point p1 = e.GetTouchPoint(sender as Grid).Position;
-            var result = VisualTreeHelper.HitTest(sender as Grid, p1);
-            itemMoveValue = oldY - p1.Y;
+            var result = VisualTreeHelper.HitTest(sender as Grid, p);
+            itemMoveValue = oldY - p.Y;
             double dragDistanceX = Math.Abs(dragStartX - Mouse.GetPosition(this).X);
             if ((itemMoveValue < 10) && (dragDistanceX < 10))
             {
