@@ -247,11 +247,11 @@ namespace BrataTix.Module.PrepareLessions.Views
         /// </summary>
         private void OpenSharePop_Click(object sender, MouseButtonEventArgs e)
         {
-            var tpbtStackPanel = sender as Border;
-            var wrapPanel = tpbtStackPanel.Parent as StackPanel;
+            var shareButton = sender as Border;
+            var headerPanel = shareButton.Parent as StackPanel;
             // Children[1] of the header StackPanel is the share button itself, so the popup opens
             // below it.
-            sharePop.PlacementTarget = wrapPanel.Children[1];
+            sharePop.PlacementTarget = headerPanel.Children[1];
 
             // Clicking the button again closes the popup that is already open.
             if (sharePop.IsOpen == false)
@@ -341,8 +341,8 @@ namespace BrataTix.Module.PrepareLessions.Views
         {
             if (!string.IsNullOrEmpty(PrepareLessionsViewModel.Instance.PrepareID))
             {
-                ShareToFriend shareWeiboWindow = new ShareToFriend();
-                shareWeiboWindow.ShowDialog();
+                ShareToFriend shareFriendWindow = new ShareToFriend();
+                shareFriendWindow.ShowDialog();
             }
         }
 

@@ -22,12 +22,12 @@ namespace BrataTix.Module.PrepareLessions.Views
     public partial class ChapterNow : UserControl
     {
         private List<HQ_PrepareLession_Chapter> chapterlist = new List<HQ_PrepareLession_Chapter>();
-        public ChapterNow(List<HQ_PrepareLession_Chapter> list, Boolean ifTwo)
+        public ChapterNow(List<HQ_PrepareLession_Chapter> list, Boolean isEvenSheet)
         {
             InitializeComponent();
             chapterlist = list;
-            // The background image is hidden when ifTwo is false. Hidden keeps its layout slot.
-            if (!ifTwo)
+            // The background image is hidden when isEvenSheet is false. Hidden keeps its layout slot.
+            if (!isEvenSheet)
             {
                 bg.Visibility = Visibility.Hidden;
             }
@@ -160,7 +160,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         #endregion
 
         #region 创建课件目录文本
-        Grid CreateLession(string txt, int id, string prepareid, int type)
+        Grid CreateLession(string txt, int id, string prepareid, int status)
         {
             Grid grd = new Grid()
             {
@@ -211,25 +211,25 @@ namespace BrataTix.Module.PrepareLessions.Views
             }            
             sp.Children.Add(tb);
             grd.Children.Add(sp);
-            grd.Children.Add(CreateFinishButtons(id, txt, prepareid, type));
+            grd.Children.Add(CreateFinishButtons(id, txt, prepareid, status));
             return grd;
         }
 
-        StackPanel CreateFinishButtons(int id,string name,string prepareid ,int finished)
+        StackPanel CreateFinishButtons(int id,string name,string prepareid ,int status)
         {
-            StackPanel sp2 = new StackPanel()
+            StackPanel rightPanel = new StackPanel()
             {
                 Orientation = Orientation.Horizontal,
                 HorizontalAlignment = HorizontalAlignment.Right,
             };
-            StackPanel s_butp = new StackPanel()
+            StackPanel buttonPanel = new StackPanel()
             {
                 Orientation = Orientation.Horizontal,
             };
             // Status values: 0 means planning not started, 1 means in progress, 2 means finished.
             // In-progress lessons get view and edit buttons. Finished lessons also get share and
             // download buttons.
-            if (finished == 2 || finished == 1)//已开始备课与已完成备课
+            if (status == 2 || status == 1)//已开始备课与已完成备课
             {
                 Border bdR = new Border()
                 {
@@ -271,10 +271,10 @@ namespace BrataTix.Module.PrepareLessions.Views
                 bdE.MouseMove += new MouseEventHandler(Mouse_In);
                 bdE.MouseLeave += new MouseEventHandler(Mouse_Out);
                 bdE.MouseLeftButtonDown += new MouseButtonEventHandler(ToEditPrepareLession_Click);
-                s_butp.Children.Add(bdR);
-                s_butp.Children.Add(bdE);
+                buttonPanel.Children.Add(bdR);
+                buttonPanel.Children.Add(bdE);
             }
-            if (finished == 2)
+            if (status == 2)
             {
                 Border bdS = new Border()
                 {
@@ -298,7 +298,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                 // StaysOpen="False" popup closes on an outside mouse-down, so mouse-up avoids it
                 // closing as it opens.
                 bdS.MouseLeftButtonUp += new MouseButtonEventHandler(OpenSharePop_Click);
-                s_butp.Children.Add(bdS);
+                buttonPanel.Children.Add(bdS);
 
                 Border bdD = new Border()
                 {
@@ -348,13 +348,13 @@ namespace BrataTix.Module.PrepareLessions.Views
                 bdD.MouseMove += new MouseEventHandler(Mouse_In);
                 bdD.MouseLeave += new MouseEventHandler(Mouse_Out);
                 bdD.MouseLeftButtonDown += new MouseButtonEventHandler(PackageFileAndDownload);
-                s_butp.Children.Add(bdD);
+                buttonPanel.Children.Add(bdD);
             }
-            if (finished == 2 || finished == 1)
+            if (status == 2 || status == 1)
             {
-                sp2.Children.Add(s_butp);
+                rightPanel.Children.Add(buttonPanel);
             }
-            if (finished == 2)
+            if (status == 2)
             {
                 Border bdStatus = new Border()
                 {
@@ -380,9 +380,9 @@ namespace BrataTix.Module.PrepareLessions.Views
                 {
                     bdStatus.Background = new SolidColorBrush(Color.FromArgb(255, 206, 73, 44));
                 }
-                sp2.Children.Add(bdStatus);
+                rightPanel.Children.Add(bdStatus);
             }
-            else if (finished == 1)
+            else if (status == 1)
             {
                 Border bdStatus = new Border()
                 {
@@ -407,11 +407,11 @@ namespace BrataTix.Module.PrepareLessions.Views
                 {
                     bdStatus.Background = new SolidColorBrush(Color.FromArgb(255, 237, 166, 57));
                 }
-                sp2.Children.Add(bdStatus);
+                rightPanel.Children.Add(bdStatus);
             }            
             // Only unstarted lessons get the start button. Its Tag holds the int lesson id, not a
             // plan id.
-            if (finished == 0)
+            if (status == 0)
             {
                 Border bd = new Border()
                 {
@@ -434,9 +434,9 @@ namespace BrataTix.Module.PrepareLessions.Views
                     },
                 };
                 bd.MouseLeftButtonDown += new MouseButtonEventHandler(ToPrepareLession_Click);
-                sp2.Children.Add(bd);
+                rightPanel.Children.Add(bd);
             }
-            return sp2;
+            return rightPanel;
         }
         #endregion
         
@@ -488,9 +488,9 @@ namespace BrataTix.Module.PrepareLessions.Views
                     // removes the one added earlier, because delegates compare equal by method and
                     // target.
                     bd.MouseLeftButtonDown -= new MouseButtonEventHandler(PackageFileAndDownload);
-                    WebClient pac = new WebClient();
-                    pac.DownloadStringAsync(new Uri(StaticVariables.GetUriByKey("PackagePath") + "&lessonid=" + id));
-                    pac.DownloadStringCompleted += new DownloadStringCompletedEventHandler((s, ev) =>
+                    WebClient packageClient = new WebClient();
+                    packageClient.DownloadStringAsync(new Uri(StaticVariables.GetUriByKey("PackagePath") + "&lessonid=" + id));
+                    packageClient.DownloadStringCompleted += new DownloadStringCompletedEventHandler((s, ev) =>
                     {
                         if (ev.Error != null)
                         {

@@ -25,13 +25,13 @@ namespace BrataTix.Module.PrepareLessions.Views
         List<Common.Model.HQ_PrepareLession_DocumentFile> documentlist = new List<Common.Model.HQ_PrepareLession_DocumentFile>();
         /// <summary>
         /// The list is kept as passed, and rows are built from it later in UserControl_Loaded. When
-        /// ifTwo is false the background image is hidden.
+        /// isEvenSheet is false the background image is hidden.
         /// </summary>
-        public DocumentNow(List<Common.Model.HQ_PrepareLession_DocumentFile> list,bool ifTwo)
+        public DocumentNow(List<Common.Model.HQ_PrepareLession_DocumentFile> list,bool isEvenSheet)
         {
             InitializeComponent();
             documentlist = list;
-            if (!ifTwo)
+            if (!isEvenSheet)
             {
                 bg.Visibility = Visibility.Hidden;
             }
@@ -404,12 +404,12 @@ namespace BrataTix.Module.PrepareLessions.Views
             PostilName = postilName;
             // Seconds since the Unix epoch, where the epoch is converted to local time before
             // subtracting. This value goes into the token.
-            long timetamp = (long)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))).TotalSeconds;
+            long timestamp = (long)(DateTime.Now - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))).TotalSeconds;
             BrataTix.Common.aes.HQAes aes = new BrataTix.Common.aes.HQAes();
             aes.SignKey = "YOUR_SIGN_KEY";
             // Colons and slashes in the path are percent-encoded before the path, the salt and the
             // timestamp are joined in that order and encoded into the access token.
-            string accessToken = aes.Encode(webpath.Replace(":","%3a").Replace("/", "%2f") + "*YOUR_TOKEN_SALT*" + timetamp);
+            string accessToken = aes.Encode(webpath.Replace(":","%3a").Replace("/", "%2f") + "*YOUR_TOKEN_SALT*" + timestamp);
             PostilPath = StaticVariables.GetUriByKey("ViewOnlineAdd") + "preView.htm?accessToken=" + accessToken;
 
             // LoadBlackBoard runs once the module load finishes. It publishes only when the load
@@ -471,13 +471,13 @@ namespace BrataTix.Module.PrepareLessions.Views
                     // or when the download ends without that.
                     border.MouseLeftButtonUp -= this.DownloadFile_Click;
                     img.Visibility = Visibility.Hidden;
-                    WebClient my = new WebClient();
+                    WebClient client = new WebClient();
                     // The progress event can report 100 more than once. This flag makes the reset
                     // and the completion alert run a single time.
                     Boolean downFinished = false;
                     // DownloadFileAsync is started on the UI thread, so WebClient raises these
                     // progress callbacks back on it. That lets them touch the controls directly.
-                    my.DownloadProgressChanged += new DownloadProgressChangedEventHandler((a, b) =>
+                    client.DownloadProgressChanged += new DownloadProgressChangedEventHandler((a, b) =>
                     {
                         if (b.ProgressPercentage == 100 && !downFinished)
                         {
@@ -501,7 +501,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                     });
                     // A download that fails, or whose server gives no length so progress never
                     // reaches 100, ends here: the button comes back and the outcome is shown.
-                    my.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler((a, b) =>
+                    client.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler((a, b) =>
                     {
                         if (!downFinished)
                         {
@@ -515,7 +515,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                             alert.ShowDialog();
                         }
                     });
-                    my.DownloadFileAsync(new Uri(new Uri(StaticVariables.GetUriByKey("FileViewPath")), webPath), saveFileDialog.FileName);
+                    client.DownloadFileAsync(new Uri(new Uri(StaticVariables.GetUriByKey("FileViewPath")), webPath), saveFileDialog.FileName);
                 }
             }
         }
