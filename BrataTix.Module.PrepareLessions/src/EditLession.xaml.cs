@@ -605,52 +605,52 @@ namespace BrataTix.Module.PrepareLessions.Views
 			ToolTipService.SetToolTip(tb, txt);
 			sp.Children.Add(tb);
 
-			StackPanel spp = new StackPanel()
+			StackPanel spFeatureParam = new StackPanel()
 			{
 				Orientation = System.Windows.Controls.Orientation.Horizontal,
 				Margin = new Thickness(0, 10, 0, 0)
 			};
-			spp.Children.Add(new TextBlock()
+			spFeatureParam.Children.Add(new TextBlock()
 			{
 				Text = "浏览：",
 				FontSize = 12
 			});
-			spp.Children.Add(new TextBlock()
+			spFeatureParam.Children.Add(new TextBlock()
 			{
 				Text = viewNum,
 				FontSize = 12
 			});
-			spp.Children.Add(new TextBlock()
+			spFeatureParam.Children.Add(new TextBlock()
 			{
 				Text = "下载：",
 				FontSize = 12,
 				Margin = new Thickness(5, 0, 0, 0)
 			});
-			spp.Children.Add(new TextBlock()
+			spFeatureParam.Children.Add(new TextBlock()
 			{
 				Text = downloadNum,
 				FontSize = 12
 			});
-			spp.Children.Add(new TextBlock()
+			spFeatureParam.Children.Add(new TextBlock()
 			{
 				Text = "大小：",
 				FontSize = 12,
 				Margin = new Thickness(5, 0, 0, 0)
 			});
-			spp.Children.Add(new TextBlock()
+			spFeatureParam.Children.Add(new TextBlock()
 			{
 				Text = sizeNum,
 				FontSize = 12
 			});
-			sp.Children.Add(spp);
+			sp.Children.Add(spFeatureParam);
 			g.Children.Add(sp);
 
-			StackPanel gg = new StackPanel()
+			StackPanel spToolBtn = new StackPanel()
 			{
 				Orientation = System.Windows.Controls.Orientation.Horizontal,
 				HorizontalAlignment = HorizontalAlignment.Right
 			};
-			Border gb = new Border()
+			Border borderPrev = new Border()
 			{
 				Width = 32,
 				Height = 32,
@@ -665,12 +665,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 					Height = 13
 				}
 			};
-			gb.MouseMove += Mouse_In;
-			gb.MouseLeave += Mouse_Out;
-			gb.MouseLeftButtonDown += PrevFiles_Click;
-			gg.Children.Add(gb);
+			borderPrev.MouseMove += Mouse_In;
+			borderPrev.MouseLeave += Mouse_Out;
+			borderPrev.MouseLeftButtonDown += PrevFiles_Click;
+			spToolBtn.Children.Add(borderPrev);
 
-			Border db = new Border()
+			Border borderDown = new Border()
 			{
 				Width = 32,
 				Height = 32,
@@ -680,26 +680,26 @@ namespace BrataTix.Module.PrepareLessions.Views
 				Margin = new Thickness(10, 0, 0, 0),
 				Tag = path
 			};
-			Grid dg = new Grid();
+			Grid gridDown = new Grid();
 			SolidColorBrush scb = new SolidColorBrush(Color.FromArgb(255, 0, 128, 192));
 			if (StaticVariables.GetThemeInUse() == Theme.Base)
 			{
 				scb = new SolidColorBrush(Color.FromArgb(255, 20, 107, 174));
 			}
-			dg.Children.Add(new Border()
+			gridDown.Children.Add(new Border()
 			{
 				Width = 0,
 				Height = 0,
 				CornerRadius = new CornerRadius(15),
 				Background = scb
 			});
-			dg.Children.Add(new Image()
+			gridDown.Children.Add(new Image()
 			{
 				Source = LoadImage("../Image/download_charpter.png"),
 				Width = 11,
 				Height = 14
 			});
-			dg.Children.Add(new TextBlock()
+			gridDown.Children.Add(new TextBlock()
 			{
 				Text = "",
 				Foreground = new SolidColorBrush(Colors.LightGray),
@@ -707,12 +707,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 				VerticalAlignment = VerticalAlignment.Center,
 				HorizontalAlignment = HorizontalAlignment.Center
 			});
-			db.Child = dg;
-			db.MouseMove += Mouse_In;
-			db.MouseLeave += Mouse_Out;
-			db.MouseLeftButtonUp += DownloadFile_Click;
-			gg.Children.Add(db);
-			g.Children.Add(gg);
+			borderDown.Child = gridDown;
+			borderDown.MouseMove += Mouse_In;
+			borderDown.MouseLeave += Mouse_Out;
+			borderDown.MouseLeftButtonUp += DownloadFile_Click;
+			spToolBtn.Children.Add(borderDown);
+			g.Children.Add(spToolBtn);
 
 			return g;
 		}
@@ -793,12 +793,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 			ToolTipService.SetToolTip(tb, txt);
 			sp.Children.Add(tb);
 
-			StackPanel spp = new StackPanel()
+			StackPanel spFeatureParam = new StackPanel()
 			{
 				Orientation = System.Windows.Controls.Orientation.Horizontal,
 				Margin = new Thickness(0, 10, 0, 0)
 			};
-			Border gb = new Border()
+			Border borderPrev = new Border()
 			{
 				Width = 32,
 				Height = 32,
@@ -813,12 +813,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 					Height = 13
 				}
 			};
-			gb.MouseMove += Mouse_In;
-			gb.MouseLeave += Mouse_Out;
-			gb.MouseLeftButtonDown += PrevFiles_Click;
-			spp.Children.Add(gb);
+			borderPrev.MouseMove += Mouse_In;
+			borderPrev.MouseLeave += Mouse_Out;
+			borderPrev.MouseLeftButtonDown += PrevFiles_Click;
+			spFeatureParam.Children.Add(borderPrev);
 
-			Border db = new Border()
+			Border borderDown = new Border()
 			{
 				Width = 32,
 				Height = 32,
@@ -828,26 +828,26 @@ namespace BrataTix.Module.PrepareLessions.Views
 				Cursor = Cursors.Hand,
 				Tag = path
 			};
-			Grid dg = new Grid();
+			Grid gridDown = new Grid();
 			SolidColorBrush scb = new SolidColorBrush(Color.FromArgb(255, 0, 128, 192));
 			if (StaticVariables.GetThemeInUse() == Theme.Base)
 			{
 				scb = new SolidColorBrush(Color.FromArgb(255, 20, 107, 174));
 			}
-			dg.Children.Add(new Border()
+			gridDown.Children.Add(new Border()
 			{
 				Width = 0,
 				Height = 0,
 				CornerRadius = new CornerRadius(15),
 				Background = scb
 			});
-			dg.Children.Add(new Image()
+			gridDown.Children.Add(new Image()
 			{
 				Source = LoadImage("../Image/download_charpter.png"),
 				Width = 11,
 				Height = 14
 			});
-			dg.Children.Add(new TextBlock()
+			gridDown.Children.Add(new TextBlock()
 			{
 				Text = "",
 				Foreground = new SolidColorBrush(Colors.White),
@@ -855,12 +855,12 @@ namespace BrataTix.Module.PrepareLessions.Views
 				VerticalAlignment = VerticalAlignment.Center,
 				HorizontalAlignment = HorizontalAlignment.Center
 			});
-			db.Child = dg;
-			db.MouseMove += Mouse_In;
-			db.MouseLeave += Mouse_Out;
-			db.MouseLeftButtonUp += DownloadFile_Click;
-			spp.Children.Add(db);
-			sp.Children.Add(spp);
+			borderDown.Child = gridDown;
+			borderDown.MouseMove += Mouse_In;
+			borderDown.MouseLeave += Mouse_Out;
+			borderDown.MouseLeftButtonUp += DownloadFile_Click;
+			spFeatureParam.Children.Add(borderDown);
+			sp.Children.Add(spFeatureParam);
 			g.Children.Add(sp);
 
 			Image closeImg = new Image()
@@ -895,15 +895,15 @@ namespace BrataTix.Module.PrepareLessions.Views
 			{
 				if (b.Tag != null)
 				{
-					string[] bt = b.Tag.ToString().Replace("http://go.lessonhub.example", "").Split(new string[] { "##**##" }, StringSplitOptions.RemoveEmptyEntries);
-					if (bt.Length < 2)
+					string[] nameAndPath = b.Tag.ToString().Replace("http://go.lessonhub.example", "").Split(new string[] { "##**##" }, StringSplitOptions.RemoveEmptyEntries);
+					if (nameAndPath.Length < 2)
 					{
-						filePath = Convert.ToString(bt[0]);
+						filePath = Convert.ToString(nameAndPath[0]);
 					}
 					else
 					{
-						filePath = Convert.ToString(bt[1]);
-						fileName = bt[0];
+						filePath = Convert.ToString(nameAndPath[1]);
+						fileName = nameAndPath[0];
 					}
 				}
 			}
@@ -921,8 +921,8 @@ namespace BrataTix.Module.PrepareLessions.Views
 		{
 			if (res)
 			{
-				object[] op = { PostilName, PostilPath };
-				PrepareLessionsViewModel.Instance.eventAggregator.GetEvent<BrataTix.Common.Events.StartPostilFromPrepareLessionsEvent>().Publish(op);
+				object[] parameters = { PostilName, PostilPath };
+				PrepareLessionsViewModel.Instance.eventAggregator.GetEvent<BrataTix.Common.Events.StartPostilFromPrepareLessionsEvent>().Publish(parameters);
 			}
 		}
 		private void DownloadFile_Click(object sender, MouseButtonEventArgs e)
@@ -935,15 +935,15 @@ namespace BrataTix.Module.PrepareLessions.Views
 			if (!String.IsNullOrEmpty(downloadPath))
 			{
 				string[] arrPath = downloadPath.Split(new char[] { '/' });
-				string t = arrPath[arrPath.Length - 1];
-				int pos = t.LastIndexOf('.');
-				string fileName = t.Substring(pos + 1, t.Length - pos - 1);
+				string fileName = arrPath[arrPath.Length - 1];
+				int pos = fileName.LastIndexOf('.');
+				string fileType = fileName.Substring(pos + 1, fileName.Length - pos - 1);
 
-				System.Windows.Forms.SaveFileDialog s = new System.Windows.Forms.SaveFileDialog();
-				s.FileName = StaticVariables.TrimSpecialWord(t);
-				s.Filter = fileName + " files (*." + fileName + ")|*." + fileName;
-				s.AutoUpgradeEnabled = false;
-				if (s.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				System.Windows.Forms.SaveFileDialog saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+				saveFileDialog.FileName = StaticVariables.TrimSpecialWord(fileName);
+				saveFileDialog.Filter = fileType + " files (*." + fileType + ")|*." + fileType;
+				saveFileDialog.AutoUpgradeEnabled = false;
+				if (saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
 					border.MouseLeftButtonUp -= DownloadFile_Click;
 					img.Visibility = Visibility.Collapsed;
@@ -985,7 +985,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                             alert.ShowDialog();
                         }
                     });
-                    client.DownloadFileAsync(new Uri(downloadPath), s.FileName);
+                    client.DownloadFileAsync(new Uri(downloadPath), saveFileDialog.FileName);
 				}
 			}
 		}
@@ -1200,7 +1200,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         }
         #endregion
 		#region 获取提交的数据的一个方法
-		private PrepareLessionSubmit GetSubmitData(string type)
+		private PrepareLessionSubmit GetSubmitData(string status)
 		{
 			PrepareLessionSubmit submit = new PrepareLessionSubmit()
 			{
@@ -1211,22 +1211,22 @@ namespace BrataTix.Module.PrepareLessions.Views
 				LessonCount = (selectTimeList.Count).ToString(),
 				AlowDown = (dl_CB.IsChecked == true) ? "1" : "0",
 				Platform = "2",
-				Status = type,
+				Status = status,
 				Details = new List<PrepareLessionSubmit_Detail>(),
 				Days = new List<PrepareLessionSubmit_Day>()
 			};
-			List<string> k = selectFilesDic.Keys.ToList();
-			for (int i = 0; i < k.Count; i++)
+			List<string> keys = selectFilesDic.Keys.ToList();
+			for (int i = 0; i < keys.Count; i++)
 			{
 				submit.Details.Add(new PrepareLessionSubmit_Detail()
 				{
-					RefID = selectFilesDic[k[i]].ID.IndexOf("Temp_") == 0 ? string.Empty : selectFilesDic[k[i]].ID,
-					Title = selectFilesDic[k[i]].Name,
-					fileSize = selectFilesDic[k[i]].SizeNum,
-					filePath = selectFilesDic[k[i]].WebPath,
-					ComtoType = selectFilesDic[k[i]].ComeTo,
-					ClassID = selectFilesDic[k[i]].ClassID,
-					Author = selectFilesDic[k[i]].Author
+					RefID = selectFilesDic[keys[i]].ID.IndexOf("Temp_") == 0 ? string.Empty : selectFilesDic[keys[i]].ID,
+					Title = selectFilesDic[keys[i]].Name,
+					fileSize = selectFilesDic[keys[i]].SizeNum,
+					filePath = selectFilesDic[keys[i]].WebPath,
+					ComtoType = selectFilesDic[keys[i]].ComeTo,
+					ClassID = selectFilesDic[keys[i]].ClassID,
+					Author = selectFilesDic[keys[i]].Author
 				});
 			}
 			for (int i = 0; i < selectTimeList.Count; i++)
