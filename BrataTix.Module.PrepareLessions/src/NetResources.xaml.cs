@@ -582,16 +582,16 @@ namespace BrataTix.Module.PrepareLessions.Views
             {
                 if (treeview.SelectedItem != null)
                 {
-                    HQ_PrepareLession_Chapter generic = new HQ_PrepareLession_Chapter();
+                    HQ_PrepareLession_Chapter chapter = new HQ_PrepareLession_Chapter();
 
-                    generic = treeview.SelectedItem as HQ_PrepareLession_Chapter;
+                    chapter = treeview.SelectedItem as HQ_PrepareLession_Chapter;
 
-                    if (generic.Unit == 2)
+                    if (chapter.Unit == 2)
                     {
                         delegateShowLoading(true);
                         ThreadPool.QueueUserWorkItem(o =>
                         {
-                            PrepareLessionsViewModel.Instance.CharpterID = generic.ID;
+                            PrepareLessionsViewModel.Instance.CharpterID = chapter.ID;
 
                             PrepareLessionsViewModel.Instance.PrepareID = string.Empty;
 

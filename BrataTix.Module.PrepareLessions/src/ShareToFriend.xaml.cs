@@ -98,11 +98,11 @@ namespace BrataTix.Module.PrepareLessions.Views
             {
                 users += (child as Border).Tag + ",";
             }
-            string s = MessageInfo.Text;
+            string message = MessageInfo.Text;
             // The placeholder must not be sent as the share message, so it becomes empty.
-            if (s == "来说两句吧...")
+            if (message == "来说两句吧...")
             {
-                s = string.Empty;
+                message = string.Empty;
             }
             // An empty list means no user was chosen, so nothing is sent.
             if (string.IsNullOrEmpty(users))
@@ -111,7 +111,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                 MessageAlert.ShowDialog();
                 return;
             }
-            if (PrepareLessionsViewModel.Instance.ShareToFriend(users, PrepareLessionsViewModel.Instance.PrepareID, s))
+            if (PrepareLessionsViewModel.Instance.ShareToFriend(users, PrepareLessionsViewModel.Instance.PrepareID, message))
             {
                 MessageAlert MessageAlert = new MessageAlert(0, "分享给好友", "分享成功！");
                 MessageAlert.ShowDialog();
@@ -204,7 +204,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             WrapPanel wrap = new WrapPanel();
             wrap.Height = 25;
             var user = (ListItem.Content as HQ_User);
-            Label test = new Label
+            Label nameLabel = new Label
             {
                 Content = user.RealName + "(" + user.UserName + ")",
                 FontSize = 12
@@ -217,7 +217,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             };
             image.Source = new BitmapImage(new Uri(@"../Image/clear.png", UriKind.Relative));
             image.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(image_PreviewMouseLeftButtonDown);
-            wrap.Children.Add(test);
+            wrap.Children.Add(nameLabel);
             wrap.Children.Add(image);
             // The Tag holds the WebID that the send handler joins into the share list.
             selectedUserBorder.Tag = user.WebID;
@@ -253,7 +253,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             WrapPanel wrap = new WrapPanel();
             wrap.Height = 25;
             var user = (ListItem.Content as HQ_User);
-            Label test = new Label
+            Label nameLabel = new Label
             {
                 Content = user.RealName + "(" + user.UserName + ")",
                 FontSize = 12
@@ -266,7 +266,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             };
             image.Source = new BitmapImage(new Uri(@"../Image/clear.png", UriKind.Relative));
             image.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(image_PreviewMouseLeftButtonDown);
-            wrap.Children.Add(test);
+            wrap.Children.Add(nameLabel);
             wrap.Children.Add(image);
             selectedUserBorder.Tag = user.WebID;
             selectedUserBorder.Child = wrap;

@@ -84,24 +84,24 @@ namespace BrataTix.Module.PrepareLessions.Views
             {
                 return;
             }
-            TextRange txtTxt = new TextRange(box.Document.ContentStart, box.Document.ContentEnd);
+            TextRange textRange = new TextRange(box.Document.ContentStart, box.Document.ContentEnd);
             // Line breaks are not counted against the limit. Example: "ab\r\ncd" counts 4, leaving
             // 496.
-            int ilen = txtTxt.Text.Replace("\r\n", "").Length;
+            int ilen = textRange.Text.Replace("\r\n", "").Length;
             // The limit of 500 matches the initial messageCount shown in the counter.
-            int messageMath = 500 - ilen;
-            if (messageMath >= 0)
+            int messageLeft = 500 - ilen;
+            if (messageLeft >= 0)
             {
                 if (this.MessageCount != null)
                 {
-                    this.MessageCount.Content = messageMath;
+                    this.MessageCount.Content = messageLeft;
                 }
             }
             else if (ilen != 500 && ilen != 0)
             {
                 // In this branch ilen is over 500. Assigning Text replaces the document with plain
                 // text and raises TextChanged again, and that second pass updates the counter.
-                txtTxt.Text = txtTxt.Text.Substring(0, 500);
+                textRange.Text = textRange.Text.Substring(0, 500);
             }
         }
 
