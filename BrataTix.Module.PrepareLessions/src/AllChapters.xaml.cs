@@ -306,8 +306,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 
         private void SetZindex_Click(object sender, MouseButtonEventArgs e)
         {
-            Grid grid = sender as Grid;
-            lastGridBT = grid;
+            lastGridBT = sender as Grid;
             // Raises the clicked selector above its neighbour (99 over 97) so its dropdown is not
             // covered.
             lastGridBT.SetValue(Panel.ZIndexProperty, 99);

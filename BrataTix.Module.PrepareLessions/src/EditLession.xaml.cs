@@ -75,7 +75,6 @@ namespace BrataTix.Module.PrepareLessions.Views
 		private void UserControl_Loaded(object sender, RoutedEventArgs e)
 		{
 			selectData.SelectedDate = DateTime.Now;
-			double width = SystemParameters.PrimaryScreenWidth;
 			resouceSB.Children.Add(new BrataTix.CustomControls.Controls.PrepareLessions.SelectBox(60, 30, PrepareLessionsViewModel.Instance.ObjectEntity.ResourceId, PrepareLessionsViewModel.Instance.ObjectEntity.Resources, ResouceSelect_Change));
 			uploadBorder.Width = borderWidth;
 			for (int i = 0; i < PrepareLessionsViewModel.Instance.ObjectEntity.Chapters.Count; i++)
@@ -1091,8 +1090,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 		}
 		private BitmapImage LoadImage(string url)
 		{
-			BitmapImage bi = new BitmapImage(new Uri(url, UriKind.RelativeOrAbsolute));
-			return bi;
+			return new BitmapImage(new Uri(url, UriKind.RelativeOrAbsolute));
 		}
 
 		#region 回到章节Frame

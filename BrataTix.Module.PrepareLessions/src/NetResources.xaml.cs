@@ -106,7 +106,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         {
             DispatcherFrame nestedFrame = new DispatcherFrame();
 
-            DispatcherOperation dispatcherOperation = Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Background, new DispatcherOperationCallback(ExitFrame), nestedFrame);
+            Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Background, new DispatcherOperationCallback(ExitFrame), nestedFrame);
 
             Dispatcher.PushFrame(nestedFrame);
 
@@ -371,9 +371,7 @@ namespace BrataTix.Module.PrepareLessions.Views
         {
             List<HQ_PrepareLession_Chapter> sourceDependencies = PrepareLessionsViewModel.Instance.ObjectEntity.Chapters;
 
-            List<HQ_PrepareLession_Chapter> childList = new List<HQ_PrepareLession_Chapter>();
-
-            childList = sourceDependencies.Where(a => a.ParentID == source.ID).ToList();
+            List<HQ_PrepareLession_Chapter> childList = sourceDependencies.Where(a => a.ParentID == source.ID).ToList();
 
             foreach (HQ_PrepareLession_Chapter one in childList)
             {
@@ -582,9 +580,7 @@ namespace BrataTix.Module.PrepareLessions.Views
             {
                 if (treeview.SelectedItem != null)
                 {
-                    HQ_PrepareLession_Chapter chapter = new HQ_PrepareLession_Chapter();
-
-                    chapter = treeview.SelectedItem as HQ_PrepareLession_Chapter;
+                    HQ_PrepareLession_Chapter chapter = treeview.SelectedItem as HQ_PrepareLession_Chapter;
 
                     if (chapter.Unit == 2)
                     {

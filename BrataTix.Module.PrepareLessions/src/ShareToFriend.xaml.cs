@@ -25,8 +25,6 @@ namespace BrataTix.Module.PrepareLessions.Views
             // indexing [0] throws and the window is never built.
             LessionTxt.Text = PrepareLessionsViewModel.Instance.ObjectEntity.Chapters.Where(a=>a.PrepareID == PrepareLessionsViewModel.Instance.PrepareID).ToList()[0].Name;
             this.WindowState = System.Windows.WindowState.Maximized;
-            var width = System.Windows.SystemParameters.PrimaryScreenWidth;
-            var height = System.Windows.SystemParameters.PrimaryScreenHeight;
             Group();
 
         }

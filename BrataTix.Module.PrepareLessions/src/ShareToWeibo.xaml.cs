@@ -37,7 +37,6 @@ namespace BrataTix.Module.PrepareLessions.Views
 
         private void Border_MouseDown(object sender, MouseEventArgs e)
         {
-            FlowDocument document = sender as FlowDocument;
             // Clicking into the document clears the grey placeholder. The same Run is then reused
             // for typed text in black.
             Run item = ((sender as FlowDocument).Blocks.FirstBlock as Paragraph).Inlines.FirstInline as Run;
