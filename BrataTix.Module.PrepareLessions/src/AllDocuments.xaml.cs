@@ -135,11 +135,11 @@ namespace BrataTix.Module.PrepareLessions.Views
                             {
                                 // The flag is true for even sheets, so DocumentNow can tell
                                 // left-hand sheets from right-hand sheets.
-                                documentBook.Items.Add(new DocumentNow(PrepareLessionsViewModel.Instance.ObjectEntity.DocumentFiles.GetRange(startFinish, onepagenum), (i % 2 == 0 ? true : false)) { });
+                                documentBook.Items.Add(new DocumentNow(PrepareLessionsViewModel.Instance.ObjectEntity.DocumentFiles.GetRange(startFinish, onepagenum), (i % 2 == 0)));
                             }
                             else
                             {
-                                documentBook.Items.Add(new DocumentNow(PrepareLessionsViewModel.Instance.ObjectEntity.DocumentFiles.GetRange(startFinish, PrepareLessionsViewModel.Instance.ObjectEntity.DocumentFiles.Count - startFinish), (i % 2 == 0 ? true : false)) { });
+                                documentBook.Items.Add(new DocumentNow(PrepareLessionsViewModel.Instance.ObjectEntity.DocumentFiles.GetRange(startFinish, PrepareLessionsViewModel.Instance.ObjectEntity.DocumentFiles.Count - startFinish), (i % 2 == 0)));
                             }
                             startFinish += onepagenum;
                         }
@@ -147,7 +147,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                         // spread. For example, 3 sheets give 2 pager pages.
                         pager = new Pager(Convert.ToInt32(Math.Ceiling(Convert.ToDouble(pagenum) / 2)), PageSelect_Change);
                         pageGrid.Children.Add(pager);
-                    }), new object[] { });
+                    }));
 
                 PrepareLessionsViewModel.Instance.IsBusyVisibility = Visibility.Collapsed;
             })
@@ -178,7 +178,7 @@ namespace BrataTix.Module.PrepareLessions.Views
                         }
                         //只有在翻页之后，才能有变化值
                         lastPageIndex = documentBook.CurrentSheetIndex;
-                    }), new object[] { });
+                    }));
             })
             {
                 IsBackground = true

@@ -1436,7 +1436,7 @@ namespace BrataTix.Module.PrepareLessions.Views
 					{
 						processTxt.Text = b.ProgressPercentage + "%";
 						processBar.Width = 300 * Convert.ToDouble(b.ProgressPercentage) / 100;
-					}); ;
+					});
 					wc.UploadFileCompleted += ((a, b) =>
 					{
 						isUploading = false;
