@@ -257,17 +257,17 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             {
                                 foreach (FileModel file in model.Children)
                                 {
-                                    PropertyNodeItem nodes = new PropertyNodeItem();
+                                    PropertyNodeItem child = new PropertyNodeItem();
 
-                                    nodes.DisplayName = file.Name;
-                                    nodes.Name = file.Name;
-                                    nodes.ID = file.ID;
+                                    child.DisplayName = file.Name;
+                                    child.Name = file.Name;
+                                    child.ID = file.ID;
 
                                     BitmapImage fileTypeImage = new BitmapImage();
                                     fileTypeImage = Utils.Utils.GetFileTypeImage24(file.Type);
-                                    nodes.BitmapImage = fileTypeImage;
+                                    child.BitmapImage = fileTypeImage;
 
-                                    node.Children.Add(nodes);
+                                    node.Children.Add(child);
                                 }
                             }
                         }

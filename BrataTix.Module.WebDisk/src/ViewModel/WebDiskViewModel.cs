@@ -2511,10 +2511,10 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 else
                 {
-                    HQ_WebDiskFile obj = GetMoveSouceByID(ListOriginalHQ_WebDiskFile, MoveFolderID);
-                    if (obj.Children.Count > 0)
+                    HQ_WebDiskFile folder = GetMoveSouceByID(ListOriginalHQ_WebDiskFile, MoveFolderID);
+                    if (folder.Children.Count > 0)
                     {
-                        obj.Children.Add(hqmodel);
+                        folder.Children.Add(hqmodel);
                     }
 
                 }
@@ -2531,12 +2531,12 @@ namespace BrataTix.Module.WebDisk.ViewModel
             // When no node at any depth has the ID, a fresh HQ_WebDiskFile is returned instead of
             // null. The recursive step below tells found from not found by comparing child.ID with
             // id.
-            HQ_WebDiskFile mdoel = new HQ_WebDiskFile();
+            HQ_WebDiskFile found = new HQ_WebDiskFile();
             foreach (HQ_WebDiskFile obj in lst)
             {
                 if (obj.ID == id)
                 {
-                    mdoel = obj;
+                    found = obj;
                     break;
                 }
                 else
@@ -2544,12 +2544,12 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     HQ_WebDiskFile child = GetMoveSouceByID(obj.Children, id);
                     if (child.ID == id)
                     {
-                        mdoel = child;
+                        found = child;
                         break;
                     }
                 }
             }
-            return mdoel;
+            return found;
         }
 
         /// <summary>
@@ -2788,7 +2788,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
         private ObservableCollection<HQ_WebDiskFile> GetAllFiles(string path, string webID,string fileType,string filter)
         {
-            int folderNumber = 0; HQ_WebDiskFile webaDiskFileModel = new HQ_WebDiskFile();
+            int jpgCount = 0; HQ_WebDiskFile fileModel = new HQ_WebDiskFile();
             DataTable dt = new DataTable();
            
             List<HQ_WebDiskFile> listHQ_WebDiskFile = new List<HQ_WebDiskFile>();
@@ -2849,51 +2849,51 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                webaDiskFileModel = new HQ_WebDiskFile();
-                webaDiskFileModel.ID = dt.Rows[i]["ID"].ToString();
+                fileModel = new HQ_WebDiskFile();
+                fileModel.ID = dt.Rows[i]["ID"].ToString();
                 // A row already in the global index reuses that same instance, so GlobalType and
                 // selection state stay shared with the category and search views. The rest of such
                 // a row is not read again.
                 if (this.GlobalDataSource != null && this.GlobalDataSource.Count > 0)
                 {
-                    if (this.GlobalDataSource.Where(a => a.ID == webaDiskFileModel.ID).Count() > 0)
+                    if (this.GlobalDataSource.Where(a => a.ID == fileModel.ID).Count() > 0)
                     {
-                        webaDiskFileModel = this.GlobalDataSource.Where(a => a.ID == webaDiskFileModel.ID).First();
-                        listHQ_WebDiskFile.Add(webaDiskFileModel);
+                        fileModel = this.GlobalDataSource.Where(a => a.ID == fileModel.ID).First();
+                        listHQ_WebDiskFile.Add(fileModel);
                         continue;
                     }
                 }
                 // bool.Parse, DateTime.Parse and int.Parse throw on a malformed row, and the
                 // exception passes to the caller's handler.
-                webaDiskFileModel.IsCollection = bool.Parse(dt.Rows[i]["IsCollection"].ToString());
-                webaDiskFileModel.IsFolder = bool.Parse(dt.Rows[i]["IsFolder"].ToString());
-                webaDiskFileModel.Name = dt.Rows[i]["Name"].ToString();
-                webaDiskFileModel.ParentID = dt.Rows[i]["ParentID"].ToString();
-                webaDiskFileModel.DateTime = DateTime.Parse(dt.Rows[i]["DateTime"].ToString());
+                fileModel.IsCollection = bool.Parse(dt.Rows[i]["IsCollection"].ToString());
+                fileModel.IsFolder = bool.Parse(dt.Rows[i]["IsFolder"].ToString());
+                fileModel.Name = dt.Rows[i]["Name"].ToString();
+                fileModel.ParentID = dt.Rows[i]["ParentID"].ToString();
+                fileModel.DateTime = DateTime.Parse(dt.Rows[i]["DateTime"].ToString());
                 // Paths that already contain http or https are kept as they are. Any other path is
                 // made absolute by prefixing the configured FileViewPath.
-                webaDiskFileModel.FilePath = dt.Rows[i]["FilePath"].ToString().ToLower().Contains("http:") ||
+                fileModel.FilePath = dt.Rows[i]["FilePath"].ToString().ToLower().Contains("http:") ||
                     dt.Rows[i]["FilePath"].ToString().ToLower().Contains("https:") ? dt.Rows[i]["FilePath"].ToString() :
                     StaticVariables.GetUriByKey("FileViewPath") + dt.Rows[i]["FilePath"].ToString();
-                webaDiskFileModel.FileSize = int.Parse(dt.Rows[i]["FileSize"].ToString());
-                webaDiskFileModel.FileType = dt.Rows[i]["FileType"].ToString().ToLower();
+                fileModel.FileSize = int.Parse(dt.Rows[i]["FileSize"].ToString());
+                fileModel.FileType = dt.Rows[i]["FileType"].ToString().ToLower();
                 // The dot is removed because GetFileGloablType expects a bare extension: ".docx"
                 // is passed as "docx".
-                webaDiskFileModel.GlobalType = GetFileGloablType(webaDiskFileModel.FileType.Replace(".", ""));
+                fileModel.GlobalType = GetFileGloablType(fileModel.FileType.Replace(".", ""));
                 // ".isf" entries are dropped from every list built here.
-                if (webaDiskFileModel.FileType == ".isf")
+                if (fileModel.FileType == ".isf")
                 {
                     continue;
                 }
-                if (webaDiskFileModel.FileType == ".jpg")
+                if (fileModel.FileType == ".jpg")
                 {
-                    folderNumber++;
+                    jpgCount++;
                 }
                 // A file is kept only when its final path contains "http", so a relative path
                 // survives only if FileViewPath starts with http. Folders are always kept.
-                if (webaDiskFileModel.IsFolder || webaDiskFileModel.FilePath.Contains("http"))
+                if (fileModel.IsFolder || fileModel.FilePath.Contains("http"))
                 {
-                    listHQ_WebDiskFile.Add(webaDiskFileModel);
+                    listHQ_WebDiskFile.Add(fileModel);
                 }
 
             }

@@ -29,10 +29,10 @@ namespace BrataTix.Module.WebDisk.Views
 		public WebDiskViewModel WebDiskVM;
 
 		//1.幕布用到，区分幕布是点击滑选 还是拽选
-		private int model;
+		private int selectMode;
 
 		//控制双击
-		int i ;
+		int clickCount ;
 		public UCWebDisk()
 		{
 			this.InitializeComponent();
@@ -64,15 +64,15 @@ namespace BrataTix.Module.WebDisk.Views
 				if (e.SlectedItems.Count > 0)
 				{
 					//代表此处是真的拽选
-					model = 1;
+					selectMode = 1;
 
-					List<HQ_WebDiskFile> selset = Utils.Utils.ConvertIListToList<HQ_WebDiskFile>(e.SlectedItems);
+					List<HQ_WebDiskFile> selected = Utils.Utils.ConvertIListToList<HQ_WebDiskFile>(e.SlectedItems);
 
-				if (selset != null)
+				if (selected != null)
 				{
 					// Dragging over every item counts as select-all. An empty drag never reaches
 					// here because of the outer Count check.
-					if (selset.Count > 0 && selset.Count == WebDiskVM.ListHQ_WebDiskFile.Count)
+					if (selected.Count > 0 && selected.Count == WebDiskVM.ListHQ_WebDiskFile.Count)
 					{
 						WebDiskVM.IsSelectAll = true;
 						foreach (var f in WebDiskVM.ListHQ_WebDiskFile)
@@ -88,7 +88,7 @@ namespace BrataTix.Module.WebDisk.Views
 						foreach (var f in WebDiskVM.ListHQ_WebDiskFile)
 							{
 								// Items are matched by ID, not by reference.
-								if (selset.Where(a => a.ID == f.ID).Count() > 0)
+								if (selected.Where(a => a.ID == f.ID).Count() > 0)
 								{
 									f.IsSelect = true;
 								}
@@ -111,9 +111,9 @@ namespace BrataTix.Module.WebDisk.Views
 		private void listPage_PreviewMouseDown(object sender, MouseButtonEventArgs e)
 		{
 			// The drag flag lasts only until the next mouse press on the list.
-			if (model == 1)
+			if (selectMode == 1)
 			{
-				model = 0;
+				selectMode = 0;
 			}
 		}
 
@@ -210,18 +210,18 @@ namespace BrataTix.Module.WebDisk.Views
 		private void gridTop_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
 		{
 			// Each click starts its own 300 ms timer that resets the counter to 0. Clicks at 0 ms
-			// and 200 ms give i = 2, an even count, and toggle maximize. A single click leaves i =
-			// 1 until the timer resets it.
-			this.i++;
+			// and 200 ms give clickCount = 2, an even count, and toggle maximize. A single click leaves
+			// clickCount = 1 until the timer resets it.
+			this.clickCount++;
 			DispatcherTimer timer = new DispatcherTimer();
 			timer.Interval = new TimeSpan(0, 0, 0, 0, 300); // 间隔方式 设时间、分、秒、毫秒
 			timer.Tick += (s, e1) =>  // 到间隔了，做的事情  timer_Tick
 			{
 				timer.IsEnabled = false;  // 停计时器
-				i = 0;
+				clickCount = 0;
 			};
 			timer.IsEnabled = true;
-			if (i % 2 == 0)
+			if (clickCount % 2 == 0)
 			{
 				btnMax_Click(sender, e);
 			}
@@ -288,13 +288,13 @@ namespace BrataTix.Module.WebDisk.Views
 			//取消名字修改
 			if (e.Key == Key.Escape)
 			{
-				List<HQ_WebDiskFile> HqDisk = new List<HQ_WebDiskFile>();
-				HqDisk = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.IsEdit != true).ToList();
-				if (HqDisk.Count > 0)
+				List<HQ_WebDiskFile> editing = new List<HQ_WebDiskFile>();
+				editing = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.IsEdit != true).ToList();
+				if (editing.Count > 0)
 				{
 					// A row with ID "temp" is removed from both the shown list and
 					// ListOriginalHQ_WebDiskFile, instead of only leaving edit mode.
-					if (HqDisk.Where(a => a.ID == "temp").Count() > 0)
+					if (editing.Where(a => a.ID == "temp").Count() > 0)
 					{
 						List<HQ_WebDiskFile> listTemp = new List<HQ_WebDiskFile>();
 						listTemp = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.ID == "temp").ToList();
