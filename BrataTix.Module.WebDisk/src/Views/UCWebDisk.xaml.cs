@@ -236,7 +236,7 @@ namespace BrataTix.Module.WebDisk.Views
 		}
 
 
-		private void Button_Click_1(object sender, RoutedEventArgs e)
+		private void btnOpenTransfer_Click(object sender, RoutedEventArgs e)
 		{
 			FileTransfer ft = new FileTransfer();
 			ft = DragUtils.FindVisualParent<ListViewItem>(sender as Button).DataContext as FileTransfer;
@@ -314,7 +314,7 @@ namespace BrataTix.Module.WebDisk.Views
 		/// <summary>
 		/// 打开文件目录
 		/// </summary>
-		private void Button_Click(object sender, RoutedEventArgs e)
+		private void btnOpenFile_Click(object sender, RoutedEventArgs e)
 		{
 			ListViewItem listItem = DragUtils.FindVisualParent<ListViewItem>(sender as Button);
 			HQ_WebDiskFile hqDisk = new HQ_WebDiskFile();
@@ -335,7 +335,7 @@ namespace BrataTix.Module.WebDisk.Views
 		}
 
 
-		private void Button_Click_2(object sender, RoutedEventArgs e)
+		private void btnSearch_Click(object sender, RoutedEventArgs e)
 		{
 			WebDiskVM.ObjectEntity.Name = txtSearch.Text;
 			WebDiskVM.SearchCommand.Execute(null);
