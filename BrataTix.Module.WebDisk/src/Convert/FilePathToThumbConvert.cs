@@ -159,8 +159,8 @@ namespace BrataTix.Module.WebDisk.Convert
             BasicHttpBinding binding = new BasicHttpBinding();
             // Raises the 65,536-byte default received-message limit, so large image payloads are
             // not rejected.
-            binding.MaxReceivedMessageSize = 2147483647L;
-            binding.MaxBufferPoolSize = 2147483647L;
+            binding.MaxReceivedMessageSize = int.MaxValue;
+            binding.MaxBufferPoolSize = int.MaxValue;
             binding.MaxBufferSize = int.MaxValue;
             return new WebSerWebDiskSoapClient(binding, new EndpointAddress(StaticVariables.GetUriByKey("EcpWebDiskURI")));
         }

@@ -889,7 +889,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // Nothing is filtered while the root list is empty.
                     if (ListOriginalHQ_WebDiskFile.Count > 0)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2010);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskFilter);
                         IsSelectAll = false;
                         InitFileSelectState();
                         if (GlobalDataSource.Count == 0)
@@ -1539,7 +1539,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     {
                         if (GetSelectObject(ListHQ_WebDiskFile.ToList()).Count() > 0)
                         {
-                            eventAggregator.GetEvent<GetUseDataEvent>().Publish(2003);
+                            eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskMove);
                             new FileMoveWindow(this) { Width = 455, Height = 440 }.ShowDialog();
                         }
                         else
@@ -1585,7 +1585,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
             {
                 if (ObjectEntity != null)
                 {
-                    eventAggregator.GetEvent<GetUseDataEvent>().Publish(2005);
+                    eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskSearch);
                     FilePath.Clear();
                     FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
                     CurrentHQ_WebDiskFile = FilePath[0];
@@ -3050,28 +3050,28 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 case AppVersion.CompleteVersion:
                     if (serviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         serviceClient.Rename(ID, name);
                     }
                     break;
                 case AppVersion.GXVersion:
                     if (GXserviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         GXserviceClient.Rename(ID, name);
                     }
                     break;
                 case AppVersion.DAZVersion:
                     if (DzserviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         DzserviceClient.Rename(ID, name);
                     }
                     break;
                 case AppVersion.LICVersion:
                     if (LceduserviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         LceduserviceClient.Rename(ID, name);
                     }
                     break;
@@ -3083,7 +3083,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 default:
                     if (serviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         serviceClient.Rename(ID, name);
                     }
                     break;
