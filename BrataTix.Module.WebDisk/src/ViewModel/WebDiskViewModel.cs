@@ -787,29 +787,29 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // The first list whose text contains the extension decides. Lists are tested
                     // in this order: video "3", image "4", audio "5", document "6", archive "7",
                     // executable "8".
-                    if (Utils.Utils.ext_vedio.ToString().Contains(extension))
+                    if (Utils.Utils.ext_vedio.Contains(extension))
                     {
                         globalType = "3";
                     }
-                    else if (Utils.Utils.ext_image.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_image.Contains(extension))
                     {
                         globalType = "4";
                     }
-                    else if (Utils.Utils.ext_audio.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_audio.Contains(extension))
                     {
                         globalType = "5";
                     }
-                    else if (Utils.Utils.ext_word.ToString().Contains(extension) || Utils.Utils.ext_pdf.ToString().Contains(extension)
-                        || Utils.Utils.ext_text.ToString().Contains(extension) || Utils.Utils.ext_xls.ToString().Contains(extension)
-                        || Utils.Utils.ext_ppt.ToString().Contains(extension) || Utils.Utils.ext_wps.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_word.Contains(extension) || Utils.Utils.ext_pdf.Contains(extension)
+                        || Utils.Utils.ext_text.Contains(extension) || Utils.Utils.ext_xls.Contains(extension)
+                        || Utils.Utils.ext_ppt.Contains(extension) || Utils.Utils.ext_wps.Contains(extension))
                     {
                         globalType = "6";
                     }
-                    else if (Utils.Utils.ext_rar.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_rar.Contains(extension))
                     {
                         globalType = "7";
                     }
-                    else if (Utils.Utils.ext_exe.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_exe.Contains(extension))
                     {
                         globalType = "8";
                     }
@@ -817,44 +817,44 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     switch (globalType)
                     {
                         case "3":
-                            if (Utils.Utils.ext_vedio.ToString().Contains(extension))
+                            if (Utils.Utils.ext_vedio.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "4":
-                            if (Utils.Utils.ext_image.ToString().Contains(extension))
+                            if (Utils.Utils.ext_image.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "5":
-                            if (Utils.Utils.ext_audio.ToString().Contains(extension))
+                            if (Utils.Utils.ext_audio.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "6":
-                            if (Utils.Utils.ext_word.ToString().Contains(extension) || Utils.Utils.ext_text.ToString().Contains(extension)
-                                || Utils.Utils.ext_pdf.ToString().Contains(extension) || Utils.Utils.ext_xls.ToString().Contains(extension)
-                                || Utils.Utils.ext_ppt.ToString().Contains(extension) || Utils.Utils.ext_wps.ToString().Contains(extension))
+                            if (Utils.Utils.ext_word.Contains(extension) || Utils.Utils.ext_text.Contains(extension)
+                                || Utils.Utils.ext_pdf.Contains(extension) || Utils.Utils.ext_xls.Contains(extension)
+                                || Utils.Utils.ext_ppt.Contains(extension) || Utils.Utils.ext_wps.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "7":
-                            if (Utils.Utils.ext_rar.ToString().Contains(extension))
+                            if (Utils.Utils.ext_rar.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "8":
-                            if (Utils.Utils.ext_exe.ToString().Contains(extension))
+                            if (Utils.Utils.ext_exe.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
@@ -1699,29 +1699,29 @@ namespace BrataTix.Module.WebDisk.ViewModel
             {
                 return globalType;
             }
-            if (Utils.Utils.ext_vedio.ToString().Contains(extension))
+            if (Utils.Utils.ext_vedio.Contains(extension))
             {
                 globalType = "3";
             }
-            else if (Utils.Utils.ext_image.ToString().Contains(extension))
+            else if (Utils.Utils.ext_image.Contains(extension))
             {
                 globalType = "4";
             }
-            else if (Utils.Utils.ext_audio.ToString().Contains(extension))
+            else if (Utils.Utils.ext_audio.Contains(extension))
             {
                 globalType = "5";
             }
-            else if (Utils.Utils.ext_word.ToString().Contains(extension) || Utils.Utils.ext_pdf.ToString().Contains(extension)
-                || Utils.Utils.ext_text.ToString().Contains(extension) || Utils.Utils.ext_xls.ToString().Contains(extension)
-                || Utils.Utils.ext_ppt.ToString().Contains(extension) || Utils.Utils.ext_wps.ToString().Contains(extension))
+            else if (Utils.Utils.ext_word.Contains(extension) || Utils.Utils.ext_pdf.Contains(extension)
+                || Utils.Utils.ext_text.Contains(extension) || Utils.Utils.ext_xls.Contains(extension)
+                || Utils.Utils.ext_ppt.Contains(extension) || Utils.Utils.ext_wps.Contains(extension))
             {
                 globalType = "6";
             }
-            else if (Utils.Utils.ext_rar.ToString().Contains(extension))
+            else if (Utils.Utils.ext_rar.Contains(extension))
             {
                 globalType = "7";
             }
-            else if (Utils.Utils.ext_exe.ToString().Contains(extension))
+            else if (Utils.Utils.ext_exe.Contains(extension))
             {
                 globalType = "8";
             }
@@ -2706,7 +2706,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     result = System.Text.Encoding.GetEncoding("gb2312").GetString(response);
                     if (result.Contains("err:true"))
                     {
-                        string strError = result.Split('\'')[1].ToString();
+                        string strError = result.Split('\'')[1];
                         MessageAlert alert = new MessageAlert(0, "程序异常", strError);
                         alert.ShowDialog();
                     }
@@ -2737,7 +2737,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 // A file already cached is reused, except for online-editable types, which are
                 // fetched again every time.
-                if (!File.Exists(GetFileDownloadPath() + "\\" + webDiskFile.Name) || Utils.Utils.ext_onlineEditFileType.ToString().Contains(webDiskFile.FileType))
+                if (!File.Exists(GetFileDownloadPath() + "\\" + webDiskFile.Name) || Utils.Utils.ext_onlineEditFileType.Contains(webDiskFile.FileType))
                 {
                     if (webDiskFile.FilePath.ToLower().Contains("http:") || webDiskFile.FilePath.ToLower().Contains("https:"))
                     {
