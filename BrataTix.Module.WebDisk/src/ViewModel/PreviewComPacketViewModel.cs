@@ -223,10 +223,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
                                 FileName = webFile.Name;
 
-                                // The size is passed on as an int to the display formatter.
-                                int size = webFile.FileSize;
-
-                                FileSize = Utils.Utils.FileSize(size);
+                                FileSize = Utils.Utils.FileSize(webFile.FileSize);
                             }
                             catch (Exception ex)
                             {
@@ -263,9 +260,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                                     child.Name = file.Name;
                                     child.ID = file.ID;
 
-                                    BitmapImage fileTypeImage = new BitmapImage();
-                                    fileTypeImage = Utils.Utils.GetFileTypeImage24(file.Type);
-                                    child.BitmapImage = fileTypeImage;
+                                    child.BitmapImage = Utils.Utils.GetFileTypeImage24(file.Type);
 
                                     node.Children.Add(child);
                                 }
@@ -336,9 +331,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
             nodeItem.DisplayName = webFile.Name;
             nodeItem.Name = webFile.Name;
-            BitmapImage fileTypeImage = new BitmapImage();
-            fileTypeImage = Utils.Utils.GetFileTypeImage24(webFile.FileType);
-            nodeItem.BitmapImage = fileTypeImage;
+            nodeItem.BitmapImage = Utils.Utils.GetFileTypeImage24(webFile.FileType);
             // The root's ID "0" is not an entry in lstFileModel.
             nodeItem.ID = "0";
 
@@ -350,9 +343,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 node.Name = file.Name;
                 node.ID = file.ID;
 
-                BitmapImage image = new BitmapImage();
-                image = Utils.Utils.GetFileTypeImage24(file.Type);
-                node.BitmapImage = image;
+                node.BitmapImage = Utils.Utils.GetFileTypeImage24(file.Type);
 
                 SetFolder(node, file.Children);
 
@@ -389,9 +380,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 nodeItem.Name = file.Name;
                 nodeItem.ID = file.ID;
 
-                BitmapImage image = new BitmapImage();
-                image = Utils.Utils.GetFileTypeImage24(file.Type);
-                nodeItem.BitmapImage = image;
+                nodeItem.BitmapImage = Utils.Utils.GetFileTypeImage24(file.Type);
 
                 node.Children.Add(nodeItem);
 

@@ -1022,8 +1022,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // Children list looks the same as one never loaded.
                     if (file.Children.Count == 0)
                     {
-                        List<HQ_WebDiskFile> children = new List<HQ_WebDiskFile>(GetAllFiles(file.ID, CurrentUser.WebID, "0", "").ToList());
-                        file.Children = children;
+                        file.Children = GetAllFiles(file.ID, CurrentUser.WebID, "0", "").ToList();
                     }
                     ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(file.Children);
                     FilePath.Add(file);
@@ -1688,14 +1687,13 @@ namespace BrataTix.Module.WebDisk.ViewModel
         /// <summary>
         /// 根据扩展名获取文件的全局类型
         /// </summary>
-        private string GetFileGloablType(string filetype)
+        private string GetFileGloablType(string extension)
         {
             // Expects an extension without its dot, such as "docx"; "" returns "0". The first list
             // whose text contains the extension wins, tested in this order: video "3", image "4",
             // audio "5", document "6", archive "7", executable "8".
-            string extension = filetype;
             string globalType = "0";
-            if (filetype == "")
+            if (extension == "")
             {
                 return globalType;
             }
@@ -1920,7 +1918,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // handled with the new local folder as its base, so the local tree mirrors the
                     // remote one. A failure here is logged and stops only this folder's remaining
                     // children.
-                    List<HQ_WebDiskFile> children = new List<HQ_WebDiskFile>(GetAllFiles(current.ID, CurrentUser.WebID, "0", "").ToList());
+                    List<HQ_WebDiskFile> children = GetAllFiles(current.ID, CurrentUser.WebID, "0", "").ToList();
                     if (children != null && children.Count() > 0)
                     {
                         foreach (HQ_WebDiskFile child in children)
@@ -2581,8 +2579,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
                         case AppVersion.GXVersion:
-                            var info = new BrataTix.Common.RallarenWebDisk.WebDiskUser();
-                            info = GXserviceClient.GetWebDiskUser(CurrentUser.WebID);
+                            var info = GXserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = info.DateTime;
                             CurrentHQ_WebDiskUser.GradeID = info.GradeID;
                             CurrentHQ_WebDiskUser.ID = info.ID;
@@ -2595,8 +2592,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
                         case AppVersion.DAZVersion:
-                            var dzInfo = new BrataTix.Common.EcpWebDisk.WebDiskUser();
-                            dzInfo = DzserviceClient.GetWebDiskUser(CurrentUser.WebID);
+                            var dzInfo = DzserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = dzInfo.DateTime;
                             CurrentHQ_WebDiskUser.GradeID = dzInfo.GradeID;
                             CurrentHQ_WebDiskUser.ID = dzInfo.ID;
@@ -2609,8 +2605,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
                         case AppVersion.LICVersion:
-                            var lcInfo = new BrataTix.Common.BradarelWebDisk.WebDiskUser();
-                            lcInfo = LceduserviceClient.GetWebDiskUser(CurrentUser.WebID);
+                            var lcInfo = LceduserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = lcInfo.DateTime;
                             CurrentHQ_WebDiskUser.GradeID = lcInfo.GradeID;
                             CurrentHQ_WebDiskUser.ID = lcInfo.ID;

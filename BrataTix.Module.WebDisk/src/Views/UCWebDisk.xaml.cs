@@ -230,16 +230,14 @@ namespace BrataTix.Module.WebDisk.Views
 
 		private void btnDelete_Click(object sender, RoutedEventArgs e)
 		{
-			FileTransfer ft = new FileTransfer();
-			ft = DragUtils.FindVisualParent<ListViewItem>(sender as Button).DataContext as FileTransfer;
+			FileTransfer ft = DragUtils.FindVisualParent<ListViewItem>(sender as Button).DataContext as FileTransfer;
 			WebDiskVM.DeleteDownLoadFileCommand.Execute(ft);
 		}
 
 
 		private void btnOpenTransfer_Click(object sender, RoutedEventArgs e)
 		{
-			FileTransfer ft = new FileTransfer();
-			ft = DragUtils.FindVisualParent<ListViewItem>(sender as Button).DataContext as FileTransfer;
+			FileTransfer ft = DragUtils.FindVisualParent<ListViewItem>(sender as Button).DataContext as FileTransfer;
 			WebDiskVM.OpenDownLoadFolderCommand.Execute(ft);
 			
 		}
@@ -281,23 +279,20 @@ namespace BrataTix.Module.WebDisk.Views
 			//进行名字修改
 			if (e.Key == Key.Return)
 			{
-				HQ_WebDiskFile file = new HQ_WebDiskFile();
-				file = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.IsEdit != true).First();
+				HQ_WebDiskFile file = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.IsEdit != true).First();
 				WebDiskVM.LostFocusCommand.Execute(file);
 			}
 			//取消名字修改
 			if (e.Key == Key.Escape)
 			{
-				List<HQ_WebDiskFile> editing = new List<HQ_WebDiskFile>();
-				editing = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.IsEdit != true).ToList();
+				List<HQ_WebDiskFile> editing = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.IsEdit != true).ToList();
 				if (editing.Count > 0)
 				{
 					// A row with ID "temp" is removed from both the shown list and
 					// ListOriginalHQ_WebDiskFile, instead of only leaving edit mode.
 					if (editing.Where(a => a.ID == "temp").Count() > 0)
 					{
-						List<HQ_WebDiskFile> listTemp = new List<HQ_WebDiskFile>();
-						listTemp = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.ID == "temp").ToList();
+						List<HQ_WebDiskFile> listTemp = WebDiskVM.ListHQ_WebDiskFile.Where(a => a.ID == "temp").ToList();
 						WebDiskVM.ListHQ_WebDiskFile.Remove(listTemp.First());
 						WebDiskVM.DeleteModel(WebDiskVM.ListOriginalHQ_WebDiskFile, listTemp.First().ID);
 						
@@ -317,8 +312,7 @@ namespace BrataTix.Module.WebDisk.Views
 		private void btnOpenFile_Click(object sender, RoutedEventArgs e)
 		{
 			ListViewItem listItem = DragUtils.FindVisualParent<ListViewItem>(sender as Button);
-			HQ_WebDiskFile hqDisk = new HQ_WebDiskFile();
-			hqDisk = listItem.DataContext as HQ_WebDiskFile;
+			HQ_WebDiskFile hqDisk = listItem.DataContext as HQ_WebDiskFile;
 			WebDiskVM.OpenWebDiskFolderCommand.Execute(hqDisk);
 		}
 
