@@ -787,29 +787,29 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // The first list whose text contains the extension decides. Lists are tested
                     // in this order: video "3", image "4", audio "5", document "6", archive "7",
                     // executable "8".
-                    if (Utils.Utils.ext_vedio.ToString().Contains(extension))
+                    if (Utils.Utils.ext_vedio.Contains(extension))
                     {
                         globalType = "3";
                     }
-                    else if (Utils.Utils.ext_image.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_image.Contains(extension))
                     {
                         globalType = "4";
                     }
-                    else if (Utils.Utils.ext_audio.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_audio.Contains(extension))
                     {
                         globalType = "5";
                     }
-                    else if (Utils.Utils.ext_word.ToString().Contains(extension) || Utils.Utils.ext_pdf.ToString().Contains(extension)
-                        || Utils.Utils.ext_text.ToString().Contains(extension) || Utils.Utils.ext_xls.ToString().Contains(extension)
-                        || Utils.Utils.ext_ppt.ToString().Contains(extension) || Utils.Utils.ext_wps.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_word.Contains(extension) || Utils.Utils.ext_pdf.Contains(extension)
+                        || Utils.Utils.ext_text.Contains(extension) || Utils.Utils.ext_xls.Contains(extension)
+                        || Utils.Utils.ext_ppt.Contains(extension) || Utils.Utils.ext_wps.Contains(extension))
                     {
                         globalType = "6";
                     }
-                    else if (Utils.Utils.ext_rar.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_rar.Contains(extension))
                     {
                         globalType = "7";
                     }
-                    else if (Utils.Utils.ext_exe.ToString().Contains(extension))
+                    else if (Utils.Utils.ext_exe.Contains(extension))
                     {
                         globalType = "8";
                     }
@@ -817,44 +817,44 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     switch (globalType)
                     {
                         case "3":
-                            if (Utils.Utils.ext_vedio.ToString().Contains(extension))
+                            if (Utils.Utils.ext_vedio.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "4":
-                            if (Utils.Utils.ext_image.ToString().Contains(extension))
+                            if (Utils.Utils.ext_image.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "5":
-                            if (Utils.Utils.ext_audio.ToString().Contains(extension))
+                            if (Utils.Utils.ext_audio.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "6":
-                            if (Utils.Utils.ext_word.ToString().Contains(extension) || Utils.Utils.ext_text.ToString().Contains(extension)
-                                || Utils.Utils.ext_pdf.ToString().Contains(extension) || Utils.Utils.ext_xls.ToString().Contains(extension)
-                                || Utils.Utils.ext_ppt.ToString().Contains(extension) || Utils.Utils.ext_wps.ToString().Contains(extension))
+                            if (Utils.Utils.ext_word.Contains(extension) || Utils.Utils.ext_text.Contains(extension)
+                                || Utils.Utils.ext_pdf.Contains(extension) || Utils.Utils.ext_xls.Contains(extension)
+                                || Utils.Utils.ext_ppt.Contains(extension) || Utils.Utils.ext_wps.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "7":
-                            if (Utils.Utils.ext_rar.ToString().Contains(extension))
+                            if (Utils.Utils.ext_rar.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
                             }
                             break;
                         case "8":
-                            if (Utils.Utils.ext_exe.ToString().Contains(extension))
+                            if (Utils.Utils.ext_exe.Contains(extension))
                             {
                                 file.GlobalType = globalType;
                                 list.Add(file);
@@ -889,7 +889,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // Nothing is filtered while the root list is empty.
                     if (ListOriginalHQ_WebDiskFile.Count > 0)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2010);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskFilter);
                         IsSelectAll = false;
                         InitFileSelectState();
                         if (GlobalDataSource.Count == 0)
@@ -1022,8 +1022,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // Children list looks the same as one never loaded.
                     if (file.Children.Count == 0)
                     {
-                        List<HQ_WebDiskFile> children = new List<HQ_WebDiskFile>(GetAllFiles(file.ID, CurrentUser.WebID, "0", "").ToList());
-                        file.Children = children;
+                        file.Children = GetAllFiles(file.ID, CurrentUser.WebID, "0", "").ToList();
                     }
                     ListHQ_WebDiskFile = new ObservableCollection<HQ_WebDiskFile>(file.Children);
                     FilePath.Add(file);
@@ -1539,7 +1538,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     {
                         if (GetSelectObject(ListHQ_WebDiskFile.ToList()).Count() > 0)
                         {
-                            eventAggregator.GetEvent<GetUseDataEvent>().Publish(2003);
+                            eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskMove);
                             new FileMoveWindow(this) { Width = 455, Height = 440 }.ShowDialog();
                         }
                         else
@@ -1585,7 +1584,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
             {
                 if (ObjectEntity != null)
                 {
-                    eventAggregator.GetEvent<GetUseDataEvent>().Publish(2005);
+                    eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskSearch);
                     FilePath.Clear();
                     FilePath.Add(new HQ_WebDiskFile() { ID = "0", Name = "我的网盘" });
                     CurrentHQ_WebDiskFile = FilePath[0];
@@ -1688,40 +1687,39 @@ namespace BrataTix.Module.WebDisk.ViewModel
         /// <summary>
         /// 根据扩展名获取文件的全局类型
         /// </summary>
-        private string GetFileGloablType(string filetype)
+        private string GetFileGloablType(string extension)
         {
             // Expects an extension without its dot, such as "docx"; "" returns "0". The first list
             // whose text contains the extension wins, tested in this order: video "3", image "4",
             // audio "5", document "6", archive "7", executable "8".
-            string extension = filetype;
             string globalType = "0";
-            if (filetype == "")
+            if (extension == "")
             {
                 return globalType;
             }
-            if (Utils.Utils.ext_vedio.ToString().Contains(extension))
+            if (Utils.Utils.ext_vedio.Contains(extension))
             {
                 globalType = "3";
             }
-            else if (Utils.Utils.ext_image.ToString().Contains(extension))
+            else if (Utils.Utils.ext_image.Contains(extension))
             {
                 globalType = "4";
             }
-            else if (Utils.Utils.ext_audio.ToString().Contains(extension))
+            else if (Utils.Utils.ext_audio.Contains(extension))
             {
                 globalType = "5";
             }
-            else if (Utils.Utils.ext_word.ToString().Contains(extension) || Utils.Utils.ext_pdf.ToString().Contains(extension)
-                || Utils.Utils.ext_text.ToString().Contains(extension) || Utils.Utils.ext_xls.ToString().Contains(extension)
-                || Utils.Utils.ext_ppt.ToString().Contains(extension) || Utils.Utils.ext_wps.ToString().Contains(extension))
+            else if (Utils.Utils.ext_word.Contains(extension) || Utils.Utils.ext_pdf.Contains(extension)
+                || Utils.Utils.ext_text.Contains(extension) || Utils.Utils.ext_xls.Contains(extension)
+                || Utils.Utils.ext_ppt.Contains(extension) || Utils.Utils.ext_wps.Contains(extension))
             {
                 globalType = "6";
             }
-            else if (Utils.Utils.ext_rar.ToString().Contains(extension))
+            else if (Utils.Utils.ext_rar.Contains(extension))
             {
                 globalType = "7";
             }
-            else if (Utils.Utils.ext_exe.ToString().Contains(extension))
+            else if (Utils.Utils.ext_exe.Contains(extension))
             {
                 globalType = "8";
             }
@@ -1920,7 +1918,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     // handled with the new local folder as its base, so the local tree mirrors the
                     // remote one. A failure here is logged and stops only this folder's remaining
                     // children.
-                    List<HQ_WebDiskFile> children = new List<HQ_WebDiskFile>(GetAllFiles(current.ID, CurrentUser.WebID, "0", "").ToList());
+                    List<HQ_WebDiskFile> children = GetAllFiles(current.ID, CurrentUser.WebID, "0", "").ToList();
                     if (children != null && children.Count() > 0)
                     {
                         foreach (HQ_WebDiskFile child in children)
@@ -2511,10 +2509,10 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 else
                 {
-                    HQ_WebDiskFile obj = GetMoveSouceByID(ListOriginalHQ_WebDiskFile, MoveFolderID);
-                    if (obj.Children.Count > 0)
+                    HQ_WebDiskFile folder = GetMoveSouceByID(ListOriginalHQ_WebDiskFile, MoveFolderID);
+                    if (folder.Children.Count > 0)
                     {
-                        obj.Children.Add(hqmodel);
+                        folder.Children.Add(hqmodel);
                     }
 
                 }
@@ -2531,12 +2529,12 @@ namespace BrataTix.Module.WebDisk.ViewModel
             // When no node at any depth has the ID, a fresh HQ_WebDiskFile is returned instead of
             // null. The recursive step below tells found from not found by comparing child.ID with
             // id.
-            HQ_WebDiskFile mdoel = new HQ_WebDiskFile();
+            HQ_WebDiskFile found = new HQ_WebDiskFile();
             foreach (HQ_WebDiskFile obj in lst)
             {
                 if (obj.ID == id)
                 {
-                    mdoel = obj;
+                    found = obj;
                     break;
                 }
                 else
@@ -2544,12 +2542,12 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     HQ_WebDiskFile child = GetMoveSouceByID(obj.Children, id);
                     if (child.ID == id)
                     {
-                        mdoel = child;
+                        found = child;
                         break;
                     }
                 }
             }
-            return mdoel;
+            return found;
         }
 
         /// <summary>
@@ -2581,8 +2579,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
                         case AppVersion.GXVersion:
-                            var info = new BrataTix.Common.RallarenWebDisk.WebDiskUser();
-                            info = GXserviceClient.GetWebDiskUser(CurrentUser.WebID);
+                            var info = GXserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = info.DateTime;
                             CurrentHQ_WebDiskUser.GradeID = info.GradeID;
                             CurrentHQ_WebDiskUser.ID = info.ID;
@@ -2595,8 +2592,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
                         case AppVersion.DAZVersion:
-                            var dzInfo = new BrataTix.Common.EcpWebDisk.WebDiskUser();
-                            dzInfo = DzserviceClient.GetWebDiskUser(CurrentUser.WebID);
+                            var dzInfo = DzserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = dzInfo.DateTime;
                             CurrentHQ_WebDiskUser.GradeID = dzInfo.GradeID;
                             CurrentHQ_WebDiskUser.ID = dzInfo.ID;
@@ -2609,8 +2605,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                             WebDiskUserProcess = (int)(CurrentHQ_WebDiskUser.UsedSize * 100 / CurrentHQ_WebDiskUser.WebDiskSize);
                             break;
                         case AppVersion.LICVersion:
-                            var lcInfo = new BrataTix.Common.BradarelWebDisk.WebDiskUser();
-                            lcInfo = LceduserviceClient.GetWebDiskUser(CurrentUser.WebID);
+                            var lcInfo = LceduserviceClient.GetWebDiskUser(CurrentUser.WebID);
                             CurrentHQ_WebDiskUser.DateTime = lcInfo.DateTime;
                             CurrentHQ_WebDiskUser.GradeID = lcInfo.GradeID;
                             CurrentHQ_WebDiskUser.ID = lcInfo.ID;
@@ -2706,7 +2701,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                     result = System.Text.Encoding.GetEncoding("gb2312").GetString(response);
                     if (result.Contains("err:true"))
                     {
-                        string strError = result.Split('\'')[1].ToString();
+                        string strError = result.Split('\'')[1];
                         MessageAlert alert = new MessageAlert(0, "程序异常", strError);
                         alert.ShowDialog();
                     }
@@ -2737,7 +2732,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 }
                 // A file already cached is reused, except for online-editable types, which are
                 // fetched again every time.
-                if (!File.Exists(GetFileDownloadPath() + "\\" + webDiskFile.Name) || Utils.Utils.ext_onlineEditFileType.ToString().Contains(webDiskFile.FileType))
+                if (!File.Exists(GetFileDownloadPath() + "\\" + webDiskFile.Name) || Utils.Utils.ext_onlineEditFileType.Contains(webDiskFile.FileType))
                 {
                     if (webDiskFile.FilePath.ToLower().Contains("http:") || webDiskFile.FilePath.ToLower().Contains("https:"))
                     {
@@ -2788,7 +2783,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
         private ObservableCollection<HQ_WebDiskFile> GetAllFiles(string path, string webID,string fileType,string filter)
         {
-            int folderNumber = 0; HQ_WebDiskFile webaDiskFileModel = new HQ_WebDiskFile();
+            int jpgCount = 0; HQ_WebDiskFile fileModel = new HQ_WebDiskFile();
             DataTable dt = new DataTable();
            
             List<HQ_WebDiskFile> listHQ_WebDiskFile = new List<HQ_WebDiskFile>();
@@ -2849,51 +2844,51 @@ namespace BrataTix.Module.WebDisk.ViewModel
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                webaDiskFileModel = new HQ_WebDiskFile();
-                webaDiskFileModel.ID = dt.Rows[i]["ID"].ToString();
+                fileModel = new HQ_WebDiskFile();
+                fileModel.ID = dt.Rows[i]["ID"].ToString();
                 // A row already in the global index reuses that same instance, so GlobalType and
                 // selection state stay shared with the category and search views. The rest of such
                 // a row is not read again.
                 if (this.GlobalDataSource != null && this.GlobalDataSource.Count > 0)
                 {
-                    if (this.GlobalDataSource.Where(a => a.ID == webaDiskFileModel.ID).Count() > 0)
+                    if (this.GlobalDataSource.Where(a => a.ID == fileModel.ID).Count() > 0)
                     {
-                        webaDiskFileModel = this.GlobalDataSource.Where(a => a.ID == webaDiskFileModel.ID).First();
-                        listHQ_WebDiskFile.Add(webaDiskFileModel);
+                        fileModel = this.GlobalDataSource.Where(a => a.ID == fileModel.ID).First();
+                        listHQ_WebDiskFile.Add(fileModel);
                         continue;
                     }
                 }
                 // bool.Parse, DateTime.Parse and int.Parse throw on a malformed row, and the
                 // exception passes to the caller's handler.
-                webaDiskFileModel.IsCollection = bool.Parse(dt.Rows[i]["IsCollection"].ToString());
-                webaDiskFileModel.IsFolder = bool.Parse(dt.Rows[i]["IsFolder"].ToString());
-                webaDiskFileModel.Name = dt.Rows[i]["Name"].ToString();
-                webaDiskFileModel.ParentID = dt.Rows[i]["ParentID"].ToString();
-                webaDiskFileModel.DateTime = DateTime.Parse(dt.Rows[i]["DateTime"].ToString());
+                fileModel.IsCollection = bool.Parse(dt.Rows[i]["IsCollection"].ToString());
+                fileModel.IsFolder = bool.Parse(dt.Rows[i]["IsFolder"].ToString());
+                fileModel.Name = dt.Rows[i]["Name"].ToString();
+                fileModel.ParentID = dt.Rows[i]["ParentID"].ToString();
+                fileModel.DateTime = DateTime.Parse(dt.Rows[i]["DateTime"].ToString());
                 // Paths that already contain http or https are kept as they are. Any other path is
                 // made absolute by prefixing the configured FileViewPath.
-                webaDiskFileModel.FilePath = dt.Rows[i]["FilePath"].ToString().ToLower().Contains("http:") ||
+                fileModel.FilePath = dt.Rows[i]["FilePath"].ToString().ToLower().Contains("http:") ||
                     dt.Rows[i]["FilePath"].ToString().ToLower().Contains("https:") ? dt.Rows[i]["FilePath"].ToString() :
                     StaticVariables.GetUriByKey("FileViewPath") + dt.Rows[i]["FilePath"].ToString();
-                webaDiskFileModel.FileSize = int.Parse(dt.Rows[i]["FileSize"].ToString());
-                webaDiskFileModel.FileType = dt.Rows[i]["FileType"].ToString().ToLower();
+                fileModel.FileSize = int.Parse(dt.Rows[i]["FileSize"].ToString());
+                fileModel.FileType = dt.Rows[i]["FileType"].ToString().ToLower();
                 // The dot is removed because GetFileGloablType expects a bare extension: ".docx"
                 // is passed as "docx".
-                webaDiskFileModel.GlobalType = GetFileGloablType(webaDiskFileModel.FileType.Replace(".", ""));
+                fileModel.GlobalType = GetFileGloablType(fileModel.FileType.Replace(".", ""));
                 // ".isf" entries are dropped from every list built here.
-                if (webaDiskFileModel.FileType == ".isf")
+                if (fileModel.FileType == ".isf")
                 {
                     continue;
                 }
-                if (webaDiskFileModel.FileType == ".jpg")
+                if (fileModel.FileType == ".jpg")
                 {
-                    folderNumber++;
+                    jpgCount++;
                 }
                 // A file is kept only when its final path contains "http", so a relative path
                 // survives only if FileViewPath starts with http. Folders are always kept.
-                if (webaDiskFileModel.IsFolder || webaDiskFileModel.FilePath.Contains("http"))
+                if (fileModel.IsFolder || fileModel.FilePath.Contains("http"))
                 {
-                    listHQ_WebDiskFile.Add(webaDiskFileModel);
+                    listHQ_WebDiskFile.Add(fileModel);
                 }
 
             }
@@ -3050,28 +3045,28 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 case AppVersion.CompleteVersion:
                     if (serviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         serviceClient.Rename(ID, name);
                     }
                     break;
                 case AppVersion.GXVersion:
                     if (GXserviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         GXserviceClient.Rename(ID, name);
                     }
                     break;
                 case AppVersion.DAZVersion:
                     if (DzserviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         DzserviceClient.Rename(ID, name);
                     }
                     break;
                 case AppVersion.LICVersion:
                     if (LceduserviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         LceduserviceClient.Rename(ID, name);
                     }
                     break;
@@ -3083,7 +3078,7 @@ namespace BrataTix.Module.WebDisk.ViewModel
                 default:
                     if (serviceClient.GetFile(ID).Name != name)
                     {
-                        eventAggregator.GetEvent<GetUseDataEvent>().Publish(2004);
+                        eventAggregator.GetEvent<GetUseDataEvent>().Publish((int)FunNameEnum.fun_WebDiskRename);
                         serviceClient.Rename(ID, name);
                     }
                     break;
