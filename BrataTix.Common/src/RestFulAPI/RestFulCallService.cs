@@ -74,8 +74,8 @@ namespace BrataTix.Common.RestFulAPI
                 url = url + sb.ToString();
 
 
-                var response = WebRequest.Create(url) as HttpWebRequest;
-                using (var httpResponse = response.GetResponse() as HttpWebResponse)
+                var request = WebRequest.Create(url) as HttpWebRequest;
+                using (var httpResponse = request.GetResponse() as HttpWebResponse)
                 {
                     StreamReader stream = new StreamReader(httpResponse.GetResponseStream());
                     reqResult = stream.ReadToEnd();
@@ -140,8 +140,8 @@ namespace BrataTix.Common.RestFulAPI
                 url = url + sb.ToString();
 
 
-                var response = WebRequest.Create(url) as HttpWebRequest;
-                using (var httpResponse = response.GetResponse() as HttpWebResponse)
+                var request = WebRequest.Create(url) as HttpWebRequest;
+                using (var httpResponse = request.GetResponse() as HttpWebResponse)
                 {
                     StreamReader stream = new StreamReader(httpResponse.GetResponseStream());
                     reqResult = stream.ReadToEnd();
