@@ -32,14 +32,14 @@ namespace BrataTix.Common.StaticObj
             {
                 // Only the key is encoded for the lookup; Section is passed as is. A null Key
                 // throws here.
-                string Key1 = encoderString(Key);
+                string encodedKey = encoderString(Key);
                 // The API copies at most 1023 characters plus the terminator, so longer values
                 // come back cut short.
                 StringBuilder temp = new StringBuilder(1024);
-                long i = GetPrivateProfileString(Section, Key1, NoText, temp, 1024, iniFilePath);
+                long copied = GetPrivateProfileString(Section, encodedKey, NoText, temp, 1024, iniFilePath);
                 // Zero means nothing was copied: the key is absent and NoText is empty, or the
                 // stored value is empty.
-                if (i == 0)
+                if (copied == 0)
                 {
                     // NoText goes to the API unencoded but is still decoded on return.
                     return DeEncoderString(NoText);
@@ -65,12 +65,12 @@ namespace BrataTix.Common.StaticObj
             {
                 File.Create(iniFilePath).Dispose();
             }
-            string Key1 = encoderString(Key);
+            string encodedKey = encoderString(Key);
             // The value is encoded too. A null Value throws here, so this method cannot remove a
             // key.
             Value = encoderString(Value);
-            long i = WritePrivateProfileString(Section, Key1, Value, iniFilePath);
-            if (i == 0)
+            long written = WritePrivateProfileString(Section, encodedKey, Value, iniFilePath);
+            if (written == 0)
                 return false;
             else
                 return true;
@@ -109,8 +109,8 @@ namespace BrataTix.Common.StaticObj
             {
                 // A larger buffer than ReadIniData, for values stored as plain text.
                 StringBuilder temp = new StringBuilder(102400);
-                long i = GetPrivateProfileString(Section, Key, NoText, temp, 102400, iniFilePath);
-                if (i == 0)
+                long copied = GetPrivateProfileString(Section, Key, NoText, temp, 102400, iniFilePath);
+                if (copied == 0)
                 {
                     return NoText;
                 }
@@ -135,8 +135,8 @@ namespace BrataTix.Common.StaticObj
                 File.Create(iniFilePath).Dispose();
             }
             // A null Value reaches the API unchanged, which removes the key.
-            long i = WritePrivateProfileString(Section, Key, Value, iniFilePath);
-            if (i == 0)
+            long written = WritePrivateProfileString(Section, Key, Value, iniFilePath);
+            if (written == 0)
                 return false;
             else
                 return true;
