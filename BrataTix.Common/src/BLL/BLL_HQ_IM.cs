@@ -174,13 +174,13 @@ namespace BrataTix.Common.BLL
         /// <param name="dataNum">几天的数据</param>
         /// <returns></returns>
         public List<HQChatMsg> GetIMDataByTable(string friendId,int dataNum) {
-            int Num = -dataNum;
+            int dayOffset = -dataNum;
             List<HQChatMsg> imMsgList = new List<HQChatMsg>();
             var strSql = new StringBuilder();
             strSql.Append(
                 string.Format(
                     "select * from IMRecordTable WHERE MsgSessionId = '{0}'  and MsgType != 5 and MsgTime > '{1}'  order by ID ",EscapeSql(friendId),
-                    DateTime.Now.AddDays(Num).ToString("yyyy-MM-dd HH:mm:ss")));
+                    DateTime.Now.AddDays(dayOffset).ToString("yyyy-MM-dd HH:mm:ss")));
             var dr = SqLiteDbHelper.ExecuteReader(strSql.ToString());
             while (dr.Read()) {
                 HQChatMsg msg = new HQChatMsg();
@@ -210,13 +210,13 @@ namespace BrataTix.Common.BLL
         /// <param name="dataNum">几天的数据</param>
         /// <returns></returns>
         public List<HQChatMsg> GetIMDataByTable(int dataNum) {
-            int Num = -dataNum;
+            int dayOffset = -dataNum;
             List<HQChatMsg> imMsgList = new List<HQChatMsg>();
             var strSql = new StringBuilder();
             strSql.Append(
                 string.Format(
                     "select * from IMRecordTable WHERE  MsgType != 5 and MsgTime > '{0}' order by ID ",
-                    DateTime.Now.AddDays(Num).ToString("yyyy-MM-dd HH:mm:ss")));
+                    DateTime.Now.AddDays(dayOffset).ToString("yyyy-MM-dd HH:mm:ss")));
             var dr = SqLiteDbHelper.ExecuteReader(strSql.ToString());
             if (dr == null) return null;
             while (dr.Read())
