@@ -189,7 +189,7 @@ namespace BrataTix.Common.BLL
                 strSql.Append("values(");
                 strSql.Append("@ID,@UserName,@RealName,@PassWord,@FacePath,@Photo,@IsRemmber,@IsAutoLogin,@BackgroundPicture,datetime(CURRENT_TIMESTAMP,'localtime'))");
                 //主题
-                var themeInUse = (int)StaticVariables.GetThemeInUse() == 0 ? 0 : 6;
+                var themeInUse = StaticVariables.GetThemeInUse() == Theme.Base ? 0 : 6;
                 SQLiteParameter[] parameters = {
                     SqLiteDbHelper.MakeSQLiteParameter("@ID",DbType.String,user.WebID), 
                     SqLiteDbHelper.MakeSQLiteParameter("@UserName",DbType.String,user.UserName),
