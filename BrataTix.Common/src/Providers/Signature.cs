@@ -72,8 +72,7 @@ namespace BrataTix.Common.Providers
             {
                 // The HMAC key is the RFC 3986 encoding of the secret, taken as ASCII bytes, so
                 // the signer must encode the secret the same way.
-                string t_KeyPwdSource = BrataTix.Common.Signature.Rfc3986.Encode(sigSecret);
-                hmacsha1.Key = Encoding.ASCII.GetBytes(t_KeyPwdSource);
+                hmacsha1.Key = Encoding.ASCII.GetBytes(BrataTix.Common.Signature.Rfc3986.Encode(sigSecret));
                 // The HMAC-SHA1 digest is 20 bytes, so the Base64 result is always 28 characters
                 // ending in "=".
                 string signature = Convert.ToBase64String(hmacsha1.ComputeHash(Encoding.ASCII.GetBytes(signatureBase)));
