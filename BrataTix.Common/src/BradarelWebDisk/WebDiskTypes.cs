@@ -239,7 +239,7 @@ namespace BrataTix.Common.BradarelWebDisk {
         }
     }
     
-    // Named only by CreateType/UpdateType, which nothing calls: no members are known.
+    // Named only by CreateType/UpdateType, which nothing calls.
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.0")]
     [System.SerializableAttribute()]
@@ -249,7 +249,7 @@ namespace BrataTix.Common.BradarelWebDisk {
     public partial class WebDiskFileType {
     }
     
-    // Named only by addDynamic, which nothing calls: no members are known.
+    // Named only by addDynamic, which nothing calls.
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.0")]
     [System.SerializableAttribute()]

@@ -53,7 +53,7 @@ namespace BrataTix.Common.OrganizationServer {
     }
     
     // The service takes 19 strings. OrganizationClient.RegisterUser fills the first seven
-    // and sends the last twelve empty; nothing in the project tells what they mean.
+    // and sends the last twelve empty.
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
